@@ -6,6 +6,7 @@ using com.quavanex.BOInterfaces.BOServicesInterfaces;
 using com.quavanex.corefoundation.BODataInterfaces;
 using com.quavanex.corefoundation.BOEngineInterfaces;
 using com.quavanex.corefoundation.BODataInterfaces.type;
+using com.quavanex.BOInterfaces.BODataInterfaces.type;
 
 using System.Collections;
 using com.quavanex.catjsystem;

@@ -1,6 +1,7 @@
 using System;
 
 using com.quavanex.catjdialog;
+using GC = com.quavanex.catjdialog.GC;
 using com.quavanex.catjsystem;
 using com.quavanex.PPRNBbase.resource;
 using com.quavanex.PPRNBregistry.action.interfaces;

@@ -1,0 +1,151 @@
+// The portal's part from the command line: makes the session and starts what the portal would start.
+using System;
+using System.IO;
+using com.quavanex.catjsystem;
+using com.quavanex.catjdialog;
+using com.quavanex.PPRNBbase.uid;
+
+public static partial class Portal
+{
+    static CATSession _session;
+
+    public static int Main(string[] args)
+    {
+        string install = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+        int a = 0;
+        if (args.Length > 1 && args[0] == "--install") { install = Path.GetFullPath(args[1]); a = 2; }
+        if (args.Length <= a) return usage();
+        string[] rest = new string[args.Length - a - 1];
+        Array.Copy(args, a + 1, rest, 0, rest.Length);
+        _session = new CATSession(install);
+        try
+        {
+            switch (args[a])
+            {
+                case "request": return request(rest);
+                case "main": return main(rest);
+                case "page": return page(rest);
+                case "widget": return widget(rest);
+                default:
+                    // the other starts: a static int NAME(string[]) of Portal, in the example's other files
+                    System.Reflection.MethodInfo m = typeof(Portal).GetMethod(args[a], System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new Type[] { typeof(string[]) }, null);
+                    return m == null ? usage() : (int)m.Invoke(null, new object[] { rest });
+            }
+        }
+        finally { _session.close(); }
+    }
+
+    static int usage()
+    {
+        Console.Error.WriteLine("usage: Portal.exe [--install DIR] request SERVLET METHOD URI [BODYFILE]");
+        Console.Error.WriteLine("       Portal.exe [--install DIR] main CLASS ARGS...");
+        Console.Error.WriteLine("       Portal.exe [--install DIR] page PAGE[?k=v&...] EVENT...");
+        Console.Error.WriteLine("       Portal.exe [--install DIR] widget CLASS[?k=v&...] EVENT...");
+        Console.Error.WriteLine("  EVENT: press:CTL type:CTL=TEXT select:CTL=ROW,ROW tab:CTL=LABEL command:CTL=CMD");
+        Console.Error.WriteLine("         action:METHOD=UID|UID (the widget's action on UIDs) hookup:NOTIFICATIONCLASS (sent through the session's hookup)");
+        return 1;
+    }
+
+    // request SERVLET METHOD URI [BODYFILE]: the servlet manager serves it; status, headers and body are printed
+    static int request(string[] args)
+    {
+        if (args.Length < 3) return usage();
+        sbyte[] body = args.Length > 3 ? (sbyte[])(Array)File.ReadAllBytes(args[3]) : null;
+        CATHostServletRequest req = new CATHostServletRequest(args[1], args[2], body);
+        CATServletManager.getServletManager().service(_session, args[0], req);
+        Console.WriteLine("Status: " + req.getStatus());
+        if (req.getResponseContentType() != null) Console.WriteLine("Content-Type: " + req.getResponseContentType());
+        if (req.getResponseContentLength() >= 0) Console.WriteLine("Content-Length: " + req.getResponseContentLength());
+        foreach (string name in req.getResponseHeaderNames()) Console.WriteLine(name + ": " + req.getResponseHeader(name));
+        Console.WriteLine();
+        Stream o = Console.OpenStandardOutput();
+        byte[] written = (byte[])(Array)req.getResponseBody();
+        o.Write(written, 0, written.Length);
+        o.Flush();
+        return 0;
+    }
+
+    // main CLASS ARGS...: runs a J#-style static main(String[]) of the project
+    static int main(string[] args)
+    {
+        if (args.Length < 1) return usage();
+        Type t = typeof(CATSession).Assembly.GetType(args[0]);
+        if (t == null) { Console.Error.WriteLine("no class " + args[0]); return 1; }
+        string[] rest = new string[args.Length - 1];
+        Array.Copy(args, 1, rest, 0, rest.Length);
+        t.GetMethod("main", new Type[] { typeof(string[]) }).Invoke(null, new object[] { rest });
+        return 0;
+    }
+
+    // page PAGE[?k=v&...] EVENT...: the page is stacked in the command window "main", then the user's events are fired
+    static int page(string[] args)
+    {
+        if (args.Length < 1) return usage();
+        CATDocumentManager dm = CATSessionManager.getSessionManager(_session).openCommandWindow("main");
+        int q = args[0].IndexOf('?');
+        dm.stack(q < 0 ? args[0] : args[0].Substring(0, q), q < 0 ? null : args[0].Substring(q + 1));
+        return events(dm, args);
+    }
+
+    // widget CLASS[?k=v&...] EVENT...: the widget alone in the command window "main", its properties set through its setters
+    static int widget(string[] args)
+    {
+        if (args.Length < 1) return usage();
+        CATDocumentManager dm = CATSessionManager.getSessionManager(_session).openCommandWindow("main");
+        int q = args[0].IndexOf('?');
+        string cls = q < 0 ? args[0] : args[0].Substring(0, q);
+        java.util.Hashtable props = new java.util.Hashtable();
+        if (q >= 0)
+            foreach (string kv in args[0].Substring(q + 1).Split('&'))
+                props.put(kv.Substring(0, kv.IndexOf('=')), kv.Substring(kv.IndexOf('=') + 1));
+        CATDocumentManager.createWidget(dm.getRoot(), cls, cls.Substring(cls.LastIndexOf('.') + 1), props, true);
+        return events(dm, args);
+    }
+
+    static int events(CATDocumentManager dm, string[] args)
+    {
+        show(dm, null);
+        for (int i = 1; i < args.Length; i++)
+        {
+            string ev = args[i];
+            try
+            {
+                if (ev.StartsWith("action:")) action(dm, ev.Substring(7));
+                else if (ev.StartsWith("hookup:")) CATHookup.getHookup(_session).sendNotification((CATNotification)Activator.CreateInstance(typeof(CATHookup).Assembly.GetType(ev.Substring(7), true)));
+                else CATUserEvent.fire(dm.getRoot(), ev);
+            }
+            catch (Exception e) { Console.WriteLine("! " + ev + ": " + e.Message); }
+            show(dm, ev);
+        }
+        return 0;
+    }
+
+    // action:METHOD=UID|UID: the action method of the top widget that has it, called with those PortalUIDs
+    static void action(CATDocumentManager dm, string spec)
+    {
+        string method = spec.Substring(0, spec.IndexOf('='));
+        string[] ids = spec.Substring(spec.IndexOf('=') + 1).Split('|');
+        PortalUID[] uids = new PortalUID[ids.Length];
+        for (int i = 0; i < ids.Length; i++) uids[i] = PortalUID.getPortalUID(ids[i]);
+        foreach (CATDialog w in widgets(dm.getRoot()))
+            if (w.GetType().GetMethod(method) != null) { CATCallbackSource.invoke(w, method, new object[] { uids }); return; }
+        throw new ArgumentException("no widget with the action " + method);
+    }
+
+    static System.Collections.Generic.List<CATDialog> widgets(CATDialog d)
+    {
+        var all = new System.Collections.Generic.List<CATDialog> { d };
+        foreach (CATDialog c in d.getChildrenArray()) all.AddRange(widgets(c));
+        all.Reverse();
+        return all;
+    }
+
+    static int _errors;
+    static void show(CATDocumentManager dm, string ev)
+    {
+        Console.WriteLine(ev == null ? "== page" : "== after " + ev);
+        Console.Write(dm.getRoot().describe());
+        Exception[] errors = dm.getErrors();
+        for (; _errors < errors.Length; _errors++) Console.WriteLine("error box: " + errors[_errors].Message);
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for pprgenericws.pprvisualdef's display definition and its out-parameter holders: types only (no implementation fills them).
+using com.quavanex.catjwsinfra.catjwsitype;
+
+namespace com.quavanex.pprgenericws.pprvisualdef
+{
+    public class PPRDisplayDefinition { }
+
+    public class PPRDisplayDefinitionHolder : Holder
+    {
+        public PPRDisplayDefinition value;
+        public virtual PPRDisplayDefinition getValue() { return value; }
+        public virtual void setValue(PPRDisplayDefinition iValue) { value = iValue; }
+    }
+
+    public class PPRDisplayDefinitionArrayHolder : Holder
+    {
+        public PPRDisplayDefinition[] value;
+        public virtual PPRDisplayDefinition[] getValue() { return value; }
+        public virtual void setValue(PPRDisplayDefinition[] iValue) { value = iValue; }
+    }
+}

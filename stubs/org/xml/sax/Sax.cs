@@ -1,0 +1,147 @@
+// Stand-in for org.xml.sax (SAX2 as J# code used it): handler interfaces, InputSource and an XMLReader that drives a ContentHandler from System.Xml.
+using System.Collections.Generic;
+using System.Xml;
+
+namespace org.xml.sax
+{
+    public interface Locator { string getPublicId(); string getSystemId(); int getLineNumber(); int getColumnNumber(); }
+    public interface Attributes
+    {
+        int getLength(); string getURI(int index); string getLocalName(int index); string getQName(int index); string getType(int index); string getValue(int index);
+        int getIndex(string qName); string getType(string qName); string getValue(string qName); string getValue(string uri, string localName);
+    }
+    public interface ContentHandler
+    {
+        void setDocumentLocator(Locator locator); void startDocument(); void endDocument();
+        void startPrefixMapping(string prefix, string uri); void endPrefixMapping(string prefix);
+        void startElement(string uri, string localName, string qName, Attributes atts); void endElement(string uri, string localName, string qName);
+        void characters(char[] ch, int start, int length); void ignorableWhitespace(char[] ch, int start, int length);
+        void processingInstruction(string target, string data); void skippedEntity(string name);
+    }
+    public interface XMLReader { void setContentHandler(ContentHandler handler); ContentHandler getContentHandler(); void parse(InputSource input); void parse(string systemId); }
+
+    public class SAXException : java.lang.Exception
+    {
+        public SAXException(string message) : base(message) { }
+        public SAXException(string message, System.Exception e) : base(message, e) { }
+        public virtual System.Exception getException() { return InnerException; }
+    }
+    public class SAXParseException : SAXException
+    {
+        private readonly int line, column;
+        public SAXParseException(string message, int line, int column, System.Exception e) : base(message, e) { this.line = line; this.column = column; }
+        public int getLineNumber() { return line; }
+        public int getColumnNumber() { return column; }
+    }
+
+    public class InputSource
+    {
+        private java.io.InputStream bytes; private java.io.Reader chars; private string systemId;
+        public InputSource() { }
+        public InputSource(string systemId) { this.systemId = systemId; }
+        public InputSource(java.io.InputStream s) { bytes = s; }
+        public InputSource(java.io.Reader r) { chars = r; }
+        public void setByteStream(java.io.InputStream s) { bytes = s; }
+        public java.io.InputStream getByteStream() { return bytes; }
+        public void setCharacterStream(java.io.Reader r) { chars = r; }
+        public java.io.Reader getCharacterStream() { return chars; }
+        public string getSystemId() { return systemId; }
+
+        // Opens the source for System.Xml: characters first, then bytes, then the system id as a file or URI.
+        internal XmlReader open(XmlReaderSettings settings)
+        {
+            settings.DtdProcessing = DtdProcessing.Ignore;
+            settings.XmlResolver = null;
+            if (chars != null)
+            {
+                var sb = new System.Text.StringBuilder(); var buf = new char[4096]; int n;
+                while ((n = chars.read(buf, 0, buf.Length)) > 0) sb.Append(buf, 0, n);
+                return XmlReader.Create(new System.IO.StringReader(sb.ToString()), settings);
+            }
+            if (bytes != null)
+            {
+                var ms = new System.IO.MemoryStream(); var buf = new sbyte[4096]; int n;
+                while ((n = bytes.read(buf, 0, buf.Length)) > 0) ms.Write((byte[])(object)buf, 0, n);
+                ms.Position = 0;
+                return XmlReader.Create(ms, settings);
+            }
+            if (systemId == null) throw new SAXException("no input");
+            string path = systemId.StartsWith("file:") ? new System.Uri(systemId).LocalPath : systemId;
+            if (!System.IO.File.Exists(path)) throw new java.io.FileNotFoundException(systemId);
+            return XmlReader.Create(path, settings);
+        }
+        internal static SAXException error(XmlException e) { return new SAXParseException(e.Message, e.LineNumber, e.LinePosition, e); }
+    }
+
+    internal sealed class XmlAttributes : Attributes
+    {
+        internal readonly List<string[]> a = new List<string[]>();
+        public int getLength() { return a.Count; }
+        public string getURI(int i) { return i >= 0 && i < a.Count ? a[i][0] : null; }
+        public string getLocalName(int i) { return i >= 0 && i < a.Count ? a[i][1] : null; }
+        public string getQName(int i) { return i >= 0 && i < a.Count ? a[i][2] : null; }
+        public string getType(int i) { return i >= 0 && i < a.Count ? "CDATA" : null; }
+        public string getValue(int i) { return i >= 0 && i < a.Count ? a[i][3] : null; }
+        public int getIndex(string q) { return a.FindIndex(x => x[2] == q); }
+        public string getType(string q) { return getType(getIndex(q)); }
+        public string getValue(string q) { return getValue(getIndex(q)); }
+        public string getValue(string uri, string local) { return getValue(a.FindIndex(x => x[0] == uri && x[1] == local)); }
+    }
+
+    internal sealed class SystemXmlReader : XMLReader, Locator
+    {
+        private ContentHandler handler; private XmlReader r; private string systemId;
+        public void setContentHandler(ContentHandler h) { handler = h; }
+        public ContentHandler getContentHandler() { return handler; }
+        public void parse(string id) { parse(new InputSource(id)); }
+        public string getPublicId() { return null; }
+        public string getSystemId() { return systemId; }
+        public int getLineNumber() { var li = r as IXmlLineInfo; return li != null && li.HasLineInfo() ? li.LineNumber : -1; }
+        public int getColumnNumber() { var li = r as IXmlLineInfo; return li != null && li.HasLineInfo() ? li.LinePosition : -1; }
+        public void parse(InputSource input)
+        {
+            systemId = input.getSystemId();
+            var h = handler;
+            using (r = input.open(new XmlReaderSettings { IgnoreWhitespace = false }))
+            {
+                if (h != null) { h.setDocumentLocator(this); h.startDocument(); }
+                try
+                {
+                    while (r.Read())
+                    {
+                        if (h == null) continue;
+                        switch (r.NodeType)
+                        {
+                            case XmlNodeType.Element:
+                                {
+                                    var atts = new XmlAttributes();
+                                    string uri = r.NamespaceURI, local = r.LocalName, q = r.Name; bool empty = r.IsEmptyElement;
+                                    for (bool ok = r.MoveToFirstAttribute(); ok; ok = r.MoveToNextAttribute())
+                                        if (r.Prefix != "xmlns" && r.Name != "xmlns") atts.a.Add(new[] { r.NamespaceURI, r.LocalName, r.Name, r.Value });
+                                    r.MoveToElement();
+                                    h.startElement(uri, local, q, atts);
+                                    if (empty) h.endElement(uri, local, q);
+                                    break;
+                                }
+                            case XmlNodeType.EndElement: h.endElement(r.NamespaceURI, r.LocalName, r.Name); break;
+                            case XmlNodeType.Text: case XmlNodeType.CDATA: case XmlNodeType.Whitespace: case XmlNodeType.SignificantWhitespace:
+                                { char[] c = r.Value.ToCharArray(); h.characters(c, 0, c.Length); break; }
+                            case XmlNodeType.ProcessingInstruction: h.processingInstruction(r.Name, r.Value); break;
+                        }
+                    }
+                }
+                catch (XmlException e) { throw InputSource.error(e); }
+                if (h != null) h.endDocument();
+            }
+        }
+    }
+}
+
+namespace org.xml.sax.helpers
+{
+    public sealed class XMLReaderFactory
+    {
+        private XMLReaderFactory() { }
+        public static XMLReader createXMLReader() { return new SystemXmlReader(); }
+    }
+}
