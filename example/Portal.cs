@@ -18,6 +18,7 @@ public static partial class Portal
         string[] rest = new string[args.Length - a - 1];
         Array.Copy(args, a + 1, rest, 0, rest.Length);
         _session = new CATSession(install);
+        deploy();
         try
         {
             switch (args[a])
@@ -35,6 +36,9 @@ public static partial class Portal
         finally { _session.close(); }
     }
 
+    // what the deployer registers in the portal (processors...), in the example's other files
+    static partial void deploy();
+
     static int usage()
     {
         Console.Error.WriteLine("usage: Portal.exe [--install DIR] request SERVLET METHOD URI [BODYFILE]");
@@ -50,19 +54,31 @@ public static partial class Portal
     static int request(string[] args)
     {
         if (args.Length < 3) return usage();
-        sbyte[] body = args.Length > 3 ? (sbyte[])(Array)File.ReadAllBytes(args[3]) : null;
-        CATHostServletRequest req = new CATHostServletRequest(args[1], args[2], body);
-        CATServletManager.getServletManager().service(_session, args[0], req);
+        byte[] written = (byte[])(Array)serve(args[0], args[1], args[2], args.Length > 3 ? args[3] : null).getResponseBody();
+        Stream o = Console.OpenStandardOutput();
+        o.Write(written, 0, written.Length);
+        o.Flush();
+        return 0;
+    }
+
+    // serves one request through the servlet manager and prints the status and the headers written
+    static CATHostServletRequest serve(string servlet, string method, string uri, string bodyFile)
+    {
+        sbyte[] body = null;
+        if (bodyFile != null)
+        {
+            byte[] b = File.ReadAllBytes(bodyFile);
+            body = new sbyte[b.Length];
+            Buffer.BlockCopy(b, 0, body, 0, b.Length);
+        }
+        CATHostServletRequest req = new CATHostServletRequest(method, uri, body);
+        CATServletManager.getServletManager().service(_session, servlet, req);
         Console.WriteLine("Status: " + req.getStatus());
         if (req.getResponseContentType() != null) Console.WriteLine("Content-Type: " + req.getResponseContentType());
         if (req.getResponseContentLength() >= 0) Console.WriteLine("Content-Length: " + req.getResponseContentLength());
         foreach (string name in req.getResponseHeaderNames()) Console.WriteLine(name + ": " + req.getResponseHeader(name));
         Console.WriteLine();
-        Stream o = Console.OpenStandardOutput();
-        byte[] written = (byte[])(Array)req.getResponseBody();
-        o.Write(written, 0, written.Length);
-        o.Flush();
-        return 0;
+        return req;
     }
 
     // main CLASS ARGS...: runs a J#-style static main(String[]) of the project
@@ -128,7 +144,7 @@ public static partial class Portal
         PortalUID[] uids = new PortalUID[ids.Length];
         for (int i = 0; i < ids.Length; i++) uids[i] = PortalUID.getPortalUID(ids[i]);
         foreach (CATDialog w in widgets(dm.getRoot()))
-            if (w.GetType().GetMethod(method) != null) { CATCallbackSource.invoke(w, method, new object[] { uids }); return; }
+            if (w.GetType().GetMember(method).Length > 0) { CATCallbackSource.invoke(w, method, new object[] { uids }); return; }
         throw new ArgumentException("no widget with the action " + method);
     }
 

@@ -171,6 +171,50 @@ namespace com.quavanex.pprnbpersistency
 			}
 		}
 
+		static PersistencyService()
+		{
+			classObject = Class.forName("com.quavanex.pprnbpersistency.PersistencyService");
+		}
+
+		[JavaThrownExceptions("1;com/quavanex/pprnbpersistency/exception/PersistencyException;")]
+		public virtual PortalUID uploadDocument(CATSession iSession, string iPersistencyID, string iName, DocumentDescription iDocument)
+		{
+			PersistencyIF persistencyIF = getPersistencyIF(iPersistencyID);
+			string documentID = persistencyIF.uploadDocument(iSession, iName, iDocument);
+			return PortalUID.getPortalUID(iPersistencyID, iSession.getEnv().getName(), documentID, iDocument.getType());
+		}
+
+		// the adapter of the persistency that the UID names
+		[JavaThrownExceptions("1;com/quavanex/pprnbpersistency/exception/PersistencyException;")]
+		public virtual PersistencyIF getPersistencyIF(PortalUID iDocID)
+		{
+			return getPersistencyIF(iDocID.getAdapter());
+		}
+
+		[JavaThrownExceptions("1;com/quavanex/pprnbpersistency/exception/PersistencyException;")]
+		private PersistencyIF getPersistencyIF(string iPersistencyID)
+		{
+			PersistencyIF persistencyIF = (PersistencyIF)persistencyInstance.get(iPersistencyID);
+			if (persistencyIF == null)
+			{
+				string implementation = (string)persistencyAdapter.get(iPersistencyID);
+				if (implementation == null)
+				{
+					throw new PersistencyException(null, "PersistencyService", new StringBuffer().append("Code 1020 : Unknown persistency ").append(iPersistencyID).ToString());
+				}
+				try
+				{
+					persistencyIF = (PersistencyIF)Class.forName(implementation).newInstance();
+				}
+				catch (System.Exception e)
+				{
+					throw new PersistencyException(ThrowableWrapper.wrapThrowable(e), "PersistencyService", new StringBuffer().append("Code 1030 : Impossible to create the persistency ").append(iPersistencyID).ToString());
+				}
+				persistencyInstance.put(iPersistencyID, persistencyIF);
+			}
+			return persistencyIF;
+		}
+
 		[JavaFlags(4227077)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()

@@ -49,6 +49,14 @@ public partial class CATSDMViewer : com.quavanex.catjdialog.CATDialog
 
 public partial class CATSDMViewer
 {
+    static CATSDMViewer()
+    {
+        _refreshGraph = new com.quavanex.PPRNBSDMViewer.@event.CATSDMRefreshGraphNotification();
+    }
+}
+
+public partial class CATSDMViewer
+{
     public CATSDMViewer()
     {
         _model = null;

@@ -8,7 +8,7 @@ namespace com.quavanex.lcajxmlcommservlet.servlet
 {
     public class SDMCommServlet : CATServlet
     {
-        private static CATIMonitor _trace;
+        private static CATIMonitor _trace = CATTrace.getMonitor("SDMCommServlet");
 
         public virtual object getTarget(CATSession iSession, CATServletRequest iRequest)
         {

@@ -676,5 +676,60 @@ namespace com.quavanex.PPRProcess
 
             return _userContext;
         }
+
+        static RunPPRProcessControler()
+        {
+            _trace = CATTrace.getTrace(COMPONENT_NAME);
+            _processTerminated = new CATNotification("PPRProcessTerminated");
+        }
+
+        /// <summary>
+        /// Runs the process with the inputs left by RunProcessService (else the parameters) and shows its first step.
+        /// The step notifications carry the key RunProcessService listens to, else the process id
+        /// </summary>
+        public virtual void start(CATDialog iSource)
+        {
+            _processKey = (System.String)getSession().removeProperty("PPRProcessStepNotification.Key");
+            if (_processKey == null)
+                _processKey = _processID;
+
+            java.util.Hashtable inputs = (java.util.Hashtable)getSession().removeProperty("InitProcessInputs");
+            if (inputs == null)
+                inputs = _paramList;
+
+            BOProcessContext context = getUserContext();
+            i_processID = context.initProcess(new com.quavanex.defaultkit.BOEngineImpl.type.StringBOuid(null, _processID), null);
+            _trace.println("start processUid=" + i_processID + " key=" + _processKey);
+
+            buildResultPanel(context, context.run(i_processID, inputs));
+        }
+
+        /// <summary>
+        /// Next: the fields of the step go to the process, which goes on
+        /// </summary>
+        public virtual void okProcess(CATDialog iSource, CATNotification iNotification, System.Object iData)
+        {
+            java.util.Hashtable variables = extractParametersFromFrame(_frame, null);
+            buildResultPanel(getUserContext(), getUserContext().setNextStep(i_processID, variables));
+        }
+
+        public virtual void backProcess(CATDialog iSource, CATNotification iNotification, System.Object iData)
+        {
+            buildResultPanel(getUserContext(), getUserContext().setPreviousStep(i_processID));
+        }
+
+        public virtual void cancelProcess(CATDialog iSource, CATNotification iNotification, System.Object iData)
+        {
+            buildResultPanel(getUserContext(), getUserContext().setFinished(i_processID));
+        }
+
+        /// <summary>
+        /// The widget shown by the step closed itself: it is released
+        /// </summary>
+        public virtual void onWidgetClose(CATDialog iSource, CATNotification iNotification, System.Object iData)
+        {
+            CATHookup.getHookup(_frame.getSession()).removeCallback(iNotification, this, "onWidgetClose", null);
+            _currentWidget = null;
+        }
     }
 }

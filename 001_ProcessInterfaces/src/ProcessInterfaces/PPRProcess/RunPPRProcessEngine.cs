@@ -19,7 +19,7 @@ namespace com.quavanex.PPRProcess
 	{
 		private const System.String COMPONENT_NAME = "PPRProcess";
 		private const int FINISHED = 2;
-        private static CATIMonitor _trace;
+        private static CATIMonitor _trace = catjsystem.CATTrace.getMonitor(COMPONENT_NAME);
 		private System.String _processID = null;
 
 		public RunPPRProcessEngine(System.String processID)

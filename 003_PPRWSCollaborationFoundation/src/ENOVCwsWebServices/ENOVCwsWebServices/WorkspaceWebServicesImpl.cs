@@ -487,7 +487,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                     instanceSET.setValue(attributeCreateUID, create);
                     instanceSET.setValue(attributeMimetype, mime);
                 }
-                return new com.quavanex.pprgenericws.Status("Ok");
+                if (++index == iStartObjectIdentifiers.Length) return new com.quavanex.pprgenericws.Status("Ok");
             }
             string errMsg = "iStartObjectIdentifiers is missing";
             throw new com.quavanex.catjwsinfra.CATServiceException(1110, errMsg);
@@ -509,7 +509,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                 for (int i = 0; i < allRecurse.size(); i++) {
                     allSubWS.addElement(allRecurse.elementAt(i));
                     com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap Workspace = (com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap)allRecurse.elementAt(i);
-                    getallSubWS(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace,"Workspace_Child_ID"));
+                    getallSubWS(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace,"Workspace_ID"));
                 }
             }
         }
@@ -518,7 +518,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
             if (allWS != null) {
                 for (int i = 0; i < allWS.size(); i++) {
                     com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap Workspace = (com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap)allWS.elementAt(i);
-                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSID(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace, "Workspace_Child_ID"));
+                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSID(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace, "Workspace_ID"));
                     for (int j = 0; j < allDoc.size(); j++) {
                         allDocInWSandRecurse.addElement(allDoc.elementAt(j));
                     }
@@ -531,7 +531,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
             if (allWS != null) {
                 for (int i = 0; i < allWS.size(); i++) {
                     com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap Workspace = (com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap)allWS.elementAt(i);
-                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSIDWithCriteria(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess(CATSession.getCurrentSession()).getArgs(Workspace, "Workspace_Child_ID"), criteria);
+                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSIDWithCriteria(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess(CATSession.getCurrentSession()).getArgs(Workspace, "Workspace_ID"), criteria);
                     if (allDoc != null) {
                         for (int j = 0; j < allDoc.size(); j++) {
                             allDocInWSandRecurse.addElement(allDoc.elementAt(j));
@@ -558,6 +558,9 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                 }
             }
             return allWSWhereIsAuth;
+        }
+        private CATACL getAcl(com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap workspace) {
+            return new CATACL(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(workspace, "Workspace_ACL"));
         }
         public WorkspaceWebServicesImpl() {
             _readAccess = CATSecurityToken.get("Read Access");

@@ -12,6 +12,23 @@ namespace com.quavanex.PPRNUI3DViewer.adapter {
    public static String COMPONENT_NAME;
    private static com.quavanex.catjsystem.catjsymonitor.CATIMonitor _trace ;
 
+   static ActionAdpaterPPR3DV() {
+      COMPONENT_NAME = "PPRNUI3DViewer";
+      _trace = CATTrace.getMonitor(COMPONENT_NAME);
+   }
+
+   // The types listed by the Open settings page (PPROpenDocSettings), whatever their case.
+   private bool isAuthorizedType(String iType) {
+      if(iType == null) return false;
+      com.quavanex.PPRNUI3DViewer.adapter.settings.PPROpenDocSettings openSettings = new com.quavanex.PPRNUI3DViewer.adapter.settings.PPROpenDocSettings();
+      java.io.StringReader sr = new java.io.StringReader(openSettings.readDatas(CATSession.getCurrentSession()));
+      com.quavanex.PPRNUI3DViewer.settings.model.PPR3DViewerSettingsModel types = new com.quavanex.PPRNUI3DViewer.settings.model.PPR3DViewerSettingsModel(null,CATXMLNode.createNode(sr),openSettings.getSettingsTag());
+      for(int i = 0; i < types.getKeyCount(); i++) {
+         if(iType.Equals(types.getCell("" + i,0),StringComparison.OrdinalIgnoreCase)) return true;
+      }
+      return false;
+   }
+
    public virtual ActionRepSet getActionsOn(CATSession iSession, PortalUID[] iUids) {
       _trace.traceText("ActionAdpaterPPR3DV getActionsOn");
 

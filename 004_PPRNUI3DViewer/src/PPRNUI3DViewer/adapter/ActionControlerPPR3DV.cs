@@ -35,6 +35,20 @@ namespace com.quavanex.PPRNUI3DViewer.adapter {
       return null;
    }
 
+   // The convertor that the adapter's declaration names for that conversion (Convertor<type>=<class>), or null.
+   private ConvertorIF getConvertor(String iAdapter, int iType) {
+      com.quavanex.PPRNBbase.resource.JExtProperties declaration = WSRegisterManager.getAdapterDeclaration(CATSession.getCurrentSession(),iAdapter);
+      String className = declaration == null ? null : declaration.getProperty("Convertor" + iType);
+      if(className == null) return null;
+      try {
+         return (ConvertorIF)java.lang.Class.forName(className).newInstance();
+      }
+      catch(java.lang.Exception e) {
+         e.printStackTrace();
+      }
+      return null;
+   }
+
    private ActionCtrl getAction(CATSession iSession, String iURL) {
       if(PortalUID.isUIDFormat(iURL)) {
          PortalUID uid = com.quavanex.PPRNBbase.uid.PortalUID.getPortalUID(iURL);
@@ -71,7 +85,7 @@ namespace com.quavanex.PPRNUI3DViewer.adapter {
          }
          else {
             String[] args = new String[1];
-            args[0] = EncodeDecodeString.encode(args[0]);
+            args[0] = EncodeDecodeString.encode(iURL);
             return new ActionCtrl("OpenInNativeApplication",8,1,"JDialog",args);
          }
       }

@@ -70,6 +70,22 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 		}
 
 		[JavaThrownExceptions("1;java/io/IOException;")]
+		private int readInt(InputStream @is)
+		{
+			sbyte[] b = new sbyte[4];
+			readFully(@is, b);
+			return SidlInputStream.bytesToInt(b);
+		}
+
+		[JavaThrownExceptions("1;java/io/IOException;")]
+		public virtual int readInt()
+		{
+			sbyte[] b = new sbyte[4];
+			readFully(b);
+			return SidlInputStream.bytesToInt(b);
+		}
+
+		[JavaThrownExceptions("1;java/io/IOException;")]
 		[JavaFlags(17)]
 		public String readString(InputStream @is)
 		{

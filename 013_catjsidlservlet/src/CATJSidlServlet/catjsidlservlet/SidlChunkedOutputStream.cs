@@ -209,6 +209,66 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 		}
 
 
+        ///Writes an int, high byte first.
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        public virtual void writeInt(int iValue)
+        {
+            SidlOutputStream.intToBytes(iValue, tempIntBuff);
+            write(tempIntBuff, 0, 4);
+        }
+
+        ///Sends one packet: its frame header, then its data, deflated when longer than the compression trigger.
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        private void compressDataAndSend(sbyte[] b, int offset, int length)
+        {
+            bool compressed = _compressionTrigger > 0 && length > _compressionTrigger;
+            sbyte[] data = b;
+            int dataOffset = offset;
+            int dataSize = length;
+            if (compressed)
+            {
+                if (_deflater == null)
+                {
+                    _deflater = new Deflater();
+                    _zipBuffer = new sbyte[4096];
+                }
+                _deflater.setInput(b, offset, length);
+                _deflater.finish();
+                dataSize = 0;
+                while (!_deflater.finished())
+                {
+                    if (dataSize == _zipBuffer.Length)
+                    {
+                        sbyte[] newBuffer = new sbyte[_zipBuffer.Length * 2];
+                        java.lang.System.arraycopy((System.Object) _zipBuffer, 0, (System.Object) newBuffer, 0, dataSize);
+                        _zipBuffer = newBuffer;
+                    }
+                    dataSize += _deflater.deflate(_zipBuffer, dataSize, _zipBuffer.Length - dataSize);
+                }
+                _deflater.reset();
+                data = _zipBuffer;
+                dataOffset = 0;
+            }
+            if (_fullDebug) _trace.traceText("SidlChunkedOutputStream packet " + _packetNumber + " length " + length + " sent " + dataSize);
+            _headerCtrlOutputStream.reset();
+            _headerStream.open();
+            _headerStream.writeInt(1);  // version
+            _headerStream.writeInt(_packetNumber++);
+            _headerStream.writeInt(compressed ? 1 : 0);
+            _headerStream.writeInt(length);  // uncompressed size
+            _headerStream.writeInt(0);  // no extra
+            _headerStream.writeString("");  // processor
+            _headerStream.writeInt(_maxPacketSize);
+            _headerStream.writeInt(_compressionTrigger);
+            _headerStream.close();
+            _dataOutputStream.writeInt(_headerCtrlOutputStream.size());
+            _dataOutputStream.writeInt(dataSize);
+            _headerCtrlOutputStream.writeTo(_httpOutput);
+            _httpOutput.write(data, dataOffset, dataSize);
+            _httpOutput.flush();
+            _outputWritten = true;
+        }
+
         /// <exception cref="System.Exception"></exception>
         [JavaThrownExceptions("1;java/io/IOException;")]
         public virtual void sendError(CATSidlException error)

@@ -69,6 +69,21 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 
 
 
+        ///Reads an int, high byte first.
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        public virtual int readInt()
+        {
+            sbyte[] b = new sbyte[4];
+            readFully(b);
+            return bytesToInt(b);
+        }
+
+        [JavaFlags(8)]
+        internal static int bytesToInt(sbyte[] b)
+        {
+            return ((b[0] & 0xff) << 24) | ((b[1] & 0xff) << 16) | ((b[2] & 0xff) << 8) | (b[3] & 0xff);
+        }
+
         /// <exception cref="java.io.IOException"></exception>
         [JavaThrownExceptions("1;java/io/IOException;")]
         public virtual int read(sbyte[] b)

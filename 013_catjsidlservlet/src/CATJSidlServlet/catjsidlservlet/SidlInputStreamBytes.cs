@@ -49,12 +49,12 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
         public override void readFully(sbyte[] b, int offset, int length)
         {
 			if (!_isOpen)
-				throw new CATSidlException("CATComSidlTubeException", "STREAMALREADYOPEN");
+				throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
             if (_buffer == null)
-                throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
+                throw new CATSidlException("CATComSidlTubeException", "STREAMALREADYOPEN");
             if (length > _buffer.Length - _pos)
                 throw new CATSidlException("CATComSidlTubeException", "NOTENOUTHDATA");
-			java.lang.System.arraycopy((System.Object) _buffer, _pos, (System.Object) b, 0, length);
+			java.lang.System.arraycopy((System.Object) _buffer, _pos, (System.Object) b, offset, length);
             _pos += length;
         }
 
@@ -66,15 +66,15 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
         public override int read(sbyte[] b, int offset, int length)
         {
 			if (!_isOpen)
-				throw new CATSidlException("CATComSidlTubeException", "STREAMALREADYOPEN");
+				throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
             if (_buffer == null)
-                throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
+                throw new CATSidlException("CATComSidlTubeException", "STREAMALREADYOPEN");
             int rbyte = length;
             if (rbyte > (_buffer.Length - _pos))
                 rbyte = _buffer.Length - _pos;
 			if (rbyte <= 0)
 				return - 1;
-			java.lang.System.arraycopy((System.Object) _buffer, _pos, (System.Object) b, 0, rbyte);
+			java.lang.System.arraycopy((System.Object) _buffer, _pos, (System.Object) b, offset, rbyte);
 			_pos += rbyte;
 			return rbyte;
 		}

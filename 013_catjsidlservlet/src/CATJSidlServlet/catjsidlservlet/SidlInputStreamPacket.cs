@@ -21,6 +21,8 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 			this._tabPacket = input;
 		}
 		
+        private SidlTabPacket _tabPacket;
+
         private bool _invalidated;
 
         private bool _open;
@@ -131,7 +133,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 				_trace.traceText("CATComSidlInputStreamPacket ReadBinary: input CATComSidlTabPacket null");
 				throw new CATSidlException(_msgCatalog, _msgId);
 			}
-			_tabPacket.GetBytes(b, length);
+			_tabPacket.GetBytes(b, offset, length);
 			return ;
 		}
 
@@ -170,7 +172,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 				_trace.traceText("CATComSidlInputStreamPacket ReadBinary: input CATComSidlTabPacket null");
 				throw new CATSidlException(_msgCatalog, _msgId);
 			}
-			_tabPacket.GetBytes(b, rbyte);
+			_tabPacket.GetBytes(b, offset, rbyte);
 			return rbyte;
 		}
 	}

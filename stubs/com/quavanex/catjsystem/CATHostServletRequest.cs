@@ -24,7 +24,8 @@ namespace com.quavanex.catjsystem
         {
             _method = iMethod == null ? "GET" : iMethod.ToUpperInvariant();
             _uri = iURI ?? "/";
-            _body = iBody;
+            // a copy, so that a byte[] the host passed as sbyte[] reads back through the J# streams
+            if (iBody != null) { _body = new sbyte[iBody.Length]; System.Buffer.BlockCopy(iBody, 0, _body, 0, iBody.Length); }
             int q = _uri.IndexOf('?');
             if (q >= 0) parseQuery(_uri.Substring(q + 1));
         }

@@ -58,7 +58,14 @@ namespace com.quavanex.catjsystem
             if (iXml == null || iXml.Trim().Length == 0) return null;
             XmlDocument doc = new XmlDocument();
             try { doc.Load(XmlReader.Create(new System.IO.StringReader(iXml.Trim()), settings())); }
-            catch (XmlException) { return null; }
+            catch (XmlException)
+            {
+                // the portal's parser also takes element names that start with a digit (<3DViewerMT>), as its callers write them
+                string mended = System.Text.RegularExpressions.Regex.Replace(iXml.Trim(), "<(/?)([0-9])", m => "<" + m.Groups[1].Value + XmlConvert.EncodeName(m.Groups[2].Value));
+                doc = new XmlDocument();
+                try { doc.Load(XmlReader.Create(new System.IO.StringReader(mended), settings())); }
+                catch (XmlException) { return null; }
+            }
             return doc.DocumentElement == null ? null : fromElement(doc.DocumentElement);
         }
 
@@ -72,7 +79,7 @@ namespace com.quavanex.catjsystem
 
         private static CATXMLNode fromElement(XmlElement e)
         {
-            CATXMLNode node = new CATXMLNode(e.Name);
+            CATXMLNode node = new CATXMLNode(XmlConvert.DecodeName(e.Name));
             foreach (XmlAttribute a in e.Attributes) node.setAttributeValue(a.Name, a.Value);
             System.Text.StringBuilder text = new System.Text.StringBuilder();
             foreach (XmlNode c in e.ChildNodes)

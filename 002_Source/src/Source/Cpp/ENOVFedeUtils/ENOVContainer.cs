@@ -131,7 +131,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		
 		public virtual bool hasMoreElements()
 		{
-			if (index + 1 < mainContainer.Length)
+			if (index + 1 < nbElements)
 				return true;
 			else
 				return false;
@@ -182,7 +182,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		[JavaThrownExceptions("1;java/lang/IndexOutOfBoundsException;")]
 		public virtual System.Object get(int i, bool move)
 		{
-			if (i < mainContainer.Length && i >= 0)
+			if (i < nbElements && i >= 0)
 			{
 				if (move)
 					index = i;

@@ -51,6 +51,29 @@ namespace com.quavanex.pprnuiviewer
 			viewDocuments(uids, true);
 		}
 
+		public virtual void activateBookmarkPerformed(PortalUID[] uid)
+		{
+			if (uid != null && uid.Length > 0)
+				activateBookmarkPerformed(uid[0]);
+		}
+
+		// the bookmark file (.wvb3d, .wvb2d) lists the UIDs to load: <BOOKMARKEDUIDS number=".."><UID value=".."/>...
+		public virtual void activateBookmarkPerformed(PortalUID uid)
+		{
+			ViewerXMLContentHandler handler = new ViewerXMLContentHandler();
+			try {
+				org.xml.sax.XMLReader reader = org.xml.sax.helpers.XMLReaderFactory.createXMLReader();
+				reader.setContentHandler(handler);
+				reader.parse(new org.xml.sax.InputSource(uid.getID()));
+			} catch (java.lang.Exception ex) {
+				java.lang.System.err.println("PPRViewer.activateBookmarkPerformed " + ex.getMessage());
+				CATMessageServices.displayError(this, 2, ex);
+				return;
+			}
+			if (handler.getListOfPortalUID() != null)
+				LoadInPerformed(handler.getListOfPortalUID());
+		}
+
 		private void viewDocuments(PortalUID[] uids, bool replace)
 		{
 			loadMode = replace;

@@ -99,5 +99,43 @@ namespace com.quavanex.PPRNUI3DViewer.controller.settings {
        _values[0] = qPath.getText();
        return _values;
     }
+
+    private const String SETTINGS_NAME = "3DExplorerSettings";
+    private const String SETTINGS_TAG = "Sharing";
+
+    // Loads the stored shared directories into the table; Undo comes back to the last saved ones.
+    public virtual void onCreate(CATDialog iSource, CATNotification iNotification, Object iData) {
+       defaultDatas = readDatas(getSession());
+       _services = CATXMLNode.createNode(new java.io.StringReader(defaultDatas));
+       _model = new PPR3DExplorerSettingsModel(_services);
+       settings.setModel(_model);
+    }
+
+    //* Returns the stored XML datas: <3DExplorerSettings><Sharing Path=".."/>...</3DExplorerSettings>. *
+    public virtual String readDatas(CATSession iSession) {
+       String datas = null;
+       try {
+          datas = new CATSetting(iSession.getEnv(),false).getString(SETTINGS_NAME,SETTINGS_TAG,null);
+       }
+       catch(com.quavanex.catjsystem.catjsysetting.CATSettingException e) {
+          e.printStackTrace();
+       }
+       if(datas == null || datas.Length == 0)
+          datas = "<" + SETTINGS_NAME + "/>";
+       return datas;
+    }
+
+    public virtual void saveDatas(CATDialog iDialog, CATNotification iNotification, Object iData) {
+       try {
+          String datas = _model.getXMLDatas().ToString();
+          CATSetting setting = new CATSetting(getSession().getEnv(),false);
+          setting.setString(SETTINGS_NAME,SETTINGS_TAG,datas);
+          setting.saveRepo(SETTINGS_NAME);
+          defaultDatas = datas;
+       }
+       catch(com.quavanex.catjsystem.catjsysetting.CATSettingException e) {
+          CATMessageServices.displayError(this,2,e);
+       }
+    }
  }
 }

@@ -121,5 +121,38 @@ namespace com.quavanex.PPRNUI3DViewer.settings.controller {
        public virtual String getValue() {
           return qType.getText();
        }
+
+       // Loads the stored list (the defaults when none is stored) into the table; Undo comes back to it.
+       public virtual void onInit(CATDialog iDialog, CATNotification iNotification, Object iData) {
+          defaultDatas = readDatas(getSession());
+          java.io.StringReader sr = new java.io.StringReader(defaultDatas);
+          _model = new com.quavanex.PPRNUI3DViewer.settings.model.PPR3DViewerSettingsModel(settings,CATXMLNode.createNode(sr),getSettingsTag());
+          settings.setModel(_model);
+       }
+
+       //* Returns the XML datas stored for the user, else the default ones. *
+       public virtual String readDatas(CATSession iSession) {
+          String datas = null;
+          try {
+             datas = new CATSetting(iSession.getEnv(),false).getString(getSettingsName(),getSettingsTag(),null);
+          }
+          catch(com.quavanex.catjsystem.catjsysetting.CATSettingException e) {
+             e.printStackTrace();
+          }
+          if(datas == null || datas.Length == 0)
+             datas = getDefaultSettings(iSession);
+          return datas;
+       }
+
+       public virtual void saveDatas(CATDialog iDialog, CATNotification iNotification, Object iData) {
+          try {
+             CATSetting setting = new CATSetting(getSession().getEnv(),false);
+             setting.setString(getSettingsName(),getSettingsTag(),_model.getXMLDatas());
+             setting.saveRepo(getSettingsName());
+          }
+          catch(com.quavanex.catjsystem.catjsysetting.CATSettingException e) {
+             CATMessageServices.displayError(this,2,e);
+          }
+       }
     }
 }

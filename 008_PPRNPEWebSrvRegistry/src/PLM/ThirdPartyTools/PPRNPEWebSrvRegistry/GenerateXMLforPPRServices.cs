@@ -18,6 +18,17 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 		public static java.io.File file;
 		[JavaFlags(8)]
 		public static string filecontent;
+		// the arguments of the method's declaration in the interface's source (filecontent), up to the ")"; "" when not declared there
+		private static string findOriginalService(java.lang.reflect.Method tmethod)
+		{
+			var start = StringImpl.indexOf(filecontent, new java.lang.StringBuffer().append(" ").append(tmethod.getName()).append("(").ToString());
+
+			if (start < 0)
+				return "";
+			start = StringImpl.indexOf(filecontent, "(", start) + 1;
+			return StringImpl.substring(filecontent, start, StringImpl.indexOf(filecontent, ")", start) + 1);
+		}
+
 		private static string[] findOriginalServiceArgs(java.lang.reflect.Method tmethod)
 		{
 			var serviceosignature = findOriginalService(tmethod);

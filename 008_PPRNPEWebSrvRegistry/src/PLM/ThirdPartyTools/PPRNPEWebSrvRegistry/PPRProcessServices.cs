@@ -22,6 +22,45 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 		public static string prefix;
 		public static string theprocesspath;
 
+		// the process descriptions are read from the environment's PPRProcessPath (else <CATInstallPath>/resources/processes),
+		// the files whose name starts with PPRProcessPrefix (else all); the saved registry is loaded when none is loaded yet
+		public PPRProcessServices()
+		{
+			var env = com.quavanex.catjsystem.CATSession.getCurrentSession().getEnv();
+			theprocesspath = env.getValue("PPRProcessPath", new java.lang.StringBuffer().append(env.getValue("CATInstallPath", null))
+				.append(java.io.File.separator).append("resources").append(java.io.File.separator).append("processes").ToString());
+			prefix = env.getValue("PPRProcessPrefix", "");
+
+			if (listOfSupportedTypes == null)
+				LoadFromActionRegistry();
+		}
+
+		// the PPR_Process of each <prefix>*.xml file of the folder
+		public static PPR_Process[] listProcess(string path, string prefix)
+		{
+			var list = new java.util.Vector();
+			var names = path == null ? null : new java.io.File(path).list();
+
+			for (var i = 0; names != null && i < names.Length; i++)
+			{
+				if ((prefix == null || StringImpl.startsWith(names[i], prefix)) && StringImpl.endsWith(names[i], ".xml"))
+				{
+					var doc = PPRProcessDataRegAccess.readXML(new java.io.File(path, names[i]));
+
+					if (doc != null && unique(doc, "PPR_Process"))
+					{
+						var prc = new PPR_Process(item(doc, "PPR_Process"));
+						java.lang.System.@out.println(prc.ToString());
+						list.addElement(prc);
+					}
+				}
+			}
+
+			var processes = new PPR_Process[list.size()];
+			list.copyInto(processes);
+			return processes;
+		}
+
 		public static PPRProcessServices getPPRProcessServices()
 		{
 			if (inst == null)

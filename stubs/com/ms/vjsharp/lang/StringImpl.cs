@@ -1,4 +1,4 @@
-// Stand-in for J# com.ms.vjsharp.lang.StringImpl: java.lang.String's members applied to System.String, with Java semantics.
+// Stand-in for J# com.ms.vjsharp.lang.StringImpl and the compiler helper __n214b0f1c28eed475ce67c68b: java.lang.String members on System.String, Java semantics.
 using System;
 using System.Text;
 
@@ -79,6 +79,7 @@ namespace com.ms.vjsharp.lang
             return -1;
         }
         public static bool startsWith(string s, string p) { return nn(s).StartsWith(nn(p), StringComparison.Ordinal); }
+        public static bool endsWith(string s, string p) { return nn(s).EndsWith(nn(p), StringComparison.Ordinal); }
     }
 
     public sealed class __n214b0f1c28eed475ce67c68b

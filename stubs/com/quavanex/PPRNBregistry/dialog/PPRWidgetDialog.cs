@@ -52,11 +52,11 @@ namespace com.quavanex.PPRNBregistry.dialog
             if (lSession != null) CATHookup.getHookup(lSession).sendNotification(_focusNotification);
         }
 
-        // On top: no other portal widget shares the page (the dialog tree above and around this widget).
+        // On top: no other portal widget shares the page (the CATPage holding this widget, else its whole dialog tree).
         public virtual bool isOnTop()
         {
             CATDialog root = this;
-            while (root.getParent() != null) root = root.getParent();
+            while (root.getParent() != null && !(root is CATPage)) root = root.getParent();
             return countWidgets(root) <= 1;
         }
 

@@ -14,7 +14,7 @@ namespace com.quavanex.catjsystem.catjsysso
             if (iText == null) return null;
             System.Text.StringBuilder sb = new System.Text.StringBuilder(iText.Length);
             foreach (char c in iText) if (!char.IsWhiteSpace(c)) sb.Append(c);
-            try { return (sbyte[])(System.Array)System.Convert.FromBase64String(sb.ToString()); }
+            try { return com.ms.vjsharp.lang.StringImpl.toSbytes(System.Convert.FromBase64String(sb.ToString())); }
             catch (System.FormatException e) { throw new java.lang.IllegalArgumentException("Not Base64: " + e.Message); }
         }
     }

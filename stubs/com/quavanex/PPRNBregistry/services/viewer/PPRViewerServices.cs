@@ -48,12 +48,11 @@ namespace com.quavanex.PPRNBregistry.services.viewer
                 addDefaultSupportedExtensions(iSession, list, iDefaultTypes, true);
                 return list;
             }
-            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
-            document.LoadXml(xml.Trim());
-            foreach (System.Xml.XmlNode node in document.DocumentElement.ChildNodes)
+            CATXMLNode document = CATXMLNode.createNode(xml);
+            for (java.util.Enumeration e = document == null ? null : document.getChildren(); e != null && e.hasMoreElements(); )
             {
-                System.Xml.XmlAttribute value = node.Attributes == null ? null : node.Attributes["value"];
-                if (node.Name == "MimeType" && value != null) list.addElement(value.Value);
+                CATXMLNode node = (CATXMLNode)e.nextElement();
+                if (node.getTag() == "MimeType" && node.getAttr("value", null) != null) list.addElement(node.getAttr("value", null));
             }
             return list;
         }

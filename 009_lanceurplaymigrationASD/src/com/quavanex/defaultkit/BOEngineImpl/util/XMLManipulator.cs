@@ -29,6 +29,24 @@ namespace com.quavanex.defaultkit.BOEngineImpl.util
             return node;
         }
 
+        public static com.quavanex.catjsystem.CATXMLNode[] getElements(com.quavanex.catjsystem.CATXMLNode definition, System.String _tag)
+        {
+            java.util.Vector elements = new java.util.Vector();
+            if (definition != null)
+            {
+                java.util.Enumeration enumeration = ((com.quavanex.catjsystem.catjsyxmlapp.CATXmlDefaultNode)definition).getChildren();
+                while (enumeration.hasMoreElements())
+                {
+                    com.quavanex.catjsystem.CATXMLNode node = (com.quavanex.catjsystem.CATXMLNode)enumeration.nextElement();
+                    if (((com.quavanex.catjsystem.catjsyxmlapp.CATXmlDefaultNode)node).getTag().Equals(_tag))
+                        elements.addElement(node);
+                }
+            }
+            com.quavanex.catjsystem.CATXMLNode[] result = new com.quavanex.catjsystem.CATXMLNode[elements.size()];
+            elements.copyInto(result);
+            return result;
+        }
+
         public static java.lang.Class getClassFromDefinition(com.quavanex.catjsystem.CATXMLNode xml_impl)
         {
             if (xml_impl != null)

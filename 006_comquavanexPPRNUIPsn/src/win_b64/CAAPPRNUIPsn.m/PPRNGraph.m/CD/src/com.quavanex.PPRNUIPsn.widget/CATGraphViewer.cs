@@ -46,6 +46,17 @@ namespace com.quavanex.PPRNUIPsn.widget
 		private static CATGraphRefreshSelectNotification _refreshSelectNotification;
 		private static CATMenuNotification _menuCmdNotification;
 		private static CATGraphRefreshBranchNotification _refreshBranchNotification;
+		static CATGraphViewer()
+		{
+			_refreshTreeNotification = new CATGraphRefreshTreeNotification();
+			_refreshViewNotification = new CATGraphRefreshViewNotification();
+			_refreshAddRootNotification = new CATGraphRefreshAddRootNotification();
+			_refreshRefreshFilterNotification = new CATGraphRefreshFilterNotification();
+			_refreshSelectNotification = new CATGraphRefreshSelectNotification();
+			_menuCmdNotification = new CATMenuNotification();
+			_refreshBranchNotification = new CATGraphRefreshBranchNotification(null);
+		}
+
 		public CATGraphViewer()
 		{
 			_eltSelect = new CATNotification("Graph Element Selected");
@@ -59,7 +70,7 @@ namespace com.quavanex.PPRNUIPsn.widget
 				{
 					graphCmd = new Hashtable();
 				}
-				if (!graphCmd.contains(cmdID))
+				if (!graphCmd.containsKey(cmdID))
 				{
 					graphCmd.put(cmdID, "Class=" + classID + "&Toggle=" + (toggle ? "true" : "false") + "&Icon=" + icon + "&" + "Alias" + "=" + getNLS(tagName + ".Title", tagName));
 					return true;

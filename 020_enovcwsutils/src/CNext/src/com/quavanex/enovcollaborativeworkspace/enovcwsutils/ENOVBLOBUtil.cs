@@ -21,6 +21,32 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             sbyte[] b1 = com.quavanex.catjsystem.catjsysso.CATBase64Utils.decode(StringBLOB);
             return unzipIt(b1);
         }
+        static ENOVBLOBUtil() { _trace = new com.quavanex.catjsystem.CATTrace("ENOVBLOBUtil"); }
+        // the BLOB is a zip archive: its first entry is the document
+        private java.io.ByteArrayInputStream unzipIt(sbyte[] zipped)
+        {
+            try
+            {
+                java.util.zip.ZipInputStream zin = new java.util.zip.ZipInputStream(new java.io.ByteArrayInputStream(zipped));
+                java.util.zip.ZipEntry entry = zin.getNextEntry();
+                if (entry == null)
+                    return null;
+                if (debug)
+                    _trace.println(new java.lang.StringBuffer().append("unzip ").append(entry.getName()).ToString());
+                java.io.ByteArrayOutputStream bout = new java.io.ByteArrayOutputStream();
+                sbyte[] buffer = new sbyte[4096];
+                int len;
+                while ((len = zin.read(buffer, 0, buffer.Length)) > 0)
+                    bout.write(buffer, 0, len);
+                zin.close();
+                return new java.io.ByteArrayInputStream(bout.toByteArray());
+            }
+            catch (java.io.IOException e)
+            {
+                _trace.printStackTrace(e);
+                return null;
+            }
+        }
         [JavaFlags(4227077)]
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone()

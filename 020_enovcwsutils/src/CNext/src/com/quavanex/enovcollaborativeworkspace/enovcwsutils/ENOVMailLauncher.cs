@@ -32,6 +32,79 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             expediteur = "FAVORITES_INFO";
             _trace.println(new java.lang.StringBuffer().append("msg ds maillauncher=").append(msg).ToString());
         }
+        static ENOVMailLauncher() { _trace = new com.quavanex.catjsystem.CATTrace("ENOVMailLauncher"); }
+        // the SMTP server: settings ENOVCollaborativeWorkspace/SMTPServer and SMTPPort
+        public const string MAIL_REPOSITORY = "ENOVCollaborativeWorkspace";
+        public ENOVMailLauncher(com.quavanex.catjsystem.CATSession iSession)
+        {
+            com.quavanex.catjsystem.CATSetting settings = new com.quavanex.catjsystem.CATSetting(iSession.getEnv(), true);
+            debug = _trace.isActivated();
+            server = settings.getString(MAIL_REPOSITORY, "SMTPServer", "localhost");
+            port = settings.getInt(MAIL_REPOSITORY, "SMTPPort", 25);
+            ServerPort = java.lang.Integer.toString(port);
+            dateMail = getCurrentDate();
+        }
+        // sends the message to each user; false when the server refuses a step
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        public virtual bool sendMail()
+        {
+            java.lang.StringBuffer reply = new java.lang.StringBuffer();
+            if (debug)
+                _trace.println(new java.lang.StringBuffer().append("mail to ").append(mailusers).append(" via ").append(server).append(":").append(ServerPort).ToString());
+            socket = new java.net.Socket(server, port);
+            try
+            {
+                input = new java.io.BufferedReader(new java.io.InputStreamReader(socket.getInputStream()));
+                sortie = new java.io.DataOutputStream(socket.getOutputStream());
+                bool ok = isReplyOk(getReplyCode(input, reply))
+                    && write(input, sortie, new java.lang.StringBuffer().append("HELO ").append(java.net.InetAddress.getLocalHost().getHostName()).append("\r\n").ToString(), reply)
+                    && write(input, sortie, new java.lang.StringBuffer().append("MAIL FROM:<").append(expediteur).append(">\r\n").ToString(), reply);
+                java.lang.StringBuffer data = new java.lang.StringBuffer().append("Date: ").append(dateMail).append("\r\nFrom: ").append(expediteur).append("\r\nTo: ");
+                for (int i = 0; ok && i < mailusers.size(); i++)
+                {
+                    ok = write(input, sortie, new java.lang.StringBuffer().append("RCPT TO:<").append(mailusers.elementAt(i)).append(">\r\n").ToString(), reply);
+                    data.append(i == 0 ? "" : ", ").append(mailusers.elementAt(i));
+                }
+                data.append("\r\nSubject: ").append(Subject).append("\r\n\r\n");
+                for (int i = 0; msg != null && i < msg.size(); i++)
+                {
+                    string line = ((object)msg.elementAt(i)).ToString();
+                    data.append(line.StartsWith(".", StringComparison.Ordinal) ? "." : "").append(line).append("\r\n");
+                }
+                ok = ok && write(input, sortie, "DATA\r\n", reply) && write(input, sortie, data.append(".\r\n").ToString(), reply);
+                if (!ok)
+                    _trace.println(new java.lang.StringBuffer().append("mail refused: ").append(reply).ToString());
+                write(input, sortie, "QUIT\r\n", reply);
+                return ok;
+            }
+            finally
+            {
+                socket.close();
+            }
+        }
+        // the code of the server's reply (its last line when it has several), -1 when there is none
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        private static int getReplyCode(java.io.BufferedReader reader, java.lang.StringBuffer replyAnswer)
+        {
+            replyAnswer.setLength(0);
+            string line = reader.readLine();
+            while (line != null && line.Length > 3 && line[3] == '-')
+            {
+                replyAnswer.append(line).append('\n');
+                line = reader.readLine();
+            }
+            if (line == null || line.Length < 3)
+                return -1;
+            replyAnswer.append(line);
+            try
+            {
+                return java.lang.Integer.parseInt(line.Substring(0, 3));
+            }
+            catch (java.lang.NumberFormatException)
+            {
+                return -1;
+            }
+        }
         public static string getCurrentDate() => getStringDate(new java.util.Date(java.lang.System.currentTimeMillis()));
         public static string getStringDate(java.util.Date date)
         {

@@ -9,7 +9,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
     {
         private string _name;
         private bool _activated;
-        private static java.util.Hashtable _objects;
+        private static java.util.Hashtable _objects = new java.util.Hashtable();
         [JavaFlags(25)]
         public static ENOVTableItem getObject(string iName)
         {

@@ -37,6 +37,15 @@ public override String   getCtrlName()
 }
 
 
+   // -- Types saved by the 2D settings page (PPR2DViewerSettings), else the default 2D ones
+public override String[] readSettings(com.quavanex.catjsystem.CATSession session)
+{
+   java.util.Vector   list  = com.quavanex.PPRNBregistry.services.viewer.PPRViewerServices.getListOfSupportedExtensions(session, "2DViewerMTSettings", "2DViewerMT", 2);
+   String[]           types = new String[list.size()];
+   list.copyInto(types);
+   return types;
+}
+
    // -- Gets the actions presented by the Winch
 public override
 com.quavanex.PPRNBregistry.action.interfaces.ActionDescription[]      getSupportedActions()

@@ -269,6 +269,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 					while (children.hasMoreElements())
 					{
 						CATXMLNode cATXMLNode2 = (CATXMLNode)children.nextElement();
+						vector = null;
 						string attr = cATXMLNode2.getAttr("UID", "");
 						string attributeValue2 = cATXMLNode2.getAttributeValue("RelType");
 						PortalUID portalUID = PortalUIDServices.convertToUID(attr);

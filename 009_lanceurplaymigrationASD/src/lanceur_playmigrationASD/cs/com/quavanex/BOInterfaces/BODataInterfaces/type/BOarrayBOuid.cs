@@ -37,7 +37,7 @@ namespace com.quavanex.BOInterfaces.BODataInterfaces.type {
             }
         }
         public virtual System.String getXMLDescription() {
-            return "<BOarray Type=\"BOObject\"></BOarray>";
+            return "<BOarray Type=\"BOuid\"></BOarray>";
         }
 		
 		/* Clones the object.

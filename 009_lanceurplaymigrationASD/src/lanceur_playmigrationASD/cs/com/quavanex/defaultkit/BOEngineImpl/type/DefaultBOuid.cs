@@ -11,6 +11,25 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type {
         static sbyte[] _SArray;
         static int _US;
 
+		/* The common part of the uids: network address (12), process id (4) and start time in seconds (8), in hexadecimal.
+		*/
+        static DefaultBOuid() {
+            _Mutex = new System.Object();
+            long address = 0;
+            foreach (System.Net.NetworkInformation.NetworkInterface ni in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()) {
+                byte[] mac = ni.GetPhysicalAddress().GetAddressBytes();
+                if (address == 0 && mac.Length == 6)
+                    foreach (byte b in mac) address = (address << 8) | b;
+            }
+            _NetworkAddressArray = com.ms.vjsharp.lang.StringImpl.getBytes(address.ToString("x12"));
+            _PIDArray = com.ms.vjsharp.lang.StringImpl.getBytes((System.Diagnostics.Process.GetCurrentProcess().Id & 0xffff).ToString("x4"));
+            _SArray = com.ms.vjsharp.lang.StringImpl.getBytes((java.lang.System.currentTimeMillis() / 1000 & 0xffffffffL).ToString("x8"));
+            _CommonPart = new sbyte[24];
+            System.Array.Copy(_NetworkAddressArray, 0, _CommonPart, 0, 12);
+            System.Array.Copy(_PIDArray, 0, _CommonPart, 12, 4);
+            System.Array.Copy(_SArray, 0, _CommonPart, 16, 8);
+        }
+
         [com.ms.vjsharp.cor.JavaFlags(4)] public sbyte[] _CurrentUS;
 
         [com.ms.vjsharp.cor.JavaFlags(4)] public System.String s_uid;
