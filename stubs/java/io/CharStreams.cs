@@ -35,7 +35,6 @@ namespace java.io
         private readonly InputStream @in; private readonly Decoder dec;
         private readonly sbyte[] bytes = new sbyte[4096]; private readonly char[] chars = new char[8192]; private int cpos, ccount; private bool eof;
         public InputStreamReader(InputStream i) : this(i, com.ms.vjsharp.lang.StringImpl.defaultCharset) { }
-        public InputStreamReader(InputStream i, string enc) : this(i, com.ms.vjsharp.lang.StringImpl.charset(enc)) { }
         private InputStreamReader(InputStream i, Encoding e) { if (i == null) throw new java.lang.NullPointerException(); @in = i; dec = e.GetDecoder(); }
         private bool fill()
         {
@@ -118,7 +117,6 @@ namespace java.io
     public class OutputStreamWriter : Writer
     {
         private readonly OutputStream @out; private readonly Encoder enc;
-        public OutputStreamWriter(OutputStream o) : this(o, com.ms.vjsharp.lang.StringImpl.defaultCharset) { }
         public OutputStreamWriter(OutputStream o, string encName) : this(o, com.ms.vjsharp.lang.StringImpl.charset(encName)) { }
         private OutputStreamWriter(OutputStream o, Encoding e) { if (o == null) throw new java.lang.NullPointerException(); @out = o; enc = e.GetEncoder(); }
         public override void write(char[] b, int off, int len)
@@ -136,26 +134,16 @@ namespace java.io
         protected Writer @out; private readonly bool autoFlush; private bool error;
         public PrintWriter(Writer w) : this(w, false) { }
         public PrintWriter(Writer w, bool autoFlush) { @out = w; this.autoFlush = autoFlush; }
-        public PrintWriter(OutputStream o) : this(new OutputStreamWriter(o), false) { }
-        public PrintWriter(OutputStream o, bool autoFlush) : this(new OutputStreamWriter(o), autoFlush) { }
         public override void write(char[] b, int off, int len) { try { @out.write(b, off, len); } catch (IOException) { error = true; } }
         public override void write(string s) { try { @out.write(s); } catch (IOException) { error = true; } }
         public override void write(int c) { write(((char)c).ToString()); }
         public override void flush() { try { @out.flush(); } catch (IOException) { error = true; } }
         public override void close() { try { @out.close(); } catch (IOException) { error = true; } }
-        public virtual bool checkError() { flush(); return error; }
-        public virtual void print(string s) { write(s ?? "null"); }
-        public virtual void print(object o) { write(java.lang.StringBuffer.valueOf(o)); }
-        public virtual void println() { write(Environment.NewLine); if (autoFlush) flush(); }
-        public virtual void println(string s) { print(s); println(); }
-        public virtual void println(object o) { print(o); println(); }
     }
 
     public class PrintStream : FilterOutputStream
     {
         private readonly Func<TW> console; private readonly bool autoFlush; private bool error;
-        public PrintStream(OutputStream o) : this(o, false) { }
-        public PrintStream(OutputStream o, bool autoFlush) : base(o) { this.autoFlush = autoFlush; }
         internal PrintStream(Func<TW> console) : base(null) { this.console = console; autoFlush = true; }
 
         private void text(string s)
@@ -181,11 +169,8 @@ namespace java.io
         }
         public override void flush() { try { if (console != null) console().Flush(); else @out.flush(); } catch (IOException) { error = true; } }
         public override void close() { if (console == null) base.close(); }
-        public virtual bool checkError() { flush(); return error; }
         public virtual void print(string s) { text(s ?? "null"); }
-        public virtual void print(object o) { text(java.lang.StringBuffer.valueOf(o)); }
         public virtual void println() { text(Environment.NewLine); if (autoFlush) flush(); }
         public virtual void println(string s) { print(s); println(); }
-        public virtual void println(object o) { print(o); println(); }
     }
 }

@@ -14,14 +14,7 @@ namespace java.io
             for (int n = 0; n < len;) { int k = @in.read(b, off + n, len - n); if (k < 0) throw new EOFException(); n += k; }
         }
         private int next() { int c = @in.read(); if (c < 0) throw new EOFException(); return c; }
-        public bool readBoolean() { return next() != 0; }
-        public sbyte readByte() { return (sbyte)next(); }
-        public int readUnsignedByte() { return next(); }
-        public short readShort() { return (short)readUnsignedShort(); }
-        public int readUnsignedShort() { int a = next(); return (a << 8) | next(); }
-        public char readChar() { return (char)readUnsignedShort(); }
         public int readInt() { int a = next(), b = next(), c = next(); return (a << 24) | (b << 16) | (c << 8) | next(); }
-        public long readLong() { long hi = (uint)readInt(); return (hi << 32) | (uint)readInt(); }
     }
 
     public class DataOutputStream : FilterOutputStream
@@ -31,13 +24,7 @@ namespace java.io
         public override void write(int b) { @out.write(b); written++; }
         public override void write(sbyte[] b, int off, int len) { @out.write(b, off, len); written += len; }
         public override void flush() { @out.flush(); }
-        public void writeBoolean(bool v) { write(v ? 1 : 0); }
-        public void writeByte(int v) { write(v); }
-        public void writeShort(int v) { write(new sbyte[] { (sbyte)(v >> 8), (sbyte)v }, 0, 2); }
-        public void writeChar(int v) { writeShort(v); }
         public void writeInt(int v) { write(new sbyte[] { (sbyte)(v >> 24), (sbyte)(v >> 16), (sbyte)(v >> 8), (sbyte)v }, 0, 4); }
-        public void writeLong(long v) { writeInt((int)(v >> 32)); writeInt((int)v); }
-        public void writeBytes(string s) { foreach (char c in s) write((sbyte)c); }
         public int size() { return written; }
     }
 }

@@ -31,12 +31,10 @@ namespace java.io
         public virtual File getParentFile() { string p = getParent(); return p == null ? null : new File(p); }
         public virtual bool isAbsolute() { return SIO.Path.IsPathRooted(path) && (separatorChar == '/' || path.Length > 2 && path[1] == ':' || path.StartsWith(@"\\")); }
         public virtual string getAbsolutePath() { return isAbsolute() ? path : SIO.Path.Combine(Environment.CurrentDirectory, path); }
-        public virtual string getCanonicalPath() { return norm(SIO.Path.GetFullPath(getAbsolutePath())); }
         public virtual bool exists() { return SIO.File.Exists(path) || SIO.Directory.Exists(path); }
         public virtual bool isDirectory() { return SIO.Directory.Exists(path); }
         public virtual bool isFile() { return SIO.File.Exists(path); }
         public virtual long length() { return isFile() ? new SIO.FileInfo(path).Length : 0; }
-        public virtual long lastModified() { return exists() ? (SIO.File.GetLastWriteTimeUtc(path).Ticks - 621355968000000000L) / 10000 : 0; }
         public virtual bool delete()
         {
             try
@@ -47,7 +45,6 @@ namespace java.io
             catch (Exception) { }
             return false;
         }
-        public virtual bool mkdir() { if (exists()) return false; string p = getParent(); if (p != null && !SIO.Directory.Exists(p)) return false; try { SIO.Directory.CreateDirectory(path); return true; } catch (Exception) { return false; } }
         public virtual bool mkdirs() { if (exists()) return false; try { SIO.Directory.CreateDirectory(path); return true; } catch (Exception) { return false; } }
         public virtual string[] list()
         {
@@ -56,11 +53,6 @@ namespace java.io
             for (int i = 0; i < e.Length; i++) e[i] = SIO.Path.GetFileName(e[i]);
             Array.Sort(e, StringComparer.Ordinal);
             return e;
-        }
-        public virtual File[] listFiles()
-        {
-            string[] n = list();
-            return n == null ? null : Array.ConvertAll(n, x => new File(this, x));
         }
         public override bool Equals(object o) { File f = o as File; return f != null && (separatorChar == '\\' ? string.Equals(f.path, path, StringComparison.OrdinalIgnoreCase) : f.path == path); }
         public override int GetHashCode() { return (separatorChar == '\\' ? path.ToLowerInvariant() : path).GetHashCode() ^ 1234321; }

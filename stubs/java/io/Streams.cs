@@ -6,9 +6,9 @@ namespace java.io
 {
     public class IOException : java.lang.Exception { public IOException() { } public IOException(string m) : base(m) { } public IOException(string m, Exception c) : base(m, c) { } }
     public class EOFException : IOException { public EOFException() { } public EOFException(string m) : base(m) { } }
-    public class FileNotFoundException : IOException { public FileNotFoundException() { } public FileNotFoundException(string m) : base(m) { } }
-    public class UnsupportedEncodingException : IOException { public UnsupportedEncodingException() { } public UnsupportedEncodingException(string m) : base(m) { } }
-    public abstract class ObjectStreamException : IOException { protected ObjectStreamException() { } protected ObjectStreamException(string m) : base(m) { } }
+    public class FileNotFoundException : IOException { public FileNotFoundException(string m) : base(m) { } }
+    public class UnsupportedEncodingException : IOException { public UnsupportedEncodingException(string m) : base(m) { } }
+    public abstract class ObjectStreamException : IOException { protected ObjectStreamException(string m) : base(m) { } }
     public class InvalidClassException : ObjectStreamException
     {
         public string classname;
@@ -50,12 +50,10 @@ namespace java.io
             catch (IOException) { }
             return i;
         }
-        public virtual long skip(long n) { long i = 0; while (i < n && read() >= 0) i++; return i; }
         public virtual int available() { return 0; }
         public virtual void close() { }
         public virtual void mark(int readlimit) { }
         public virtual void reset() { throw new IOException("mark/reset not supported"); }
-        public virtual bool markSupported() { return false; }
     }
 
     public abstract class OutputStream
@@ -94,7 +92,6 @@ namespace java.io
     public class FileOutputStream : OutputStream
     {
         private SIO.Stream s;
-        public FileOutputStream(string name) : this(name, false) { }
         public FileOutputStream(string name, bool append)
         {
             if (name == null) throw new java.lang.NullPointerException();
@@ -102,7 +99,6 @@ namespace java.io
             catch (Exception e) { throw new FileNotFoundException(name + " (" + e.Message + ")"); }
         }
         public FileOutputStream(File file) : this(file.getPath(), false) { }
-        public FileOutputStream(File file, bool append) : this(file.getPath(), append) { }
         private SIO.Stream open() { if (s == null) throw new IOException("Stream Closed"); return s; }
         public override void write(int b) { try { open().WriteByte((byte)b); } catch (Exception e) { throw NetIO.map(e); } }
         public override void write(sbyte[] b, int off, int len) { NetIO.check(b, off, len); try { open().Write(NetIO.u(b), off, len); } catch (Exception e) { throw NetIO.map(e); } }
@@ -150,9 +146,7 @@ namespace java.io
                 Array.Copy(buf, pos, b, off, n); pos += n; return n;
             }
         }
-        public override long skip(long n) { lock (this) { long k = Math.Max(0, Math.Min(n, count - pos)); pos += (int)k; return k; } }
         public override int available() { return count - pos; }
-        public override bool markSupported() { return true; }
         public override void mark(int readlimit) { _mark = pos; }
         public override void reset() { pos = _mark; }
     }
@@ -169,7 +163,6 @@ namespace java.io
         public virtual void reset() { count = 0; }
         public virtual sbyte[] toByteArray() { lock (this) { var r = new sbyte[count]; Array.Copy(buf, r, count); return r; } }
         public virtual int size() { return count; }
-        public virtual string toString(string enc) { return com.ms.vjsharp.lang.StringImpl.createString(buf, 0, count, enc); }
         public override string ToString() { return com.ms.vjsharp.lang.StringImpl.createString(buf, 0, count); }
     }
 

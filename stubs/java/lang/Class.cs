@@ -38,10 +38,7 @@ namespace java.lang
             }
             throw new ClassNotFoundException(name);
         }
-        public SysType getType() { return type; }
         public string getName() { return nameOf(type); }
-        public bool isInterface() { return type.IsInterface; }
-        public bool isInstance(object o) { return o != null && type.IsInstanceOfType(o); }
         public object newInstance()
         {
             if (type.IsAbstract || type.IsInterface) throw new InstantiationException(getName());

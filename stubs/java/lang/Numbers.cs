@@ -9,7 +9,6 @@ namespace java.lang
         private readonly int value;
         public Integer(int v) { value = v; }
         public int intValue() { return value; }
-        public long longValue() { return value; }
         public static int parseInt(string s) { return parseInt(s, 10); }
         public static int parseInt(string s, int radix)
         {
@@ -17,8 +16,6 @@ namespace java.lang
             if (v < int.MinValue || v > int.MaxValue) throw new NumberFormatException("For input string: \"" + s + "\"");
             return (int)v;
         }
-        public static Integer valueOf(string s) { return new Integer(parseInt(s)); }
-        public static Integer valueOf(int i) { return new Integer(i); }
         public static string toString(int i) { return i.ToString(CI.InvariantCulture); }
         public static string toString(int i, int radix) { return Long.toString(i, radix); }
         public static string toHexString(int i) { return ((uint)i).ToString("x"); }
@@ -31,10 +28,6 @@ namespace java.lang
     {
         public const long MIN_VALUE = long.MinValue, MAX_VALUE = long.MaxValue;
         private readonly long value;
-        public Long(long v) { value = v; }
-        public long longValue() { return value; }
-        public int intValue() { return (int)value; }
-        public static long parseLong(string s) { return parseLong(s, 10); }
         public static long parseLong(string s, int radix)
         {
             if (s == null || s.Length == 0 || radix < 2 || radix > 36) throw new NumberFormatException(s == null ? "null" : "For input string: \"" + s + "\"");
@@ -74,7 +67,6 @@ namespace java.lang
         public Boolean(bool v) { value = v; }
         public bool booleanValue() { return value; }
         public static Boolean valueOf(string s) { return s != null && s.ToLowerInvariant() == "true" ? TRUE : FALSE; }
-        public static Boolean valueOf(bool b) { return b ? TRUE : FALSE; }
         public static string toString(bool b) { return b ? "true" : "false"; }
         public override bool Equals(object o) { return o is Boolean && ((Boolean)o).value == value; }
         public override int GetHashCode() { return value ? 1231 : 1237; }

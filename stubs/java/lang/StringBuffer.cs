@@ -8,7 +8,6 @@ namespace java.lang
     {
         private readonly SB sb;
         public StringBuffer() { sb = new SB(); }
-        public StringBuffer(int capacity) { sb = new SB(capacity); }
         public StringBuffer(string s) { if (s == null) throw new NullPointerException(); sb = new SB(s); }
 
         internal static string valueOf(object o)
@@ -46,19 +45,13 @@ namespace java.lang
         public StringBuffer append(char c) { sb.Append(c); return this; }
         public StringBuffer append(int i) { sb.Append(i.ToString(CI.InvariantCulture)); return this; }
         public StringBuffer append(long l) { sb.Append(l.ToString(CI.InvariantCulture)); return this; }
-        public StringBuffer append(bool b) { sb.Append(b ? "true" : "false"); return this; }
-        public StringBuffer append(double d) { sb.Append(valueOf(d)); return this; }
-        public StringBuffer insert(int offset, string s) { check(offset, sb.Length); sb.Insert(offset, s ?? "null"); return this; }
-        public StringBuffer insert(int offset, object o) { return insert(offset, valueOf(o)); }
         public int length() { return sb.Length; }
-        public char charAt(int i) { check(i, sb.Length - 1); return sb[i]; }
         public void setLength(int n)
         {
             if (n < 0) throw new StringIndexOutOfBoundsException(n);
             if (n < sb.Length) sb.Length = n; else sb.Append('\0', n - sb.Length);
         }
         private static void check(int i, int max) { if (i < 0 || i > max) throw new StringIndexOutOfBoundsException(i); }
-        public string toString() { return sb.ToString(); }
         public override string ToString() { return sb.ToString(); }
     }
 }

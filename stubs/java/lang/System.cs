@@ -36,12 +36,8 @@ namespace java.lang
             }
         }
         public static string getProperty(string key) { return getProperties().getProperty(key); }
-        public static string getProperty(string key, string def) { return getProperties().getProperty(key, def); }
-        public static string setProperty(string key, string value) { return (string)getProperties().put(key, value); }
         public static long currentTimeMillis() { return (global::System.DateTime.UtcNow.Ticks - 621355968000000000L) / 10000; }
         public static void exit(int status) { @out.flush(); err.flush(); SysEnv.Exit(status); }
-        public static void gc() { global::System.GC.Collect(); }
-        public static int identityHashCode(object o) { return global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
         public static void arraycopy(object src, int srcPos, object dest, int destPos, int length)
         {
             if (src == null || dest == null) throw new NullPointerException();
@@ -55,5 +51,5 @@ namespace java.lang
         }
     }
 
-    public class ArrayStoreException : RuntimeException { public ArrayStoreException() { } public ArrayStoreException(string m) : base(m) { } }
+    public class ArrayStoreException : RuntimeException { public ArrayStoreException() { } }
 }

@@ -12,7 +12,6 @@ namespace java.lang
         public Throwable(SysEx cause) : base(cause == null ? null : cause.ToString(), cause) { _msg = cause == null ? null : cause.ToString(); }
         public virtual string getMessage() { return _msg; }
         public virtual string getLocalizedMessage() { return getMessage(); }
-        public virtual SysEx getCause() { return InnerException; }
         public virtual string toString()
         {
             string m = getLocalizedMessage();
@@ -22,7 +21,6 @@ namespace java.lang
         public override string Message { get { return getMessage() ?? Class.nameOf(GetType()); } }
         public virtual void printStackTrace() { printStackTrace(System.err); }
         public virtual void printStackTrace(java.io.PrintStream s) { s.println(stackText()); }
-        public virtual void printStackTrace(java.io.PrintWriter s) { s.println(stackText()); s.flush(); }
         internal string stackText()
         {
             string t = toString();
@@ -52,19 +50,18 @@ namespace java.lang
     {
         public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
-        public RuntimeException(string message, SysEx cause) : base(message, cause) { }
     }
 
-    public class ClassNotFoundException : Exception { public ClassNotFoundException() { } public ClassNotFoundException(string m) : base(m) { } }
-    public class InstantiationException : Exception { public InstantiationException() { } public InstantiationException(string m) : base(m) { } }
-    public class IllegalAccessException : Exception { public IllegalAccessException() { } public IllegalAccessException(string m) : base(m) { } }
+    public class ClassNotFoundException : Exception { public ClassNotFoundException(string m) : base(m) { } }
+    public class InstantiationException : Exception { public InstantiationException(string m) : base(m) { } }
+    public class IllegalAccessException : Exception { }
     public class CloneNotSupportedException : Exception { public CloneNotSupportedException() { } public CloneNotSupportedException(string m) : base(m) { } }
-    public class IllegalArgumentException : RuntimeException { public IllegalArgumentException() { } public IllegalArgumentException(string m) : base(m) { } }
-    public class NumberFormatException : IllegalArgumentException { public NumberFormatException() { } public NumberFormatException(string m) : base(m) { } }
+    public class IllegalArgumentException : RuntimeException { public IllegalArgumentException(string m) : base(m) { } }
+    public class NumberFormatException : IllegalArgumentException { public NumberFormatException(string m) : base(m) { } }
     public class IllegalStateException : RuntimeException { public IllegalStateException() { } public IllegalStateException(string m) : base(m) { } }
     public class IndexOutOfBoundsException : RuntimeException { public IndexOutOfBoundsException() { } public IndexOutOfBoundsException(string m) : base(m) { } }
-    public class ArrayIndexOutOfBoundsException : IndexOutOfBoundsException { public ArrayIndexOutOfBoundsException() { } public ArrayIndexOutOfBoundsException(string m) : base(m) { } public ArrayIndexOutOfBoundsException(int i) : base("Array index out of range: " + i) { } }
-    public class StringIndexOutOfBoundsException : IndexOutOfBoundsException { public StringIndexOutOfBoundsException() { } public StringIndexOutOfBoundsException(string m) : base(m) { } public StringIndexOutOfBoundsException(int i) : base("String index out of range: " + i) { } }
+    public class ArrayIndexOutOfBoundsException : IndexOutOfBoundsException { public ArrayIndexOutOfBoundsException() { } public ArrayIndexOutOfBoundsException(string m) : base(m) { } }
+    public class StringIndexOutOfBoundsException : IndexOutOfBoundsException { public StringIndexOutOfBoundsException(int i) : base("String index out of range: " + i) { } }
     public class NullPointerException : RuntimeException { public NullPointerException() { } public NullPointerException(string m) : base(m) { } }
-    public class ClassCastException : RuntimeException { public ClassCastException() { } public ClassCastException(string m) : base(m) { } }
+    public class ClassCastException : RuntimeException { public ClassCastException(string m) : base(m) { } }
 }

@@ -5,8 +5,8 @@ using System.Net.Sockets;
 
 namespace java.net
 {
-    public class SocketException : java.io.IOException { public SocketException() { } public SocketException(string m) : base(m) { } }
-    public class UnknownHostException : java.io.IOException { public UnknownHostException() { } public UnknownHostException(string m) : base(m) { } }
+    public class SocketException : java.io.IOException { public SocketException(string m) : base(m) { } }
+    public class UnknownHostException : java.io.IOException { public UnknownHostException(string m) : base(m) { } }
 
     public sealed class InetAddress
     {
@@ -43,7 +43,6 @@ namespace java.net
             if (host != null) return host;
             try { return Dns.GetHostEntry(addr).HostName; } catch (Exception) { return addr.ToString(); }
         }
-        public string getHostAddress() { return addr.ToString(); }
         public override bool Equals(object o) { InetAddress i = o as InetAddress; return i != null && i.addr.Equals(addr); }
         public override int GetHashCode() { return addr.GetHashCode(); }
         public override string ToString() { return (host ?? "") + "/" + addr; }
@@ -64,9 +63,6 @@ namespace java.net
         private NetworkStream stream() { if (!client.Connected) throw new SocketException("Socket is not connected"); return client.GetStream(); }
         public virtual java.io.InputStream getInputStream() { return input ?? (input = new java.io.NetInputStream(stream())); }
         public virtual java.io.OutputStream getOutputStream() { return output ?? (output = new java.io.NetOutputStream(stream())); }
-        public virtual InetAddress getInetAddress() { return remote; }
-        public virtual int getPort() { return remotePort; }
-        public virtual void setSoTimeout(int ms) { client.ReceiveTimeout = ms; }
         public virtual void close() { client.Close(); }
     }
 }

@@ -5,8 +5,8 @@ using System.Security.Cryptography;
 
 namespace java.security
 {
-    public class GeneralSecurityException : java.lang.Exception { public GeneralSecurityException() { } public GeneralSecurityException(string m) : base(m) { } }
-    public class NoSuchAlgorithmException : GeneralSecurityException { public NoSuchAlgorithmException() { } public NoSuchAlgorithmException(string m) : base(m) { } }
+    public class GeneralSecurityException : java.lang.Exception { public GeneralSecurityException(string m) : base(m) { } }
+    public class NoSuchAlgorithmException : GeneralSecurityException { public NoSuchAlgorithmException(string m) : base(m) { } }
 
     public class MessageDigest
     {
@@ -29,11 +29,8 @@ namespace java.security
             if (canon(algorithm) == null) throw new NoSuchAlgorithmException(algorithm + " MessageDigest not available");
             return new MessageDigest(algorithm);
         }
-        public string getAlgorithm() { return algorithm; }
-        public void update(sbyte input) { data.WriteByte((byte)input); }
         public void update(sbyte[] input) { update(input, 0, input.Length); }
         public void update(sbyte[] input, int offset, int len) { data.Write((byte[])(object)input, offset, len); }
-        public sbyte[] digest(sbyte[] input) { update(input); return digest(); }
         public sbyte[] digest()
         {
             HashAlgorithm h;
@@ -53,13 +50,6 @@ namespace java.security
             }
         }
         public void reset() { data.SetLength(0); }
-        public int getDigestLength() { switch (canon(algorithm)) { case "MD5": return 16; case "SHA1": return 20; case "SHA256": return 32; case "SHA384": return 48; default: return 64; } }
-        public static bool isEqual(sbyte[] a, sbyte[] b)
-        {
-            if (a == null || b == null || a.Length != b.Length) return false;
-            for (int i = 0; i < a.Length; i++) if (a[i] != b[i]) return false;
-            return true;
-        }
         public override string ToString() { return algorithm + " Message Digest from J#, <initialized>"; }
     }
 }

@@ -9,17 +9,14 @@ namespace java.text
     {
         private readonly int errorOffset;
         public ParseException(string s, int errorOffset) : base(s) { this.errorOffset = errorOffset; }
-        public int getErrorOffset() { return errorOffset; }
     }
 
     public class SimpleDateFormat
     {
         private static readonly DateTimeFormatInfo en = CultureInfo.InvariantCulture.DateTimeFormat;
         private string pattern; private bool lenient = true;
-        public SimpleDateFormat() : this("yy-MM-dd HH:mm") { }
         public SimpleDateFormat(string pattern) { applyPattern(pattern); }
         public void applyPattern(string p) { if (p == null) throw new java.lang.NullPointerException(); pattern = p; }
-        public void setLenient(bool l) { lenient = l; }
 
         // Splits the pattern into (letter, count) fields and literal text.
         private void each(Action<char, int> field, Action<string> literal)

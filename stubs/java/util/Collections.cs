@@ -29,20 +29,11 @@ namespace java.util
         private Dictionary<object, object> map;
         public Hashtable() { map = new Dictionary<object, object>(); }
         public Hashtable(int capacity) { map = new Dictionary<object, object>(capacity < 0 ? 0 : capacity); }
-        public Hashtable(int capacity, float loadFactor) : this(capacity) { }
 
         private static object nn(object o) { if (o == null) throw new java.lang.NullPointerException(); return o; }
         public virtual int size() { lock (this) return map.Count; }
-        public virtual bool isEmpty() { lock (this) return map.Count == 0; }
         public virtual Enumeration keys() { lock (this) return new ListEnumeration(new List<object>(map.Keys)); }
         public virtual Enumeration elements() { lock (this) return new ListEnumeration(new List<object>(map.Values)); }
-        public virtual bool contains(object value)
-        {
-            nn(value);
-            lock (this) { foreach (object v in map.Values) if (value.Equals(v)) return true; }
-            return false;
-        }
-        public virtual bool containsValue(object value) { return contains(value); }
         public virtual bool containsKey(object key) { nn(key); lock (this) return map.ContainsKey(key); }
         public virtual object get(object key) { nn(key); object v; lock (this) return map.TryGetValue(key, out v) ? v : null; }
         public virtual object put(object key, object value)
@@ -83,14 +74,12 @@ namespace java.util
         private List<object> items;
         public Vector() { items = new List<object>(); }
         public Vector(int capacity) { items = new List<object>(capacity < 0 ? 0 : capacity); }
-        public Vector(int capacity, int increment) : this(capacity) { }
 
         private object check(int i, int max) { if (i < 0 || i >= max) throw new java.lang.ArrayIndexOutOfBoundsException(i >= max ? i + " >= " + max : i.ToString()); return null; }
         public virtual int size() { lock (this) return items.Count; }
         public virtual bool isEmpty() { return size() == 0; }
         public virtual void addElement(object o) { lock (this) items.Add(o); }
         public virtual bool add(object o) { addElement(o); return true; }
-        public virtual void insertElementAt(object o, int index) { lock (this) { check(index, items.Count + 1); items.Insert(index, o); } }
         public virtual object elementAt(int index) { lock (this) { check(index, items.Count); return items[index]; } }
         public virtual object get(int index) { return elementAt(index); }
         public virtual void setElementAt(object o, int index) { lock (this) { check(index, items.Count); items[index] = o; } }
@@ -98,11 +87,6 @@ namespace java.util
         public virtual int indexOf(object o, int from)
         {
             lock (this) for (int i = from < 0 ? 0 : from; i < items.Count; i++) if (o == null ? items[i] == null : o.Equals(items[i])) return i;
-            return -1;
-        }
-        public virtual int lastIndexOf(object o)
-        {
-            lock (this) for (int i = items.Count - 1; i >= 0; i--) if (o == null ? items[i] == null : o.Equals(items[i])) return i;
             return -1;
         }
         public virtual bool contains(object o) { return indexOf(o) >= 0; }

@@ -15,8 +15,6 @@ namespace java.util
             string v = get(key) as string;
             return v == null && defaults != null ? defaults.getProperty(key) : v;
         }
-        public virtual string getProperty(string key, string def) { return getProperty(key) ?? def; }
-        public virtual object setProperty(string key, string value) { return put(key, value); }
         public virtual void load(java.io.InputStream inStream)
         {
             var buf = new List<byte>();

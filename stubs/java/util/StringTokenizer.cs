@@ -4,7 +4,6 @@ namespace java.util
     public class StringTokenizer : Enumeration
     {
         private readonly string str; private string delims; private readonly bool retDelims; private int pos;
-        public StringTokenizer(string s) : this(s, " \t\n\r\f", false) { }
         public StringTokenizer(string s, string delim) : this(s, delim, false) { }
         public StringTokenizer(string s, string delim, bool returnDelims)
         {
@@ -28,7 +27,6 @@ namespace java.util
             int start = pos; pos = scan(pos);
             return str.Substring(start, pos - start);
         }
-        public string nextToken(string delim) { delims = delim; return nextToken(); }
         public bool hasMoreElements() { return hasMoreTokens(); }
         public object nextElement() { return nextToken(); }
         public int countTokens()

@@ -41,14 +41,6 @@ namespace com.quavanex.catjdialog
             return null;
         }
 
-        public virtual int countCallbacks(CATNotification iNotification)
-        {
-            int n = 0;
-            for (int i = 0; i < _callbacks.size(); i++)
-                if (((Callback)_callbacks.elementAt(i)).notification.Equals(iNotification)) n++;
-            return n;
-        }
-
         // The dialog passed as source to the callbacks: the sending dialog, null for other sources.
         protected virtual CATDialog getCallbackSource() { return null; }
 

@@ -62,10 +62,8 @@ namespace com.quavanex.catjdialog
         public virtual String getTitle() { return _title; }
         public virtual void setVisibility(bool iVisible) { _visible = iVisible; }
         public virtual bool getVisibility() { return _visible; }
-        public virtual bool isVisible() { return _visible; }
 
         public virtual void setConstraints(CATDialog iChild, GC iConstraints) { if (iChild != null) iChild._constraints = iConstraints; }
-        public virtual GC getConstraints() { return _constraints; }
 
         public virtual CATNotification getCreateNotification() { return _create; }
         public virtual CATNotification getDestroyNotification() { return _destroy; }
@@ -81,9 +79,6 @@ namespace com.quavanex.catjdialog
             _created = true;
             sendNotification(getCreateNotification());
         }
-
-        public virtual bool isCreated() { return _created; }
-        public virtual bool isDestroyed() { return _destroyed; }
 
         public virtual void requestDestruction()
         {

@@ -42,7 +42,6 @@ namespace com.quavanex.catjdialog
         }
 
         public virtual CATDialog getRoot() { return _root; }
-        public virtual String getKey() { return _root.getName(); }
 
         public virtual CATPage[] getPages()
         {
@@ -204,7 +203,5 @@ namespace com.quavanex.catjdialog
             if (iRoot.getName() != null) _windows.put(iRoot.getName(), mgr);
             return mgr;
         }
-
-        public virtual java.util.Enumeration getCommandWindowKeys() { return _windows.keys(); }
     }
 }

@@ -20,21 +20,11 @@ namespace com.quavanex.catjdialog
         }
 
         public virtual void setDefaultButton(CATButton iButton) { _defaultButton = iButton; }
-        public virtual CATButton getDefaultButton() { return _defaultButton; }
         public virtual void setColumnResizable(int iColumn, int iWeight) { _resizable.put(java.lang.Integer.toString(iColumn), java.lang.Integer.toString(iWeight)); }
-        public virtual void setRowResizable(int iRow, int iWeight) { _resizable.put("r" + iRow, java.lang.Integer.toString(iWeight)); }
     }
 
     public class CATOptionPanel : CATFrame
     {
-        public CATOptionPanel() { }
-        public CATOptionPanel(CATDialog iParent, String iName) : base(iParent, iName) { }
-    }
-
-    public class CATLabel : CATDialog
-    {
-        public CATLabel() { }
-        public CATLabel(CATDialog iParent, String iName) : base(iParent, iName) { }
     }
 
     public class CATButton : CATDialog

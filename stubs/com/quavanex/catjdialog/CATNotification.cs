@@ -8,8 +8,6 @@ namespace com.quavanex.catjdialog
         private String _name;
         private Object _source;
 
-        public CATNotification() : this(null) { }
-
         public CATNotification(String iName) { _name = iName; }
 
         public virtual String getName() { return _name; }
@@ -30,7 +28,6 @@ namespace com.quavanex.catjdialog
 
     public class CATHookupNotification : CATNotification
     {
-        public CATHookupNotification() { }
         public CATHookupNotification(String iName) : base(iName) { }
     }
 

@@ -57,13 +57,6 @@ namespace com.quavanex.catjdialog
             return 0;
         }
 
-        public virtual String getColumnTitle(int iColumn)
-        {
-            if (_model is CATTableModel) return ((CATTableModel)_model).getColumnTitle(iColumn);
-            if (_model is CATKeyTableModel) return ((CATKeyTableModel)_model).getColumnTitle(iColumn);
-            return null;
-        }
-
         public virtual String[] getKeys()
         {
             String[] keys = new String[getRowCount()];
@@ -139,17 +132,6 @@ namespace com.quavanex.catjdialog
         public virtual void setModel(CATTreeModel iModel) { _model = iModel; _selected = null; }
         public virtual CATTreeModel getModel() { return _model; }
         public virtual CATNotification getSelectionNotification() { return _selection; }
-        public virtual Object[] getSelectedNodes() { return _selected; }
-        public virtual void setSelectedNodes(Object[] iNodes) { _selected = iNodes; }
-
-        // The user selects these nodes.
-        public virtual void selectNodes(Object[] iNodes) { setSelectedNodes(iNodes); sendNotification(getSelectionNotification()); }
-
-        // The contextual menu of a node, when the model offers one.
-        public virtual CATMenuModel getContextualMenu(Object iNode)
-        {
-            return _model is CATTreeModelCtxMenuEx ? ((CATTreeModelCtxMenuEx)_model).getContextualMenu(iNode) : null;
-        }
 
         public override String getState()
         {

@@ -13,8 +13,6 @@ namespace com.quavanex.catjdialog
         public abstract String getColumnTitle(int iColumn);
         public abstract int getRowCount();
         public abstract String getCell(int iRow, int iColumn);
-
-        public virtual CATNotification getModelChangedNotification() { return MODEL_CHANGED; }
         public virtual void refreshContent() { sendNotification(MODEL_CHANGED); }
     }
 
@@ -27,23 +25,18 @@ namespace com.quavanex.catjdialog
         public abstract int getColumnCount();
         public abstract String getColumnTitle(int iColumn);
         public abstract String getCell(String iKey, int iColumn);
-
-        public virtual CATNotification getModelChangedNotification() { return CATTableModel.MODEL_CHANGED; }
         public virtual void refreshContent() { sendNotification(CATTableModel.MODEL_CHANGED); }
     }
 
     public interface CATTreeModel
     {
         Object getFather(Object iNode);
-        String getIcon(Object iNode);
         String getLabel(Object iNode);
         Object getRoot();
-        bool hasChildren(Object iNode);
     }
 
     public interface CATTreeModelCtxMenuEx
     {
-        CATMenuModel getContextualMenu(Object iNode);
     }
 
     public interface CATMenuModel

@@ -82,12 +82,6 @@ namespace com.quavanex.catjdialog
             return res;
         }
 
-        public virtual void closeViewer(String iViewerID)
-        {
-            CATViewerDescriptor d = getDescriptor(iViewerID);
-            if (d != null) _viewers.removeElement(d);
-        }
-
         // The documents shown in the open viewers, or null when none is open.
         public virtual String[] getDocuments()
         {
@@ -117,7 +111,6 @@ namespace com.quavanex.catjdialog
         public CAT3DViewer(CATDialog iParent, String iName) : base(iParent, iName) { }
 
         public virtual void openInNew3DViewerAndExecuteScripts(String[] iDocuments, String[] iScripts) { openInNewViewer("3D", iDocuments, iScripts); }
-        public virtual void openInNew3DViewer(String[] iDocuments) { openInNewViewer("3D", iDocuments, null); }
         public virtual CATViewerDescriptor[] getDescriptors3D() { return getDescriptors("3D"); }
     }
 
@@ -127,7 +120,6 @@ namespace com.quavanex.catjdialog
         public CAT2DViewer(CATDialog iParent, String iName) : base(iParent, iName) { }
 
         public virtual void openInNew2DViewerAndExecuteScripts(String[] iDocuments, String[] iScripts) { openInNewViewer("2D", iDocuments, iScripts); }
-        public virtual void openInNew2DViewer(String[] iDocuments) { openInNewViewer("2D", iDocuments, null); }
         public virtual CATViewerDescriptor[] getDescriptors2D() { return getDescriptors("2D"); }
     }
 }

@@ -20,16 +20,12 @@ namespace com.quavanex.catjdialog
     public class CATRect
     {
         public int x, y, w, h;
-
-        public CATRect() { }
         public CATRect(int iX, int iY, int iW, int iH) { x = iX; y = iY; w = iW; h = iH; }
     }
 
     public class CATSize
     {
         public int w, h;
-
-        public CATSize() { }
         public CATSize(int iW, int iH) { w = iW; h = iH; }
     }
 

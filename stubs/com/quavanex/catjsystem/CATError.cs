@@ -10,8 +10,6 @@ namespace com.quavanex.catjsystem
         private System.Exception _father;
         private List<string> _params = new List<string>();
 
-        public CATError(string iComponent, string iMsgId) : this((java.lang.Throwable)null, iComponent, iMsgId) { }
-
         public CATError(java.lang.Throwable iFatherError, string iComponent, string iMsgId)
             : base(iComponent + "." + iMsgId, iFatherError)
         {
@@ -19,16 +17,7 @@ namespace com.quavanex.catjsystem
             _msgId = iMsgId;
             _father = iFatherError;
         }
-
-        public CATError(java.lang.Throwable iFatherError, string iComponent, string iMsgId, string[] iParameters)
-            : this(iFatherError, iComponent, iMsgId)
-        {
-            if (iParameters != null) for (int i = 0; i < iParameters.Length; i++) setParameter(i + 1, iParameters[i]);
-        }
-
-        public virtual string getComponent() { return _component; }
         public virtual string getMsgId() { return _msgId; }
-        public virtual System.Exception getFatherError() { return _father; }
 
         // parameters are numbered from 1 (/P1 in the message)
         public virtual void setParameter(int iIndex, string iValue)

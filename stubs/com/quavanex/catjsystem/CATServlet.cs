@@ -141,8 +141,6 @@ namespace com.quavanex.catjsystem
 
         public CATBrowserProperties(string iUserAgent) { _userAgent = iUserAgent ?? ""; }
 
-        public virtual string getUserAgent() { return _userAgent; }
-
         public virtual int getType()
         {
             if (_userAgent.Contains("MSIE") || _userAgent.Contains("Trident/")) return IE;

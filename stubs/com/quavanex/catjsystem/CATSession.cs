@@ -75,13 +75,6 @@ namespace com.quavanex.catjsystem
             lock (this) { object v = getProperty(iName); _properties.Remove(iName); _volatile.Remove(iName); return v; }
         }
 
-        // kept until the end of the current servlet request (clearVolatileProperties)
-        public virtual object getVolatileProperty(string iName)
-        {
-            object v;
-            lock (this) return iName != null && _volatile.TryGetValue(iName, out v) ? v : null;
-        }
-
         public virtual void setVolatileProperty(string iName, object iValue)
         {
             lock (this) { if (iValue == null) _volatile.Remove(iName); else _volatile[iName] = iValue; }
@@ -93,8 +86,6 @@ namespace com.quavanex.catjsystem
         {
             lock (this) if (iListener != null && !_listeners.Contains(iListener)) _listeners.Add(iListener);
         }
-
-        public virtual void removeSessionListener(CATISessionListener iListener) { lock (this) _listeners.Remove(iListener); }
 
         // host: the end of the session; each listener's close(session), then no current session
         public virtual void close()

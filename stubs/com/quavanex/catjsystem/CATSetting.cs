@@ -43,8 +43,6 @@ namespace com.quavanex.catjsystem
             return int.TryParse(getString(iRepository, iKey, null), out i) ? i : iDefault;
         }
 
-        public virtual void setInt(string iRepository, string iKey, int iValue) { set(iRepository, iKey, "Int", iValue.ToString()); }
-
         // the XML document as UTF-8 bytes; null when unset
         public virtual sbyte[] getXML(string iRepository, string iKey)
         {
@@ -57,8 +55,6 @@ namespace com.quavanex.catjsystem
             string text = iXML == null ? null : System.Text.Encoding.UTF8.GetString((byte[])(System.Array)iXML).TrimStart('\uFEFF');
             set(iRepository, iKey, "XML", text);
         }
-
-        public virtual void removeValue(string iRepository, string iKey) { set(iRepository, iKey, null, null); }
 
         // writes what was set in that repository
         public virtual void saveRepo(string iRepository)

@@ -6,9 +6,7 @@ namespace com.quavanex.catjsystem
 {
     public class CATXMLNode : CATXmlDefaultNode
     {
-        public CATXMLNode() { }
         public CATXMLNode(string iTag) : base(iTag) { }
-        public CATXMLNode(CATXmlDefaultNode iNode) : base(iNode) { }
 
         public virtual string getAttr(string iName, string iDefault)
         {
@@ -16,15 +14,8 @@ namespace com.quavanex.catjsystem
             return v == null ? iDefault : v;
         }
 
-        public virtual int getAttr(string iName, int iDefault)
-        {
-            int v;
-            return int.TryParse(getAttributeValue(iName), out v) ? v : iDefault;
-        }
-
         public virtual void setAttr(string iName, string iValue) { setAttributeValue(iName, iValue); }
         public virtual void setAttr(string iName, int iValue) { setAttributeValue(iName, iValue.ToString()); }
-        public virtual void setAttr(string iName, bool iValue) { setAttributeValue(iName, iValue ? "true" : "false"); }
 
         public virtual void addNode(CATXMLNode iNode) { addChild(iNode); }
 

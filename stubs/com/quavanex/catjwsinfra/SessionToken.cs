@@ -12,8 +12,5 @@ namespace com.quavanex.catjwsinfra
     public class SessionTokenHolder : com.quavanex.catjwsinfra.catjwsitype.Holder
     {
         public SessionToken value;
-        public SessionTokenHolder() { }
-        public virtual SessionToken getValue() { return value; }
-        public virtual void setValue(SessionToken iValue) { value = iValue; }
     }
 }

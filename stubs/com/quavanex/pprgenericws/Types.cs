@@ -15,7 +15,6 @@ namespace com.quavanex.pprgenericws
     public class Identifier
     {
         private sbyte[] _identifier;
-        public Identifier(sbyte[] iIdentifier) { _identifier = iIdentifier; }
         public Identifier(string iIdentifier) { _identifier = StringImpl.getBytes(iIdentifier); }
         public virtual sbyte[] getIdentifier() { return _identifier; }
     }
@@ -35,7 +34,6 @@ namespace com.quavanex.pprgenericws
         private sbyte[] _pkID;
         public PackageIdentifier(string iName, sbyte[] iPkID) { _name = iName; _pkID = iPkID; }
         public virtual string getName() { return _name; }
-        public virtual sbyte[] getpkID() { return _pkID; }
     }
 
     public class PackageDefinition
@@ -54,7 +52,6 @@ namespace com.quavanex.pprgenericws
         private ClassIdentifier[] _extensions;
         public ClassAndExtensions(ClassIdentifier iClassId, ClassIdentifier[] iExtensions) { _classId = iClassId; _extensions = iExtensions; }
         public virtual ClassIdentifier getClassId() { return _classId; }
-        public virtual ClassIdentifier[] getExtensions() { return _extensions; }
     }
 
     public class ModeClause
@@ -67,38 +64,27 @@ namespace com.quavanex.pprgenericws
     public class SelectClause
     {
         private string _value;
-        public SelectClause(string iValue) { _value = iValue; }
         public virtual string getValue() { return _value; }
     }
 
     public class SelectExpression
     {
-        private string _value;
-        public SelectExpression(string iValue) { _value = iValue; }
-        public virtual string getValue() { return _value; }
     }
 
     public class DirEnum
     {
         private string _value;
-        public DirEnum(string iValue) { _value = iValue; }
-        public virtual string getValue() { return _value; }
         public override string ToString() { return _value; }
     }
 
     public class UserNamePassword
     {
         private string _userName, _password;
-        public UserNamePassword(string iUserName, string iPassword) { _userName = iUserName; _password = iPassword; }
-        public virtual string getUserName() { return _userName; }
-        public virtual string getPassword() { return _password; }
     }
 
     public class IdentifierHolder : Holder
     {
         public Identifier value;
-        public virtual Identifier getValue() { return value; }
-        public virtual void setValue(Identifier iValue) { value = iValue; }
     }
 
     public class PackageDefinitionArrayHolder : Holder

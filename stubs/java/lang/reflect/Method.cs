@@ -8,17 +8,7 @@ namespace java.lang.reflect
     {
         private readonly MethodInfo m;
         public Method(MethodInfo m) { this.m = m; }
-        public MethodInfo getMethodInfo() { return m; }
         public string getName() { return m.Name; }
-        public java.lang.Class getDeclaringClass() { return java.lang.Class.of(m.DeclaringType); }
-        public java.lang.Class getReturnType() { return java.lang.Class.of(m.ReturnType); }
-        public java.lang.Class[] getParameterTypes()
-        {
-            var ps = m.GetParameters();
-            var r = new java.lang.Class[ps.Length];
-            for (int i = 0; i < ps.Length; i++) r[i] = java.lang.Class.of(ps[i].ParameterType);
-            return r;
-        }
         private static string typeName(global::System.Type t) { return t == typeof(void) ? "void" : t == typeof(int) ? "int" : t == typeof(bool) ? "boolean" : t == typeof(long) ? "long" : t == typeof(sbyte) ? "byte" : t == typeof(double) ? "double" : t == typeof(char) ? "char" : t.IsArray ? typeName(t.GetElementType()) + "[]" : java.lang.Class.of(t).getName(); }
         public override string ToString()
         {

@@ -6,15 +6,13 @@ using System.IO.Compression;
 
 namespace java.util.zip
 {
-    public class DataFormatException : java.lang.Exception { public DataFormatException() { } public DataFormatException(string m) : base(m) { } }
-    public class ZipException : java.io.IOException { public ZipException() { } public ZipException(string m) : base(m) { } }
+    public class DataFormatException : java.lang.Exception { public DataFormatException(string m) : base(m) { } }
+    public class ZipException : java.io.IOException { public ZipException(string m) : base(m) { } }
 
     public class Adler32
     {
         private uint a = 1, b;
         public void update(int v) { a = (a + (byte)v) % 65521; b = (b + a) % 65521; }
-        public void update(sbyte[] d, int off, int len) { for (int i = 0; i < len; i++) update(d[off + i]); }
-        public void update(sbyte[] d) { update(d, 0, d.Length); }
         public void reset() { a = 1; b = 0; }
         public long getValue() { return (b << 16) | a; }
     }
@@ -30,8 +28,6 @@ namespace java.util.zip
             return t;
         }
         public void update(int v) { crc = table[(crc ^ (byte)v) & 0xff] ^ (crc >> 8); }
-        public void update(sbyte[] d, int off, int len) { for (int i = 0; i < len; i++) update(d[off + i]); }
-        public void update(sbyte[] d) { update(d, 0, d.Length); }
         public void reset() { crc = 0xffffffff; }
         public long getValue() { return ~crc; }
     }
@@ -67,11 +63,7 @@ namespace java.util.zip
         }
         public virtual bool finished() { return output != null && outPos == output.Length; }
         public virtual bool needsInput() { return output == null; }
-        public virtual bool needsDictionary() { return false; }
         public virtual int getRemaining() { return output == null ? 0 : input.Count - consumed; }
-        public virtual int getAdler() { return (int)adler; }
-        public virtual int getTotalIn() { return (int)totalIn; }
-        public virtual int getTotalOut() { return (int)totalOut; }
         public virtual void reset() { input.Clear(); output = null; outPos = consumed = 0; totalIn = totalOut = 0; adler = 1; }
         public virtual void end() { reset(); }
 
@@ -202,14 +194,11 @@ namespace java.util.zip
         private readonly MemoryStream input = new MemoryStream();
         private byte[] output; private int outPos; private bool finishCalled;
         public Deflater() : this(DEFAULT_COMPRESSION, false) { }
-        public Deflater(int level) : this(level, false) { }
         public Deflater(int level, bool nowrap) { setLevel(level); this.nowrap = nowrap; }
         public virtual void setLevel(int l) { if ((l < 0 || l > 9) && l != DEFAULT_COMPRESSION) throw new java.lang.IllegalArgumentException("invalid compression level"); level = l; }
-        public virtual void setStrategy(int s) { }
         public virtual void setInput(sbyte[] b) { setInput(b, 0, b.Length); }
         public virtual void setInput(sbyte[] b, int off, int len) { input.Write((byte[])(object)b, off, len); }
         public virtual void finish() { finishCalled = true; }
-        public virtual bool needsInput() { return !finishCalled; }
         public virtual bool finished() { return output != null && outPos == output.Length; }
         public virtual int deflate(sbyte[] b) { return deflate(b, 0, b.Length); }
         // Compresses everything given once finish() is called (Java allows a deflater to hold its input until then).
@@ -239,8 +228,6 @@ namespace java.util.zip
             outPos += n;
             return n;
         }
-        public virtual int getTotalIn() { return (int)input.Length; }
-        public virtual int getTotalOut() { return outPos; }
         public virtual void reset() { input.SetLength(0); output = null; outPos = 0; finishCalled = false; }
         public virtual void end() { reset(); }
     }

@@ -11,21 +11,13 @@ namespace java.util.zip
         internal long size = -1, csize = -1, crc = -1, time = -1; internal int method = -1;
         public ZipEntry(string name) { if (name == null) throw new java.lang.NullPointerException(); this.name = name; }
         public string getName() { return name; }
-        public long getSize() { return size; }
-        public void setSize(long s) { size = s; }
-        public long getCompressedSize() { return csize; }
-        public long getCrc() { return crc; }
         public int getMethod() { return method; }
-        public long getTime() { return time; }
-        public bool isDirectory() { return name.EndsWith("/"); }
         public override string ToString() { return name; }
     }
 
     public class InflaterInputStream : java.io.FilterInputStream
     {
-        protected Inflater inf; protected sbyte[] buf = new sbyte[512];
-        private byte[] data; private int pos;
-        public InflaterInputStream(java.io.InputStream i) : this(i, new Inflater()) { }
+        protected Inflater inf;         private byte[] data; private int pos;
         public InflaterInputStream(java.io.InputStream i, Inflater inf) : base(i) { this.inf = inf; }
         internal static byte[] readAll(java.io.InputStream i)
         {

@@ -4,47 +4,32 @@ using System.Xml;
 
 namespace org.xml.sax
 {
-    public interface Locator { string getPublicId(); string getSystemId(); int getLineNumber(); int getColumnNumber(); }
+    public interface Locator { }
     public interface Attributes
     {
-        int getLength(); string getURI(int index); string getLocalName(int index); string getQName(int index); string getType(int index); string getValue(int index);
-        int getIndex(string qName); string getType(string qName); string getValue(string qName); string getValue(string uri, string localName);
-    }
+string getValue(string qName);     }
     public interface ContentHandler
     {
         void setDocumentLocator(Locator locator); void startDocument(); void endDocument();
-        void startPrefixMapping(string prefix, string uri); void endPrefixMapping(string prefix);
         void startElement(string uri, string localName, string qName, Attributes atts); void endElement(string uri, string localName, string qName);
-        void characters(char[] ch, int start, int length); void ignorableWhitespace(char[] ch, int start, int length);
-        void processingInstruction(string target, string data); void skippedEntity(string name);
-    }
-    public interface XMLReader { void setContentHandler(ContentHandler handler); ContentHandler getContentHandler(); void parse(InputSource input); void parse(string systemId); }
+        void characters(char[] ch, int start, int length);         void processingInstruction(string target, string data);     }
+    public interface XMLReader { void setContentHandler(ContentHandler handler); void parse(InputSource input); }
 
     public class SAXException : java.lang.Exception
     {
         public SAXException(string message) : base(message) { }
         public SAXException(string message, System.Exception e) : base(message, e) { }
-        public virtual System.Exception getException() { return InnerException; }
     }
     public class SAXParseException : SAXException
     {
         private readonly int line, column;
         public SAXParseException(string message, int line, int column, System.Exception e) : base(message, e) { this.line = line; this.column = column; }
-        public int getLineNumber() { return line; }
-        public int getColumnNumber() { return column; }
     }
 
     public class InputSource
     {
         private java.io.InputStream bytes; private java.io.Reader chars; private string systemId;
-        public InputSource() { }
         public InputSource(string systemId) { this.systemId = systemId; }
-        public InputSource(java.io.InputStream s) { bytes = s; }
-        public InputSource(java.io.Reader r) { chars = r; }
-        public void setByteStream(java.io.InputStream s) { bytes = s; }
-        public java.io.InputStream getByteStream() { return bytes; }
-        public void setCharacterStream(java.io.Reader r) { chars = r; }
-        public java.io.Reader getCharacterStream() { return chars; }
         public string getSystemId() { return systemId; }
 
         // Opens the source for System.Xml: characters first, then bytes, then the system id as a file or URI.
@@ -76,28 +61,15 @@ namespace org.xml.sax
     internal sealed class XmlAttributes : Attributes
     {
         internal readonly List<string[]> a = new List<string[]>();
-        public int getLength() { return a.Count; }
-        public string getURI(int i) { return i >= 0 && i < a.Count ? a[i][0] : null; }
-        public string getLocalName(int i) { return i >= 0 && i < a.Count ? a[i][1] : null; }
-        public string getQName(int i) { return i >= 0 && i < a.Count ? a[i][2] : null; }
-        public string getType(int i) { return i >= 0 && i < a.Count ? "CDATA" : null; }
         public string getValue(int i) { return i >= 0 && i < a.Count ? a[i][3] : null; }
         public int getIndex(string q) { return a.FindIndex(x => x[2] == q); }
-        public string getType(string q) { return getType(getIndex(q)); }
         public string getValue(string q) { return getValue(getIndex(q)); }
-        public string getValue(string uri, string local) { return getValue(a.FindIndex(x => x[0] == uri && x[1] == local)); }
     }
 
     internal sealed class SystemXmlReader : XMLReader, Locator
     {
         private ContentHandler handler; private XmlReader r; private string systemId;
         public void setContentHandler(ContentHandler h) { handler = h; }
-        public ContentHandler getContentHandler() { return handler; }
-        public void parse(string id) { parse(new InputSource(id)); }
-        public string getPublicId() { return null; }
-        public string getSystemId() { return systemId; }
-        public int getLineNumber() { var li = r as IXmlLineInfo; return li != null && li.HasLineInfo() ? li.LineNumber : -1; }
-        public int getColumnNumber() { var li = r as IXmlLineInfo; return li != null && li.HasLineInfo() ? li.LinePosition : -1; }
         public void parse(InputSource input)
         {
             systemId = input.getSystemId();
@@ -141,7 +113,6 @@ namespace org.xml.sax.helpers
 {
     public sealed class XMLReaderFactory
     {
-        private XMLReaderFactory() { }
         public static XMLReader createXMLReader() { return new SystemXmlReader(); }
     }
 }

@@ -6,7 +6,6 @@ namespace com.ms.vjsharp.lang
 {
     public sealed class ObjectImpl
     {
-        private ObjectImpl() { }
         private static readonly MethodInfo shallow = typeof(object).GetMethod("MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance);
 
         public static object clone(object o)
@@ -20,7 +19,6 @@ namespace com.ms.vjsharp.lang
             if (o == null) throw new java.lang.NullPointerException();
             return java.lang.Class.nameOf(o.GetType()) + "@" + ((uint)o.GetHashCode()).ToString("x");
         }
-        public static string toString(object o) { return o == null ? "null" : o is string ? (string)o : o.ToString(); }
         public static int hashCode(object o)
         {
             if (o == null) throw new java.lang.NullPointerException();

@@ -6,7 +6,6 @@ namespace com.ms.vjsharp.lang
 {
     public sealed class StringImpl
     {
-        private StringImpl() { }
         // J# used the platform's 8-bit code page for getBytes()/new String(byte[]); Latin-1 keeps every byte.
         internal static readonly Encoding defaultCharset = Encoding.GetEncoding(28591);
 
@@ -68,8 +67,6 @@ namespace com.ms.vjsharp.lang
             if (from > nn(s).Length) return nn(str).Length == 0 ? s.Length : -1;
             return s.IndexOf(nn(str), from, StringComparison.Ordinal);
         }
-        public static int lastIndexOf(string s, int ch) { return nn(s).LastIndexOf((char)ch); }
-        public static int lastIndexOf(string s, int ch, int from) { if (from < 0) return -1; if (from >= nn(s).Length) from = s.Length - 1; return from < 0 ? -1 : s.LastIndexOf((char)ch, from); }
         public static int lastIndexOf(string s, string str) { return lastIndexOf(s, str, nn(s).Length); }
         public static int lastIndexOf(string s, string str, int from)
         {
@@ -84,7 +81,6 @@ namespace com.ms.vjsharp.lang
 
     public sealed class __n214b0f1c28eed475ce67c68b
     {
-        private __n214b0f1c28eed475ce67c68b() { }
         // J# compiler helper for a (String) cast of an Object: checks the type as Java's cast does.
         public static string genCastToString(object o)
         {

@@ -7,7 +7,6 @@ namespace com.ms.vjsharp.lang
     {
         private readonly Exception wrapped;
         public ThrowableWrapper(Exception e) : base(e.Message, e) { wrapped = e; }
-        public virtual Exception getWrappedException() { return wrapped; }
         public override string toString() { return wrapped.GetType().FullName + ": " + wrapped.Message; }
 
         public static java.lang.Throwable wrapThrowable(Exception e)
@@ -29,5 +28,5 @@ namespace com.ms.vjsharp.lang
     }
 
     // J# compiler helper class named by `using VJ = ...` in 020; the files use no member of it.
-    public sealed class ViewClassHelper { private ViewClassHelper() { } }
+    public sealed class ViewClassHelper { }
 }

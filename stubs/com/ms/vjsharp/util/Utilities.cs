@@ -3,7 +3,6 @@ namespace com.ms.vjsharp.util
 {
     public sealed class Utilities
     {
-        private Utilities() { }
         public static void cleanupAfterMainReturns() { java.lang.System.@out.flush(); java.lang.System.err.flush(); }
     }
 }

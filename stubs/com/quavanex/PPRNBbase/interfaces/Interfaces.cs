@@ -35,7 +35,6 @@ namespace com.quavanex.PPRNBbase.interfaces
     public interface ITranslateService
     {
         System.String getName();
-        int getVersion();
         System.String translate(PortalUID iUID);
     }
 }

@@ -19,8 +19,6 @@ namespace com.quavanex.PPRNBregistry.controler
         {
             _source = iSource;
         }
-
-        public virtual System.String getKey() { return _key; }
         public virtual System.Object getSource() { return _source; }
         public virtual void setException(CATPPRCtrlError iException) { _exception = iException; }
         public virtual CATPPRCtrlError getException() { return _exception; }

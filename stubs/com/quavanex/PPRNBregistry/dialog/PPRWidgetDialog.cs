@@ -31,7 +31,6 @@ namespace com.quavanex.PPRNBregistry.dialog
         public virtual System.String getCtrlName() { return getName(); }
         public virtual ActionDescription[] getSupportedActions() { return null; }
         public virtual CATNotification getCloseNotification() { return _closeNotification; }
-        public virtual CATNotification getFocusNotification() { return _focusNotification; }
 
         private CATSession session(CATSession iSession)
         {
@@ -96,8 +95,6 @@ namespace com.quavanex.PPRNBregistry.dialog
         {
             _widget = iWidget;
         }
-
-        public virtual PPRWidgetDialog getWidget() { return _widget; }
         public override bool Equals(System.Object iObject) { return ReferenceEquals(this, iObject); }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
     }

@@ -28,7 +28,6 @@ namespace com.quavanex.catjdialog.catjdghtml
         public virtual CATBrowserProperties getBrowser() { return _browser; }
         public virtual CATHTMLFrame getFrame() { return _frame; }
         public virtual String getId() { return _id; }
-        public virtual CATSession getSession() { return _session; }
 
         public virtual String getIconURI(String iIcon) { return CATServletManager.getURI(_session, "file") + "/icons/" + iIcon; }
 

@@ -66,13 +66,6 @@ namespace com.quavanex.catjsystem.catjsyenv
             _values[iName] = iValue;
         }
 
-        public virtual java.util.Enumeration getNames()
-        {
-            java.util.Vector v = new java.util.Vector();
-            foreach (string n in _names) v.addElement(n);
-            return v.elements();
-        }
-
         public virtual void save()
         {
             string file = getFile();

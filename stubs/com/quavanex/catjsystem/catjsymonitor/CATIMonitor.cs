@@ -5,6 +5,5 @@ namespace com.quavanex.catjsystem.catjsymonitor
     {
         void traceText(string iText);
         bool isTracing(int iLevel);
-        void traceException(System.Exception iException);
     }
 }

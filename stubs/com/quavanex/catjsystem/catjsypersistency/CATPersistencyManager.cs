@@ -25,8 +25,6 @@ namespace com.quavanex.catjsystem.catjsypersistency
         }
 
         public static CATPersistencyManager getInstance() { return _instance; }
-
-        public virtual string getType() { return _type; }
         public virtual string getRepositoryPath() { return _path; }
 
         // either separator accepted, the local one given back

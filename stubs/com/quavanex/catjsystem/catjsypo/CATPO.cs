@@ -10,14 +10,12 @@ namespace com.quavanex.catjsystem.catjsypo
 
     public interface CATIUser : CATSecurityID
     {
-        string getLogin();
     }
 
     public class CATUser : CATIUser
     {
         private string _login;
         public CATUser(string iLogin) { _login = iLogin; }
-        public virtual string getLogin() { return _login; }
         public virtual string getID() { return _login; }
         public override string ToString() { return _login; }
     }
@@ -44,10 +42,6 @@ namespace com.quavanex.catjsystem.catjsypo
                 return u;
             }
         }
-
-        public virtual CATIUser getCurrentUser() { return _session == null ? null : getUserFromLogin(_session.getUserID()); }
-
-        public virtual CATIUser[] getUsers() { lock (_users) return new List<CATIUser>(_users.Values).ToArray(); }
     }
 
     public class CATSecurityToken
@@ -78,8 +72,6 @@ namespace com.quavanex.catjsystem.catjsypo
     {
         private Dictionary<string, List<CATSecurityToken>> _grants = new Dictionary<string, List<CATSecurityToken>>();
 
-        public CATACL() { }
-
         // "login:Token,Token;login2:Token" (blanks around names ignored)
         public CATACL(string iDescription)
         {
@@ -99,14 +91,6 @@ namespace com.quavanex.catjsystem.catjsypo
             List<CATSecurityToken> l;
             if (!_grants.TryGetValue(iID, out l)) { l = new List<CATSecurityToken>(); _grants[iID] = l; }
             if (!l.Contains(iToken)) l.Add(iToken);
-        }
-
-        public virtual void grant(CATSecurityID iID, CATSecurityToken iToken) { if (iID != null) grant(iID.getID(), iToken); }
-
-        public virtual void revoke(CATSecurityID iID, CATSecurityToken iToken)
-        {
-            List<CATSecurityToken> l;
-            if (iID != null && _grants.TryGetValue(iID.getID(), out l)) l.Remove(iToken);
         }
 
         public virtual bool isAuthorized(CATSecurityID iID, CATSecurityToken iToken)

@@ -37,8 +37,6 @@ namespace com.quavanex.catjsystem.catjsyreplica
 
         internal Instance(ClassDef iClass) { _class = iClass; }
 
-        public virtual ClassDef getClassDef() { return _class; }
-
         public virtual void setValue(AttributeDef iAttribute, object iValue)
         {
             if (iAttribute == null) return;
@@ -108,7 +106,6 @@ namespace com.quavanex.catjsystem.catjsyreplica
         public Replica(string iName) { _name = iName; }
 
         public virtual string getName() { return _name; }
-        public virtual java.util.Vector getClassDefs() { return _classes; }
 
         // a second class of the same name is a new one; getClassDef answers the first
         public virtual ClassDef createClassDef(string iName)

@@ -16,13 +16,7 @@ namespace com.quavanex.catjsystem.catjsysintegration
         private java.io.BufferedReader _reader;
         private int _timeout = 30000;
 
-        public HttpIntegrationRequestService(string iURL) { _url = iURL; }
-
         public HttpIntegrationRequestService(string iURL, string iAction) { _url = iURL; _action = iAction; }
-
-        public virtual string getURL() { return _url; }
-        public virtual void setAction(string iAction) { _action = iAction; }
-        public virtual void setTimeout(int iMillis) { _timeout = iMillis; }
 
         public virtual void setParameter(string iKey, string iValue) { if (iKey != null && iValue != null) _params.Add(new string[] { iKey, iValue }); }
 
@@ -97,13 +91,7 @@ namespace com.quavanex.catjsystem.catjsysintegration
         }
 
         public virtual int send() { return send(null); }
-
-        public virtual int getResponseCode() { return _code; }
         public virtual string getStatusLine() { return _statusLine; }
-        public virtual string getHeader(string iName) { string v; return iName != null && _headers.TryGetValue(iName, out v) ? v : null; }
         public virtual java.io.BufferedReader getReader() { return _reader; }
-
-        // the answer's next line, null at its end (or before any answer)
-        public virtual string readLine() { return _reader == null ? null : _reader.readLine(); }
     }
 }

@@ -12,8 +12,6 @@ namespace com.quavanex.catjsystem.catjsyxmlapp
         private List<string> _attrValues = new List<string>();
         private java.util.Vector _children = new java.util.Vector();
 
-        public CATXmlDefaultNode() { }
-
         public CATXmlDefaultNode(string iTag) { _tag = iTag; }
 
         // copy: same tag, attributes, content and children
@@ -28,7 +26,6 @@ namespace com.quavanex.catjsystem.catjsyxmlapp
         }
 
         public virtual string getTag() { return _tag; }
-        public virtual void setTag(string iTag) { _tag = iTag; }
         public virtual string getContent() { return _content; }
         public virtual void setContent(string iContent) { _content = iContent; }
 
@@ -48,32 +45,11 @@ namespace com.quavanex.catjsystem.catjsyxmlapp
             else { _attrNames.Add(iName); _attrValues.Add(iValue); }
         }
 
-        public virtual void removeAttribute(string iName) { setAttributeValue(iName, null); }
-
-        public virtual java.util.Enumeration getAttributeNames()
-        {
-            java.util.Vector v = new java.util.Vector();
-            foreach (string n in _attrNames) v.addElement(n);
-            return v.elements();
-        }
-
         public virtual java.util.Enumeration getChildren() { return _children.elements(); }
         public virtual int countChildren() { return _children.size(); }
         public virtual CATXmlDefaultNode getChildAt(int iIndex) { return (CATXmlDefaultNode)_children.elementAt(iIndex); }
 
-        public virtual CATXmlDefaultNode getFirstChild(string iTag)
-        {
-            for (int i = 0; i < _children.size(); i++)
-            {
-                CATXmlDefaultNode c = (CATXmlDefaultNode)_children.elementAt(i);
-                if (iTag == null || iTag == c.getTag()) return c;
-            }
-            return null;
-        }
-
         public virtual void addChild(CATXmlDefaultNode iChild) { if (iChild != null) _children.addElement(iChild); }
-        public virtual bool removeChild(CATXmlDefaultNode iChild) { return _children.removeElement(iChild); }
-        public virtual void removeAllChildren() { _children.removeAllElements(); }
 
         // iFormat: one element a line, each level prefixed once more with iIndent
         public virtual string toString(bool iFormat, string iIndent)

@@ -15,9 +15,6 @@ namespace com.quavanex.catjwsinfra.catjwsitype
     public class IntHolder : Holder
     {
         public int value;
-        public IntHolder() { }
-        public IntHolder(int iValue) { value = iValue; }
-        public virtual int getValue() { return value; }
         public virtual void setValue(int iValue) { value = iValue; }
     }
 }

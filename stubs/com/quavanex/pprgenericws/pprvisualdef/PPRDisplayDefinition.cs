@@ -8,14 +8,10 @@ namespace com.quavanex.pprgenericws.pprvisualdef
     public class PPRDisplayDefinitionHolder : Holder
     {
         public PPRDisplayDefinition value;
-        public virtual PPRDisplayDefinition getValue() { return value; }
-        public virtual void setValue(PPRDisplayDefinition iValue) { value = iValue; }
     }
 
     public class PPRDisplayDefinitionArrayHolder : Holder
     {
         public PPRDisplayDefinition[] value;
-        public virtual PPRDisplayDefinition[] getValue() { return value; }
-        public virtual void setValue(PPRDisplayDefinition[] iValue) { value = iValue; }
     }
 }

@@ -26,8 +26,6 @@ namespace com.quavanex.PPRNBregistry.action.defaultkit
 
         public virtual int size() { return _reps.Count; }
         public virtual ActionRepIF getActionRep(int iIndex) { return _reps[iIndex]; }
-        public virtual System.String getGroup(int iIndex) { return _groups[iIndex]; }
-        public virtual ActionRepIF[] getActionReps() { return _reps.ToArray(); }
     }
 
     public class ActionRep : ActionRepIF
@@ -45,7 +43,6 @@ namespace com.quavanex.PPRNBregistry.action.defaultkit
         public virtual System.String getPath() { return _path; }
         public virtual System.String getIcon() { return _icon; }
         public virtual bool isEnabled() { return _enabled; }
-        public virtual bool addInToolBar() { return _enabled; }
         public virtual bool addInCtxMenu() { return _enabled; }
         public override System.String ToString() { return _id + " (" + _alias + ")"; }
     }
@@ -64,8 +61,6 @@ namespace com.quavanex.PPRNBregistry.action.defaultkit
 
         public virtual System.String getTarget() { return _target; }
         public virtual int getType() { return _type; }
-        public virtual int getMode() { return _mode; }
-        public virtual System.String getContext() { return _context; }
         public virtual System.String[] getArguments() { return _arguments; }
         public override System.String ToString()
         {
@@ -88,7 +83,6 @@ namespace com.quavanex.PPRNBregistry.action.defaultkit
         public virtual void setInputType(int iInputType) { _inputType = iInputType; }
         public virtual System.String getLabel() { return _label; }
         public virtual System.String[] getTypes() { return _types; }
-        public virtual System.String getIcon() { return _icon; }
         public virtual System.String getMethodActionName() { return _methodActionName; }
         public virtual int getInputType() { return _inputType; }
         public override System.String ToString()

@@ -10,7 +10,6 @@ namespace com.quavanex.PPRNBregistry.action.interfaces
     {
         System.String getLabel();
         System.String[] getTypes();
-        System.String getIcon();
         System.String getMethodActionName();
         int getInputType();
     }
@@ -22,7 +21,6 @@ namespace com.quavanex.PPRNBregistry.action.interfaces
         System.String getPath();
         System.String getIcon();
         bool isEnabled();
-        bool addInToolBar();
         bool addInCtxMenu();
     }
 
@@ -30,8 +28,6 @@ namespace com.quavanex.PPRNBregistry.action.interfaces
     {
         System.String getTarget();
         int getType();
-        int getMode();
-        System.String getContext();
         System.String[] getArguments();
     }
 
@@ -47,6 +43,5 @@ namespace com.quavanex.PPRNBregistry.action.interfaces
 
     public interface ActionControllerSessionIF
     {
-        ActionCtrlIF getActionController(CATSession iSession, System.String iSourceID, System.String iActionID, PortalUID[] iUIDs);
     }
 }
