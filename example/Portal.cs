@@ -47,6 +47,7 @@ public static partial class Portal
         Console.Error.WriteLine("       Portal.exe [--install DIR] widget CLASS[?k=v&...] EVENT...");
         Console.Error.WriteLine("  EVENT: press:CTL type:CTL=TEXT select:CTL=ROW,ROW tab:CTL=LABEL command:CTL=CMD");
         Console.Error.WriteLine("         action:METHOD=UID|UID (the widget's action on UIDs) hookup:NOTIFICATIONCLASS (sent through the session's hookup)");
+        Console.Error.WriteLine("The other subcommands (process, smarteam, sidl, graph, ws, persist...) are listed in README.md.");
         return 1;
     }
 
