@@ -14,3 +14,7 @@ namespace com.quavanex.corefoundation.BODataInterfaces
         public BOIOException(System.String iMessage) : base(iMessage) { }
     }
 }
+
+// imported by 001, no type of theirs used: the engine's interfaces are 009's com.quavanex.BOInterfaces.*
+namespace com.quavanex.corefoundation.BODataInterfaces.type { }
+namespace com.quavanex.corefoundation.BOEngineInterfaces { }
