@@ -39,6 +39,7 @@ namespace java.lang
             throw new ClassNotFoundException(name);
         }
         public string getName() { return nameOf(type); }
+        internal SysType getType() { return type; }
         public object newInstance()
         {
             if (type.IsAbstract || type.IsInterface) throw new InstantiationException(getName());

@@ -130,14 +130,8 @@ namespace com.quavanex.catjdialog
 
         public static Type findType(String iName)
         {
-            Type t = Type.GetType(iName);
-            if (t != null) return t;
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                t = a.GetType(iName);
-                if (t != null) return t;
-            }
-            return null;
+            try { return iName == null ? null : java.lang.Class.forName(iName).getType(); }
+            catch (java.lang.ClassNotFoundException) { return null; }
         }
 
         // Creates the dialog that a view names (Class), under the parent; a view without Class gives a plain user dialog.
