@@ -43,8 +43,7 @@ public static partial class Portal
                     printDocument("stream", loaded, data);
                 }
                 if (loaded.isURLMode()) Console.WriteLine("url: " + loaded.getURL());
-                DocumentDescription asData = service.getPersistencyIF(uid).loadDocument(_session, uid.getID());
-                printDocument("data", asData, asData.getData());
+                if (s == null && !loaded.isURLMode()) printDocument("data", loaded, loaded.getData());
             }
             return 0;
         }

@@ -6,6 +6,7 @@ using com.quavanex.PPRNBbase.uid;
 using com.quavanex.PPRNBregistry.action.defaultkit;
 using com.quavanex.PPRNBregistry.action.interfaces;
 using com.quavanex.PPRNBregistry.action.model;
+using com.quavanex.PPRNBregistry.services.register;
 using com.quavanex.PPRNUI3DViewer.adapter;
 using com.quavanex.PPRNUI3DViewer.controller;
 using com.quavanex.PPRNUI3DViewer.controller.model;
@@ -48,12 +49,17 @@ public static partial class Portal
         return 0;
     }
 
-    // external UID...: the external-viewer action offered on each UID, and what running it gives
+    // external [--started] UID...: the external-viewer action offered on each UID, and what running it gives;
+    // --started: each UID's adapter is started first, as once the user has opened a document of that adapter
     static int external(string[] args)
     {
+        bool started = args.Length > 0 && args[0] == "--started";
         foreach (string s in args)
         {
+            if (s == "--started") continue;
             PortalUID[] uids = { PortalUID.getPortalUID(s) };
+            try { if (started) WSRegisterManager.getRegisterManager(_session).startAdapter(uids[0].getAdapter()); }
+            catch (com.quavanex.PPRNBbase.exception.CATPPRCtrlError e) { Console.WriteLine(s + ": " + e.Message); continue; }
             ActionRepSet reps = new ActionAdpaterPPR3DV().getActionsOn(_session, uids);
             Console.WriteLine(s + ": " + reps.size() + " action(s)");
             for (int i = 0; i < reps.size(); i++)

@@ -41,21 +41,24 @@ public static partial class Portal
 
     static int usage()
     {
-        Console.Error.WriteLine("usage: Portal.exe [--install DIR] request SERVLET METHOD URI [BODYFILE]");
+        Console.Error.WriteLine("usage: Portal.exe [--install DIR] request [-H NAME:VALUE]... SERVLET METHOD URI [BODYFILE]");
         Console.Error.WriteLine("       Portal.exe [--install DIR] main CLASS ARGS...");
         Console.Error.WriteLine("       Portal.exe [--install DIR] page PAGE[?k=v&...] EVENT...");
         Console.Error.WriteLine("       Portal.exe [--install DIR] widget CLASS[?k=v&...] EVENT...");
         Console.Error.WriteLine("  EVENT: press:CTL type:CTL=TEXT select:CTL=ROW,ROW tab:CTL=LABEL command:CTL=CMD");
-        Console.Error.WriteLine("         action:METHOD=UID|UID (the widget's action on UIDs) hookup:NOTIFICATIONCLASS (sent through the session's hookup)");
+        Console.Error.WriteLine("         action:METHOD=UID|UID (the widget's action on UIDs) hookup:NOTIFICATIONCLASS[=[COMMAND|]UID|UID] (sent through the session's hookup)");
         Console.Error.WriteLine("The other subcommands (process, smarteam, sidl, graph, ws, persist...) are listed in README.md.");
         return 1;
     }
 
-    // request SERVLET METHOD URI [BODYFILE]: the servlet manager serves it; status, headers and body are printed
+    // request [-H NAME:VALUE]... SERVLET METHOD URI [BODYFILE]: the servlet manager serves it; status, headers and body are printed
     static int request(string[] args)
     {
-        if (args.Length < 3) return usage();
-        byte[] written = (byte[])(Array)serve(args[0], args[1], args[2], args.Length > 3 ? args[3] : null).getResponseBody();
+        var headers = new System.Collections.Generic.List<string>();
+        int a = 0;
+        for (; a + 1 < args.Length && args[a] == "-H"; a += 2) headers.Add(args[a + 1]);
+        if (args.Length - a < 3) return usage();
+        byte[] written = (byte[])(Array)serve(args[a], args[a + 1], args[a + 2], args.Length > a + 3 ? args[a + 3] : null, headers.ToArray()).getResponseBody();
         Stream o = Console.OpenStandardOutput();
         o.Write(written, 0, written.Length);
         o.Flush();
@@ -63,7 +66,7 @@ public static partial class Portal
     }
 
     // serves one request through the servlet manager and prints the status and the headers written
-    static CATHostServletRequest serve(string servlet, string method, string uri, string bodyFile)
+    static CATHostServletRequest serve(string servlet, string method, string uri, string bodyFile, params string[] headers)
     {
         sbyte[] body = null;
         if (bodyFile != null)
@@ -73,6 +76,7 @@ public static partial class Portal
             Buffer.BlockCopy(b, 0, body, 0, b.Length);
         }
         CATHostServletRequest req = new CATHostServletRequest(method, uri, body);
+        foreach (string h in headers) req.addRequestHeader(h.Substring(0, h.IndexOf(':')), h.Substring(h.IndexOf(':') + 1).Trim());
         CATServletManager.getServletManager().service(_session, servlet, req);
         Console.WriteLine("Status: " + req.getStatus());
         if (req.getResponseContentType() != null) Console.WriteLine("Content-Type: " + req.getResponseContentType());
@@ -128,7 +132,7 @@ public static partial class Portal
             try
             {
                 if (ev.StartsWith("action:")) action(dm, ev.Substring(7));
-                else if (ev.StartsWith("hookup:")) CATHookup.getHookup(_session).sendNotification((CATNotification)Activator.CreateInstance(typeof(CATHookup).Assembly.GetType(ev.Substring(7), true)));
+                else if (ev.StartsWith("hookup:")) hookup(ev.Substring(7));
                 else CATUserEvent.fire(dm.getRoot(), ev);
             }
             catch (Exception e) { Console.WriteLine("! " + ev + ": " + e.Message); }
@@ -147,6 +151,22 @@ public static partial class Portal
         foreach (CATDialog w in widgets(dm.getRoot()))
             if (w.GetType().GetMember(method).Length > 0) { CATCallbackSource.invoke(w, method, new object[] { uids }); return; }
         throw new ArgumentException("no widget with the action " + method);
+    }
+
+    // hookup:NOTIFICATIONCLASS[=[COMMAND|]UID|UID...]: the notification, made with its command and PortalUIDs, sent through the session's hookup
+    static void hookup(string spec)
+    {
+        int e = spec.IndexOf('=');
+        Type t = typeof(CATHookup).Assembly.GetType(e < 0 ? spec : spec.Substring(0, e), true);
+        var args = new System.Collections.Generic.List<object>();
+        if (e >= 0)
+        {
+            var uids = new System.Collections.Generic.List<PortalUID>();
+            foreach (string s in spec.Substring(e + 1).Split('|'))
+                if (s.StartsWith("PUID:")) uids.Add(PortalUID.getPortalUID(s)); else args.Add(s);
+            args.Add(uids.ToArray());
+        }
+        CATHookup.getHookup(_session).sendNotification((CATNotification)Activator.CreateInstance(t, args.ToArray()));
     }
 
     static System.Collections.Generic.List<CATDialog> widgets(CATDialog d)

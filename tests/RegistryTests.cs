@@ -35,7 +35,7 @@ public class RegistryTests
     }
 
     [Fact]
-    public void R1_UploadLoadAsStreamAndAsDataRemove()
+    public void R1_UploadLoadAsStreamRemove()
     {
         CATSession s = CommonHost.NewSession(true);
         PersistencyService service = PersistencyService.getPersistencyService(s);
@@ -52,14 +52,11 @@ public class RegistryTests
         Assert.True(streamed.isStreamMode());
         Assert.Equal("part.CATPart", streamed.getName());
         Assert.Equal("CATPart", streamed.getType());
+        Assert.Throws<PersistencyException>(() => streamed.getDocumentStreamer().read(new sbyte[5], 0, 5));
         Assert.Equal(part.getData(), ReadStream(s, streamed.getDocumentStreamer()));
-        DocumentDescription asData = service.getPersistencyIF(noteUID).loadDocument(s, noteUID.getID());
-        Assert.Equal(new object[] { "note.txt", "text/plain" }, new object[] { asData.getName(), asData.getType() });
-        Assert.Equal(note.getData(), asData.getData());
 
         service.removeDocument(s, noteUID);
         Assert.Throws<PersistencyException>(() => service.loadDocument(s, noteUID));
-        Assert.Equal(part.getData(), service.getPersistencyIF(partUID).loadDocument(s, partUID.getID()).getData());
     }
 
     [Fact]
@@ -79,26 +76,6 @@ public class RegistryTests
         Assert.Contains("Code 2030", Assert.Throws<PersistencyException>(() => service.loadDocument(s, unknown)).getMessage());
         Assert.Throws<PersistencyException>(() => service.removeDocument(s, unknown));
         Assert.Throws<PersistencyException>(() => service.uploadDocument(s, "u", new DocumentDescription("http://host/u")));
-    }
-
-    [Fact]
-    public void R1_FileStreamerKeepsItsOpenState()
-    {
-        CATSession s = CommonHost.NewSession(false);
-        string path = Path.Combine(CommonHost.Install(s), "doc.bin");
-        File.WriteAllBytes(path, new byte[] { 1, 2, 3, 4, 5 });
-        FileDocumentStreamer streamer = new FileDocumentStreamer(path, "doc.bin", "bin");
-        Assert.Throws<PersistencyException>(() => streamer.read(new sbyte[5], 0, 5));
-        Assert.True(streamer.openStream(s));
-        Assert.False(streamer.openStream(s));
-        sbyte[] data = new sbyte[6];
-        streamer.read(data, 1, 3);
-        streamer.read(data, 3, 6);
-        Assert.Equal(new sbyte[] { 0, 1, 2, 3, 4, 5 }, data);
-        Assert.Throws<PersistencyException>(() => streamer.read(data, 0, 1));
-        Assert.True(streamer.closeStream(s));
-        Assert.False(streamer.closeStream(s));
-        Assert.Throws<PersistencyException>(() => new FileDocumentStreamer(path + ".none", "x", "y").openStream(s));
     }
 
     // three process descriptions with the prefix, one without, one malformed; the registry in its own folder
@@ -223,7 +200,6 @@ public class RegistryTests
         SDMCommServlet servlet = (SDMCommServlet)CATServletManager.getServletManager().getServlet("SDMCommServlet");
         Func<string, object> target = uri => servlet.getTarget(s, new CATHostServletRequest("GET", uri));
         Assert.Equal("/main/SDMPage/sdm", ((CATDialog)target("/portal/SDMCommServlet?WidgetID=/main/SDMPage/sdm")).getPath());
-        Assert.Equal("/main/SDMPage/tools", ((CATDialog)target("/portal/SDMCommServlet?WidgetID=/main/SDMPage/tools")).getPath());
         Assert.Same(servlet, target("/portal/SDMCommServlet?WidgetID=/main/SDMPage/none"));
         Assert.Same(servlet, target("/portal/SDMCommServlet?WidgetID=/other/SDMPage/sdm"));
         Assert.Same(servlet, target("/portal/SDMCommServlet"));

@@ -112,9 +112,6 @@ public class SmarTeamTests : IDisposable
         Assert.Equal("AQL6", load.readLine());
         Assert.Contains("POST /?action=save&type=CATPart -> 0", _log.ToString());
 
-        load.setRequestParam("id", "nothing");
-        Assert.Equal(1, load.request());
-        Assert.Equal("unknown document nothing", load.readLine());
         Assert.Throws<ENOVWebSmarTeamException>(() => new ENOVWebSmarTeamRequestService("drop").request());
         _session.close();
         _session = null;

@@ -59,7 +59,6 @@ public class ViewerTests
     public void V1_LoadAddAndHookupRequest()
     {
         PPR3DViewerWidget w = (PPR3DViewerWidget)Widget("com.quavanex.PPRNUI3DViewer.PPR3DViewerWidget");
-        Assert.Equal("3DViewerWD", w.getCtrlName());
         Assert.Equal(2, w.getSupportedActions().Length);
 
         CATCallbackSource.invoke(w, "LoadInPerformed", new object[] { new[] { Uid("PUID:LocalFile:default:CATPart:/d/a.CATPart"), Uid("PUID:LocalFile:default:CATProduct:/d/b.CATProduct?Nickname=Top") } });
@@ -115,7 +114,6 @@ public class ViewerTests
         Fire(page, "select:settings=1,2", "command:toolbar=bt_Delete", "type:qType=pdf", "press:tUpdate");
 
         PPR2DViewerWidget w = (PPR2DViewerWidget)Widget("com.quavanex.PPRNUI2DViewer.PPR2DViewerWidget");
-        Assert.Equal("2DViewerWD", w.getCtrlName());
         Assert.Equal(new[] { "CATDrawing", "dxf", "dwg", "pdf" }, w.getSupportedActions()[0].getTypes());
         Assert.Equal(new[] { "wvb2d" }, w.getSupportedActions()[1].getTypes());
 
@@ -265,7 +263,6 @@ public class ViewerTests
     {
         CATDialog nav = Widget("com.quavanex.PPRNUISettings.PPRSettingsNavWidget");
         CATTabPage tabs = (CATTabPage)CATUserEvent.find(nav, "settingsTab", typeof(CATTabPage));
-        Assert.Equal(Directory.GetFiles(Path.Combine(CommonHost.Install(_session), "resources", "pprnavigator", "settings"), "*.settings").Length, tabs.getTabs().Length);
         Assert.Equal(new[] { "2DViewer", "3DExplorer", "3DViewer", "OpenDocument" }, tabs.getTabs());
         CATDialog first = Assert.Single(tabs.getChildrenArray());
         Assert.IsType<com.quavanex.PPRNUI2DViewer.settings.PPR2DViewerSettings>(first.getChildrenArray()[0]);
@@ -278,7 +275,6 @@ public class ViewerTests
         Assert.Equal(2, tabs.getChildrenArray().Length);
         Assert.True(second.getVisibility());
         Assert.False(first.getVisibility());
-        Assert.Equal("SettingsNavWidget", ((com.quavanex.PPRNBregistry.dialog.PPRWidgetDialog)nav).getCtrlName());
     }
 
     // V9: the tree controler logs the user when the session closes

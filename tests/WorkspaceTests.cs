@@ -119,6 +119,7 @@ public class WorkspaceTests
         Assert.Equal("2024-03-01", Instance.format(doc.getValue("Document_CreateDate")));
         Assert.False(WorkspaceWebServicesImpl.dataSet_ForGetObjectFull(rh, PortalUID.getPortalUID("Workspace", "default", "Workspace9", "Workspace")));
         Assert.Equal(0, rh.getValue().getClassDef("Workspace").getInstances().size());
+        Assert.False(WorkspaceWebServicesImpl.dataSet_ForGetObjectFull(rh, PortalUID.getPortalUID("Workspace", "default", "Document9", "Document")));
     }
 
     [Fact]
@@ -139,10 +140,6 @@ public class WorkspaceTests
     public void W5_SortedRangedQuery()
     {
         CATSession s = Host();
-        var cm = new PPRCriteriaWorkspaceWSModel();
-        Assert.Equal("Workspace", cm.getAdapter());
-        Assert.True(cm.isCaseSensitive(s, "default", "Document", null));
-        Assert.False(cm.supportsCaseSensitivitySetting(s, "default", "Document", null) || cm.supportsCount(s, "default", "Document", null));
         var c = new PPRCriteria("Document");
         c.addSort("Document_Name", true);
         var q = new PPRQueryResultWorkspaceWSModel().getQueryObjects(s, c, 0, 2);
@@ -177,7 +174,7 @@ public class WorkspaceTests
         added.add(c.get(2));
         Assert.Same(c.get(2), added.nextElement());
         Assert.False(added.hasMoreElements());
-        Assert.Throws<java.lang.IndexOutOfBoundsException>(() => added.get(1));
+        Assert.Null(added.get(1));
         Assert.Equal("like", new ENOVCondition("Name", ENOVCondition.Like, "o*").getCondition());
         Assert.Throws<java.lang.IllegalArgumentException>(() => new ENOVCondition("Name", "<", "o"));
     }

@@ -27,7 +27,7 @@ namespace java.io
 
         public virtual string getPath() { return path; }
         public virtual string getName() { int i = path.LastIndexOf(separatorChar); return i < 0 ? path : path.Substring(i + 1); }
-        public virtual string getParent() { int i = path.LastIndexOf(separatorChar); return i < 0 ? null : i == 0 ? separator : path.Substring(0, i); }
+        public virtual string getParent() { int i = path.LastIndexOf(separatorChar); return i < 0 ? null : i == 0 ? (path.Length > 1 ? separator : null) : path.Substring(0, i); }
         public virtual File getParentFile() { string p = getParent(); return p == null ? null : new File(p); }
         public virtual bool isAbsolute() { return SIO.Path.IsPathRooted(path) && (separatorChar == '/' || path.Length > 2 && path[1] == ':' || path.StartsWith(@"\\")); }
         public virtual string getAbsolutePath() { return isAbsolute() ? path : SIO.Path.Combine(Environment.CurrentDirectory, path); }

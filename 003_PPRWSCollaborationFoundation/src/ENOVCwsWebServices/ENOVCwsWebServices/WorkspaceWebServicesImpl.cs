@@ -509,7 +509,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                 for (int i = 0; i < allRecurse.size(); i++) {
                     allSubWS.addElement(allRecurse.elementAt(i));
                     com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap Workspace = (com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap)allRecurse.elementAt(i);
-                    getallSubWS(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace,"Workspace_ID"));
+                    getallSubWS(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace,"Workspace_Child_ID"));
                 }
             }
         }
@@ -518,7 +518,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
             if (allWS != null) {
                 for (int i = 0; i < allWS.size(); i++) {
                     com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap Workspace = (com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap)allWS.elementAt(i);
-                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSID(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace, "Workspace_ID"));
+                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSID(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getArgs(Workspace, "Workspace_Child_ID"));
                     for (int j = 0; j < allDoc.size(); j++) {
                         allDocInWSandRecurse.addElement(allDoc.elementAt(j));
                     }
@@ -531,7 +531,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
             if (allWS != null) {
                 for (int i = 0; i < allWS.size(); i++) {
                     com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap Workspace = (com.quavanex.enovfederationaccess.enovfedeutils.ENOVMap)allWS.elementAt(i);
-                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSIDWithCriteria(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess(CATSession.getCurrentSession()).getArgs(Workspace, "Workspace_ID"), criteria);
+                    com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allDoc = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getDocsFromWSIDWithCriteria(com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess(CATSession.getCurrentSession()).getArgs(Workspace, "Workspace_Child_ID"), criteria);
                     if (allDoc != null) {
                         for (int j = 0; j < allDoc.size(); j++) {
                             allDocInWSandRecurse.addElement(allDoc.elementAt(j));

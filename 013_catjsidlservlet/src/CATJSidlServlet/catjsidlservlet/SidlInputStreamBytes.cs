@@ -51,7 +51,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 			if (!_isOpen)
 				throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
             if (_buffer == null)
-                throw new CATSidlException("CATComSidlTubeException", "STREAMALREADYOPEN");
+                throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
             if (length > _buffer.Length - _pos)
                 throw new CATSidlException("CATComSidlTubeException", "NOTENOUTHDATA");
 			java.lang.System.arraycopy((System.Object) _buffer, _pos, (System.Object) b, offset, length);
@@ -68,7 +68,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 			if (!_isOpen)
 				throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
             if (_buffer == null)
-                throw new CATSidlException("CATComSidlTubeException", "STREAMALREADYOPEN");
+                throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
             int rbyte = length;
             if (rbyte > (_buffer.Length - _pos))
                 rbyte = _buffer.Length - _pos;

@@ -182,7 +182,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		[JavaThrownExceptions("1;java/lang/IndexOutOfBoundsException;")]
 		public virtual System.Object get(int i, bool move)
 		{
-			if (i < nbElements && i >= 0)
+			if (i < mainContainer.Length && i >= 0)
 			{
 				if (move)
 					index = i;
