@@ -14,7 +14,8 @@ namespace com.quavanex.BOInterfaces.BOServicesInterfaces
     {
         public const int RUNNING = 1;     // a step waits: the outputs are its BOForm
         public const int FINISHED = 2;    // the outputs are the DefaultBOProcessV11 holding the output values
-        public const int REQUIRED = -11;  // the process cannot go on: no description, a missing input, an output that cannot be computed
+        public const int REQUIRED = -11;  // the process cannot go on: no description, a missing input, an output whose expression fails to compute
+                                          // (an output naming a value nobody gave is left out, and the process finishes)
 
         private int _status;
         private BOObject _outputs;
