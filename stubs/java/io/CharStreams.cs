@@ -129,48 +129,34 @@ namespace java.io
         public override void close() { flush(); @out.close(); }
     }
 
+    // Like Java's, it never throws IOException: a failed write is dropped.
     public class PrintWriter : Writer
     {
-        protected Writer @out; private readonly bool autoFlush; private bool error;
-        public PrintWriter(Writer w) : this(w, false) { }
-        public PrintWriter(Writer w, bool autoFlush) { @out = w; this.autoFlush = autoFlush; }
-        public override void write(char[] b, int off, int len) { try { @out.write(b, off, len); } catch (IOException) { error = true; } }
-        public override void write(string s) { try { @out.write(s); } catch (IOException) { error = true; } }
+        protected Writer @out;
+        public PrintWriter(Writer w) { @out = w; }
+        public override void write(char[] b, int off, int len) { try { @out.write(b, off, len); } catch (IOException) { } }
+        public override void write(string s) { try { @out.write(s); } catch (IOException) { } }
         public override void write(int c) { write(((char)c).ToString()); }
-        public override void flush() { try { @out.flush(); } catch (IOException) { error = true; } }
-        public override void close() { try { @out.close(); } catch (IOException) { error = true; } }
+        public override void flush() { try { @out.flush(); } catch (IOException) { } }
+        public override void close() { try { @out.close(); } catch (IOException) { } }
     }
 
+    // System.out and System.err: text goes to the console writer (flushed at each line); close leaves the console open.
     public class PrintStream : FilterOutputStream
     {
-        private readonly Func<TW> console; private readonly bool autoFlush; private bool error;
-        internal PrintStream(Func<TW> console) : base(null) { this.console = console; autoFlush = true; }
+        private readonly Func<TW> console;
+        internal PrintStream(Func<TW> console) : base(null) { this.console = console; }
 
-        private void text(string s)
-        {
-            try
-            {
-                if (console != null) { console().Write(s); return; }
-                var b = com.ms.vjsharp.lang.StringImpl.defaultCharset.GetBytes(s);
-                @out.write(com.ms.vjsharp.lang.StringImpl.toSbytes(b), 0, b.Length);
-            }
-            catch (IOException) { error = true; }
-        }
-        public override void write(int b)
-        {
-            if (console != null) { console().Write((char)(b & 0xff)); if (b == '\n') console().Flush(); return; }
-            try { @out.write(b); if (autoFlush && b == '\n') @out.flush(); } catch (IOException) { error = true; }
-        }
+        public override void write(int b) { console().Write((char)(b & 0xff)); if (b == '\n') console().Flush(); }
         public override void write(sbyte[] b, int off, int len)
         {
             NetIO.check(b, off, len);
-            if (console != null) { console().Write(com.ms.vjsharp.lang.StringImpl.createString(b, off, len)); return; }
-            try { @out.write(b, off, len); if (autoFlush) @out.flush(); } catch (IOException) { error = true; }
+            console().Write(com.ms.vjsharp.lang.StringImpl.createString(b, off, len));
         }
-        public override void flush() { try { if (console != null) console().Flush(); else @out.flush(); } catch (IOException) { error = true; } }
-        public override void close() { if (console == null) base.close(); }
-        public virtual void print(string s) { text(s ?? "null"); }
-        public virtual void println() { text(Environment.NewLine); if (autoFlush) flush(); }
+        public override void flush() { console().Flush(); }
+        public override void close() { }
+        public virtual void print(string s) { console().Write(s ?? "null"); }
+        public virtual void println() { console().Write(Environment.NewLine); flush(); }
         public virtual void println(string s) { print(s); println(); }
     }
 }

@@ -8,14 +8,7 @@ namespace java.io
     public class EOFException : IOException { public EOFException() { } public EOFException(string m) : base(m) { } }
     public class FileNotFoundException : IOException { public FileNotFoundException(string m) : base(m) { } }
     public class UnsupportedEncodingException : IOException { public UnsupportedEncodingException(string m) : base(m) { } }
-    public abstract class ObjectStreamException : IOException { protected ObjectStreamException(string m) : base(m) { } }
-    public class InvalidClassException : ObjectStreamException
-    {
-        public string classname;
-        public InvalidClassException(string reason) : base(reason) { }
-        public InvalidClassException(string cname, string reason) : base(reason) { classname = cname; }
-        public override string getMessage() { return classname == null ? base.getMessage() : classname + "; " + base.getMessage(); }
-    }
+    public class InvalidClassException : IOException { public InvalidClassException(string reason) : base(reason) { } }
 
     internal static class NetIO
     {
@@ -52,8 +45,6 @@ namespace java.io
         }
         public virtual int available() { return 0; }
         public virtual void close() { }
-        public virtual void mark(int readlimit) { }
-        public virtual void reset() { throw new IOException("mark/reset not supported"); }
     }
 
     public abstract class OutputStream
@@ -92,13 +83,12 @@ namespace java.io
     public class FileOutputStream : OutputStream
     {
         private SIO.Stream s;
-        public FileOutputStream(string name, bool append)
+        public FileOutputStream(File file)
         {
-            if (name == null) throw new java.lang.NullPointerException();
-            try { s = new SIO.FileStream(File.local(name), append ? SIO.FileMode.Append : SIO.FileMode.Create, SIO.FileAccess.Write, SIO.FileShare.ReadWrite); }
+            string name = file.getPath();
+            try { s = new SIO.FileStream(File.local(name), SIO.FileMode.Create, SIO.FileAccess.Write, SIO.FileShare.ReadWrite); }
             catch (Exception e) { throw new FileNotFoundException(name + " (" + e.Message + ")"); }
         }
-        public FileOutputStream(File file) : this(file.getPath(), false) { }
         private SIO.Stream open() { if (s == null) throw new IOException("Stream Closed"); return s; }
         public override void write(int b) { try { open().WriteByte((byte)b); } catch (Exception e) { throw NetIO.map(e); } }
         public override void write(sbyte[] b, int off, int len) { NetIO.check(b, off, len); try { open().Write(NetIO.u(b), off, len); } catch (Exception e) { throw NetIO.map(e); } }
@@ -132,9 +122,8 @@ namespace java.io
 
     public class ByteArrayInputStream : InputStream
     {
-        protected sbyte[] buf; protected int pos, count, _mark;
-        public ByteArrayInputStream(sbyte[] buf) : this(buf, 0, buf.Length) { }
-        public ByteArrayInputStream(sbyte[] buf, int offset, int length) { this.buf = buf; pos = _mark = offset; count = Math.Min(offset + length, buf.Length); }
+        protected sbyte[] buf; protected int pos, count;
+        public ByteArrayInputStream(sbyte[] buf) { this.buf = buf; count = buf.Length; }
         public override int read() { lock (this) return pos < count ? buf[pos++] & 0xff : -1; }
         public override int read(sbyte[] b, int off, int len)
         {
@@ -147,15 +136,12 @@ namespace java.io
             }
         }
         public override int available() { return count - pos; }
-        public override void mark(int readlimit) { _mark = pos; }
-        public override void reset() { pos = _mark; }
     }
 
     public class ByteArrayOutputStream : OutputStream
     {
         protected sbyte[] buf; protected int count;
-        public ByteArrayOutputStream() : this(32) { }
-        public ByteArrayOutputStream(int size) { if (size < 0) throw new java.lang.IllegalArgumentException("Negative initial size: " + size); buf = new sbyte[size]; }
+        public ByteArrayOutputStream() { buf = new sbyte[32]; }
         private void grow(int n) { if (count + n > buf.Length) Array.Resize(ref buf, Math.Max(buf.Length * 2, count + n)); }
         public override void write(int b) { lock (this) { grow(1); buf[count++] = (sbyte)b; } }
         public override void write(sbyte[] b, int off, int len) { NetIO.check(b, off, len); lock (this) { grow(len); Array.Copy(b, off, buf, count, len); count += len; } }

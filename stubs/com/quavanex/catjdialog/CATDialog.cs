@@ -30,7 +30,6 @@ namespace com.quavanex.catjdialog
 
         public virtual CATDialog getParent() { return _parent; }
         public virtual String getName() { return _name; }
-        public virtual void setName(String iName) { _name = iName; }
 
         public virtual java.util.Enumeration getChildren() { return _children.elements(); }
 
@@ -59,7 +58,6 @@ namespace com.quavanex.catjdialog
         public virtual String getExtensionClass(String iClass, String iExtension) { return null; }
 
         public virtual void setTitle(String iTitle) { _title = iTitle; }
-        public virtual String getTitle() { return _title; }
         public virtual void setVisibility(bool iVisible) { _visible = iVisible; }
         public virtual bool getVisibility() { return _visible; }
 

@@ -131,7 +131,6 @@ namespace com.quavanex.catjdialog
         public CATToolBar(CATDialog iParent, String iName) : base(iParent, iName) { }
 
         public virtual void setModel(CATMenuModel iModel) { _model = iModel; }
-        public virtual CATMenuModel getModel() { return _model; }
         public virtual CATMenuNotification getMenuNotification() { return _menu; }
 
         public virtual String[] getCommands()

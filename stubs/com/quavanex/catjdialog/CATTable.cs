@@ -14,7 +14,6 @@ namespace com.quavanex.catjdialog
 
         public virtual void setModel(CATTableModel iModel) { attach(iModel); }
         public virtual void setModel(CATKeyTableModel iModel) { attach(iModel); }
-        public virtual Object getModel() { return _model; }
 
         private void attach(CATCallbackSource iModel)
         {

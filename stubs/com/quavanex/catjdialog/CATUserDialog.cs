@@ -7,18 +7,13 @@ namespace com.quavanex.catjdialog
 {
     public class CATUserDialog : CATFrame
     {
-        private String _xmlDlg;
-
         public CATUserDialog() { }
 
         // Creates the dialog and the controls of its view.
         public CATUserDialog(CATDialog iParent, String iName, String iXMLDlg) : base(iParent, iName)
         {
-            _xmlDlg = iXMLDlg;
             if (iXMLDlg != null) CATDialogView.build(this, iXMLDlg);
         }
-
-        public virtual String getXMLDlg() { return _xmlDlg; }
     }
 
     // Reads the XML dialog views: <Dialog Class="..."> holding controls <CATButton Name="x" Title="..."> and

@@ -36,7 +36,7 @@ namespace java.util.zip
     {
         private readonly bool nowrap;
         private readonly List<byte> input = new List<byte>();
-        private byte[] output; private int outPos, consumed; private long totalIn, totalOut; private long adler = 1;
+        private byte[] output; private int outPos, consumed;
         public Inflater() : this(false) { }
         public Inflater(bool nowrap) { this.nowrap = nowrap; }
         public virtual void setInput(sbyte[] b) { setInput(b, 0, b.Length); }
@@ -54,18 +54,17 @@ namespace java.util.zip
             {
                 var d = new Decoder(input.ToArray(), nowrap);
                 if (!d.run()) return 0;
-                output = d.output.ToArray(); consumed = d.pos; totalIn += consumed; adler = d.adler;
+                output = d.output.ToArray(); consumed = d.pos;
             }
             int n = Math.Min(len, output.Length - outPos);
             Buffer.BlockCopy(output, outPos, b, off, n);
-            outPos += n; totalOut += n;
+            outPos += n;
             return n;
         }
         public virtual bool finished() { return output != null && outPos == output.Length; }
         public virtual bool needsInput() { return output == null; }
         public virtual int getRemaining() { return output == null ? 0 : input.Count - consumed; }
-        public virtual void reset() { input.Clear(); output = null; outPos = consumed = 0; totalIn = totalOut = 0; adler = 1; }
-        public virtual void end() { reset(); }
+        public virtual void reset() { input.Clear(); output = null; outPos = consumed = 0; }
 
         private sealed class Truncated : Exception { }
         // RFC 1951 decoder (canonical Huffman, decoded bit by bit), wrapped in RFC 1950 unless nowrap.
@@ -77,7 +76,7 @@ namespace java.util.zip
             private static readonly int[] dext = { 0, 0, 0, 0, 1, 1, 2, 2, 3, 3, 4, 4, 5, 5, 6, 6, 7, 7, 8, 8, 9, 9, 10, 10, 11, 11, 12, 12, 13, 13 };
             private static readonly int[] order = { 16, 17, 18, 0, 8, 7, 9, 6, 10, 5, 11, 4, 12, 3, 13, 2, 14, 1, 15 };
             private readonly byte[] d; private readonly bool nowrap; private int bitBuf, bitCnt;
-            internal int pos; internal long adler; internal readonly List<byte> output = new List<byte>();
+            internal int pos; internal readonly List<byte> output = new List<byte>();
             internal Decoder(byte[] d, bool nowrap) { this.d = d; this.nowrap = nowrap; }
 
             private int bits(int n)
@@ -175,11 +174,13 @@ namespace java.util.zip
                         else throw new DataFormatException("invalid block type");
                     } while (last == 0);
                     bitBuf = bitCnt = 0;
-                    var a = new Adler32();
-                    foreach (byte x in output) a.update(x);
-                    adler = a.getValue();
-                    if (!nowrap && (((long)bits(8) << 24) | ((long)bits(8) << 16) | ((long)bits(8) << 8) | (long)bits(8)) != adler)
-                        throw new DataFormatException("incorrect data check");
+                    if (!nowrap)
+                    {
+                        var a = new Adler32();
+                        foreach (byte x in output) a.update(x);
+                        if ((((long)bits(8) << 24) | ((long)bits(8) << 16) | ((long)bits(8) << 8) | (long)bits(8)) != a.getValue())
+                            throw new DataFormatException("incorrect data check");
+                    }
                     return true;
                 }
                 catch (Truncated) { return false; }
@@ -189,38 +190,30 @@ namespace java.util.zip
 
     public class Deflater
     {
-        public const int DEFLATED = 8, NO_COMPRESSION = 0, BEST_SPEED = 1, BEST_COMPRESSION = 9, DEFAULT_COMPRESSION = -1, FILTERED = 1, HUFFMAN_ONLY = 2, DEFAULT_STRATEGY = 0;
-        private readonly bool nowrap; private int level;
         private readonly MemoryStream input = new MemoryStream();
         private byte[] output; private int outPos; private bool finishCalled;
-        public Deflater() : this(DEFAULT_COMPRESSION, false) { }
-        public Deflater(int level, bool nowrap) { setLevel(level); this.nowrap = nowrap; }
-        public virtual void setLevel(int l) { if ((l < 0 || l > 9) && l != DEFAULT_COMPRESSION) throw new java.lang.IllegalArgumentException("invalid compression level"); level = l; }
         public virtual void setInput(sbyte[] b) { setInput(b, 0, b.Length); }
         public virtual void setInput(sbyte[] b, int off, int len) { input.Write((byte[])(object)b, off, len); }
         public virtual void finish() { finishCalled = true; }
         public virtual bool finished() { return output != null && outPos == output.Length; }
         public virtual int deflate(sbyte[] b) { return deflate(b, 0, b.Length); }
-        // Compresses everything given once finish() is called (Java allows a deflater to hold its input until then).
+        // Compresses everything given once finish() is called (Java allows a deflater to hold its input until then), at the default level.
         public virtual int deflate(sbyte[] b, int off, int len)
         {
             if (!finishCalled) return 0;
             if (output == null)
             {
                 var ms = new MemoryStream();
-                if (!nowrap) { ms.WriteByte(0x78); ms.WriteByte((byte)(level == 0 || level == 1 ? 0x01 : level >= 7 ? 0xDA : 0x9C)); }
+                ms.WriteByte(0x78); ms.WriteByte(0x9C);
                 var raw = new MemoryStream();
-                using (var z = new DeflateStream(raw, level == 0 ? CompressionLevel.NoCompression : level >= 1 && level <= 3 ? CompressionLevel.Fastest : CompressionLevel.Optimal, true))
+                using (var z = new DeflateStream(raw, CompressionLevel.Optimal, true))
                     z.Write(input.GetBuffer(), 0, (int)input.Length);
                 if (raw.Length == 0) raw.Write(new byte[] { 3, 0 }, 0, 2);
                 raw.WriteTo(ms);
-                if (!nowrap)
-                {
-                    var a = new Adler32(); byte[] all = input.ToArray();
-                    foreach (byte x in all) a.update(x);
-                    long v = a.getValue();
-                    for (int s = 24; s >= 0; s -= 8) ms.WriteByte((byte)(v >> s));
-                }
+                var a = new Adler32(); byte[] all = input.ToArray();
+                foreach (byte x in all) a.update(x);
+                long v = a.getValue();
+                for (int s = 24; s >= 0; s -= 8) ms.WriteByte((byte)(v >> s));
                 output = ms.ToArray();
             }
             int n = Math.Min(len, output.Length - outPos);
@@ -229,6 +222,5 @@ namespace java.util.zip
             return n;
         }
         public virtual void reset() { input.SetLength(0); output = null; outPos = 0; finishCalled = false; }
-        public virtual void end() { reset(); }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for J# java.util.zip ZipInputStream, ZipEntry, InflaterInputStream: reads zlib data and zip archives (stored or deflated entries).
+// Stand-in for J# java.util.zip ZipInputStream, ZipEntry, InflaterInputStream: reads zip archives (stored or deflated entries).
 using System;
 using System.IO;
 
@@ -8,16 +8,16 @@ namespace java.util.zip
     {
         public const int STORED = 0, DEFLATED = 8;
         private readonly string name;
-        internal long size = -1, csize = -1, crc = -1, time = -1; internal int method = -1;
+        internal long size = -1, csize = -1, crc = -1; internal int method = -1;
         public ZipEntry(string name) { if (name == null) throw new java.lang.NullPointerException(); this.name = name; }
         public string getName() { return name; }
-        public int getMethod() { return method; }
         public override string ToString() { return name; }
     }
 
+    // Reads the data it is given by restart(); the zip stream gives each entry's content.
     public class InflaterInputStream : java.io.FilterInputStream
     {
-        protected Inflater inf;         private byte[] data; private int pos;
+        protected Inflater inf; private byte[] data; private int pos;
         public InflaterInputStream(java.io.InputStream i, Inflater inf) : base(i) { this.inf = inf; }
         internal static byte[] readAll(java.io.InputStream i)
         {
@@ -41,8 +41,7 @@ namespace java.util.zip
             catch (DataFormatException e) { throw new ZipException(e.getMessage() ?? "Invalid ZLIB data format"); }
             return ms.ToArray();
         }
-        protected virtual byte[] nextData() { return data != null ? null : inflateAll(inf, readAll(@in)); }
-        private bool ready() { if (data == null || pos >= data.Length) { var d = nextData(); if (d != null) { data = d; pos = 0; } } return data != null && pos < data.Length; }
+        private bool ready() { return data != null && pos < data.Length; }
         internal void restart(byte[] d) { data = d; pos = 0; }
         public override int read() { return ready() ? data[pos++] : -1; }
         public override int read(sbyte[] b, int off, int len)
@@ -61,7 +60,6 @@ namespace java.util.zip
         public ZipInputStream(java.io.InputStream i) : base(i, new Inflater(true)) { }
         private int u16(int p) { if (p + 2 > zip.Length) throw new ZipException("truncated zip"); return zip[p] | zip[p + 1] << 8; }
         private long u32(int p) { return (uint)(u16(p) | u16(p + 2) << 16); }
-        protected override byte[] nextData() { return null; }
         public virtual ZipEntry getNextEntry()
         {
             if (zip == null) zip = readAll(@in);
@@ -70,8 +68,6 @@ namespace java.util.zip
             int flags = u16(at + 6), nameLen = u16(at + 26), extraLen = u16(at + 28);
             var e = new ZipEntry(System.Text.Encoding.UTF8.GetString(zip, at + 30, nameLen));
             e.method = u16(at + 8); e.crc = u32(at + 14); e.csize = u32(at + 18); e.size = u32(at + 22);
-            int dt = u16(at + 10) | u16(at + 12) << 16;
-            try { e.time = (new DateTime(((dt >> 25) & 0x7f) + 1980, (dt >> 21) & 0x0f, (dt >> 16) & 0x1f, (dt >> 11) & 0x1f, (dt >> 5) & 0x3f, (dt & 0x1f) * 2, DateTimeKind.Local).ToUniversalTime().Ticks - 621355968000000000L) / 10000; } catch (ArgumentException) { }
             at += 30 + nameLen + extraLen;
             byte[] content;
             if (e.method == ZipEntry.STORED)

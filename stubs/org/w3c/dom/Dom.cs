@@ -25,7 +25,7 @@ string getAttribute(string name);     }
 
     public class DOMException : java.lang.RuntimeException
     {
-        public const short HIERARCHY_REQUEST_ERR = 3, NOT_FOUND_ERR = 8;
+        public const short NOT_FOUND_ERR = 8;
         public short code;
     }
 

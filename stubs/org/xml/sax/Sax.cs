@@ -22,40 +22,26 @@ string getValue(string qName);     }
     }
     public class SAXParseException : SAXException
     {
-        private readonly int line, column;
-        public SAXParseException(string message, int line, int column, System.Exception e) : base(message, e) { this.line = line; this.column = column; }
+        public SAXParseException(string message, System.Exception e) : base(message, e) { }
     }
 
     public class InputSource
     {
-        private java.io.InputStream bytes; private java.io.Reader chars; private string systemId;
+        private string systemId;
         public InputSource(string systemId) { this.systemId = systemId; }
         public string getSystemId() { return systemId; }
 
-        // Opens the source for System.Xml: characters first, then bytes, then the system id as a file or URI.
+        // Opens the source for System.Xml: the system id as a file or a file: URI.
         internal XmlReader open(XmlReaderSettings settings)
         {
             settings.DtdProcessing = DtdProcessing.Ignore;
             settings.XmlResolver = null;
-            if (chars != null)
-            {
-                var sb = new System.Text.StringBuilder(); var buf = new char[4096]; int n;
-                while ((n = chars.read(buf, 0, buf.Length)) > 0) sb.Append(buf, 0, n);
-                return XmlReader.Create(new System.IO.StringReader(sb.ToString()), settings);
-            }
-            if (bytes != null)
-            {
-                var ms = new System.IO.MemoryStream(); var buf = new sbyte[4096]; int n;
-                while ((n = bytes.read(buf, 0, buf.Length)) > 0) ms.Write((byte[])(object)buf, 0, n);
-                ms.Position = 0;
-                return XmlReader.Create(ms, settings);
-            }
             if (systemId == null) throw new SAXException("no input");
             string path = systemId.StartsWith("file:") ? new System.Uri(systemId).LocalPath : systemId;
             if (!System.IO.File.Exists(path)) throw new java.io.FileNotFoundException(systemId);
             return XmlReader.Create(path, settings);
         }
-        internal static SAXException error(XmlException e) { return new SAXParseException(e.Message, e.LineNumber, e.LinePosition, e); }
+        internal static SAXException error(XmlException e) { return new SAXParseException(e.Message, e); }
     }
 
     internal sealed class XmlAttributes : Attributes

@@ -10,8 +10,6 @@ namespace com.quavanex.catjsystem.catjsyreplica
         public static readonly AttributeType Integer = new AttributeType("Integer");
         public static readonly AttributeType Date = new AttributeType("Date");
         public static readonly AttributeType Binary = new AttributeType("Binary");
-        public static readonly AttributeType Boolean = new AttributeType("Boolean");
-        public static readonly AttributeType Double = new AttributeType("Double");
 
         private string _name;
         private AttributeType(string iName) { _name = iName; }
