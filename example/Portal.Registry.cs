@@ -63,6 +63,7 @@ public static partial class Portal
         PPR_Process[] processes = services.getProcessList();
         foreach (string arg in args)
         {
+            if (arg.IndexOf('=') < 0) return usage();
             string[] ids = arg.Substring(arg.IndexOf('=') + 1).Split(',');
             java.util.Vector chosen = new java.util.Vector();
             foreach (PPR_Process p in processes)

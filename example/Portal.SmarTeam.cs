@@ -22,7 +22,7 @@ public static partial class Portal
     static int wec(string[] args)
     {
         WECPersistencyIF wec = WECRegistry.getPersistency(_session);
-        if (wec == null || args.Length < 2) { Console.Error.WriteLine(wec == null ? "no WEC repository set" : "usage: wec upload|load|declare|query|remove ARGS..."); return 1; }
+        if (wec == null || args.Length < (args.Length == 0 || args[0] == "remove" ? 2 : args[0] == "upload" ? 4 : 3)) { Console.Error.WriteLine(wec == null ? "no WEC repository set" : "usage: wec upload|load|declare|query|remove ARGS..."); return 1; }
         try
         {
             switch (args[0])

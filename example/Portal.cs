@@ -169,11 +169,12 @@ public static partial class Portal
         CATHookup.getHookup(_session).sendNotification((CATNotification)Activator.CreateInstance(t, args.ToArray()));
     }
 
+    // the widgets under d, the last made first and each one before its parent
     static System.Collections.Generic.List<CATDialog> widgets(CATDialog d)
     {
-        var all = new System.Collections.Generic.List<CATDialog> { d };
-        foreach (CATDialog c in d.getChildrenArray()) all.AddRange(widgets(c));
-        all.Reverse();
+        var all = new System.Collections.Generic.List<CATDialog>();
+        foreach (CATDialog c in d.getChildrenArray()) all.InsertRange(0, widgets(c));
+        all.Add(d);
         return all;
     }
 
