@@ -173,6 +173,13 @@ public class ViewerTests
         Assert.Null(new CATSetting(_session.getEnv(), false).getString("3DViewerMTSettings", "3DViewerMT", null));
         Fire(page, "select:settings=0,1", "press:tModify");
         Assert.Equal(Defaults3D, Rows(page));
+        // a type with an ampersand or a quote is saved and read back; updateRow with an empty key adds, also when no list was loaded
+        Fire(page, "type:qType=a&b\"", "press:tUpdate");
+        Assert.Equal(Concat(Defaults3D, "a&b\""), Rows(Widget(S3D)));
+        com.quavanex.PPRNUI3DViewer.settings.model.PPR3DViewerSettingsModel model = new com.quavanex.PPRNUI3DViewer.settings.model.PPR3DViewerSettingsModel(null, null);
+        model.updateRow("jt", "");
+        model.updateRow("igs", "");
+        Assert.Equal(new object[] { 2, "igs" }, new object[] { model.getKeyCount(), model.getCell("1", 0) });
     }
 
     // V5: shared directories added, replaced, saved; Undo goes back to the saved list, which a new page shows
@@ -187,6 +194,12 @@ public class ViewerTests
         Fire(page, "type:qPath=/srv/d", "press:tUpdate", "select:settings=0", "command:toolbar=bt_Delete", "command:toolbar=bt_Undo");
         Assert.Equal(new[] { "/srv/a", "/srv/bb" }, Rows(page));
         Assert.Equal(new[] { "/srv/a", "/srv/bb" }, Rows(Widget("com.quavanex.PPRNUI3DViewer.controller.settings.PPR3DExplorerSettings")));
+
+        // Delete with no row selected does nothing; a row picked for Replace, then undone or deleted, is not overwritten;
+        // a path with an ampersand or a quote is saved and read back
+        Fire(page, "command:toolbar=bt_Delete", "type:qPath=/srv/d", "press:tUpdate", "select:settings=2", "command:toolbar=bt_Undo", "type:qPath=/srv/x", "press:tModify");
+        Fire(page, "select:settings=0", "command:toolbar=bt_Delete", "type:qPath=/srv/x", "press:tModify", "type:qPath=/srv/R&D \"1\"", "press:tUpdate", "command:toolbar=bt_Save");
+        Assert.Equal(new[] { "/srv/bb", "/srv/R&D \"1\"" }, Rows(Widget("com.quavanex.PPRNUI3DViewer.controller.settings.PPR3DExplorerSettings")));
     }
 
     // V6: local files as tree nodes with a LocalFile UID context menu; paths turned into RemoteFile UIDs in the table

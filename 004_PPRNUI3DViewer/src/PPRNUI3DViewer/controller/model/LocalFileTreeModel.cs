@@ -23,7 +23,7 @@ namespace com.quavanex.PPRNUI3DViewer.controller.model {
    }
 
    public virtual Object getFather(Object iNode) {
-      if(iNode == this) 
+      if(iNode == this || _root.Equals(iNode)) 
          return null;
       FileInfo file = new FileInfo((String)iNode);
       return file.DirectoryName;
@@ -86,11 +86,11 @@ namespace com.quavanex.PPRNUI3DViewer.controller.model {
 
 
          String filePath = (String)iNode;
-         int pos = filePath.LastIndexOf(".");
+         int pos = file.Name.LastIndexOf(".");
          String fileExtension = "DIRECTORY";
 
-         if(pos != -1) {
-            fileExtension = filePath.Substring(pos + 1);
+         if(pos != -1 && !Directory.Exists(filePath)) {
+            fileExtension = file.Name.Substring(pos + 1);
          }
 
          PortalUID uid = PortalUID.getPortalUID("LocalFile","default",filePath,fileExtension);

@@ -18,10 +18,10 @@ namespace com.quavanex.PPRNUI3DViewer.controller.model {
        public virtual void addData(String path_file ) {
           if(File.Exists(path_file)) 
              {
-             int pos = path_file.LastIndexOf(".");
+             int pos = Path.GetFileName(path_file).LastIndexOf(".");
              String extension = "";
 
-             if(pos != -1) extension = path_file.Substring(pos + 1);
+             if(pos != -1) extension = Path.GetFileName(path_file).Substring(pos + 1);
              com.quavanex.PPRNBbase.uid.PortalUID puid = PortalUID.getPortalUID("RemoteFile","default",path_file,extension);
 
              uids.addElement(puid);
@@ -39,10 +39,10 @@ namespace com.quavanex.PPRNUI3DViewer.controller.model {
                    FileInfo fs_file = new FileInfo(fs_name);
                    if(fs_file.Exists) { 
                       path_file = fs_file.FullName;
-                      int pos = path_file.LastIndexOf(".");
+                      int pos = fs_file.Name.LastIndexOf(".");
                       String extension = "";
 
-                      if(pos != -1) extension = path_file.Substring(pos + 1);
+                      if(pos != -1) extension = fs_file.Name.Substring(pos + 1);
                       com.quavanex.PPRNBbase.uid.PortalUID puid = PortalUID.getPortalUID("RemoteFile","default",path_file,extension);
                       uids.addElement(puid);
                    }

@@ -55,12 +55,16 @@ namespace com.quavanex.PPRNUI3DViewer.controller.settings {
        java.io.StringReader sr = new java.io.StringReader(defaultDatas);
        _services = CATXMLNode.createNode(sr);
        _model.setDatas(_services);
+       currentModify = -1;
     }
 
     public virtual void onDelete(CATDialog iDialog, CATNotification iNotification, Object iData) {
        int[] rows = settings.getAllRowSelected();
-       _model.deleteRows(rows);
-       settings.setSelectedRow(null);
+       if(rows != null) {
+          _model.deleteRows(rows);
+          settings.setSelectedRow(null);
+          currentModify = -1;
+       }
     }
 
     public virtual void onUpdate(CATDialog iDialog, CATNotification iNotification, Object iData) {

@@ -99,7 +99,7 @@ namespace com.quavanex.PPRNUISettings
 							System.String name = getNLS(list_file[i],list_file[i]);
 							settingsTab.addTab(name);
 							list_xmldlg.put(name, xmldlg);
-							if (i == 0)
+							if (default_frame == (System.String)null)
 								default_frame = name;
 						}
 						else

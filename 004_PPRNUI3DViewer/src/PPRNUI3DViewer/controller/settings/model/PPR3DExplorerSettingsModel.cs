@@ -67,7 +67,7 @@ namespace com.quavanex.PPRNUI3DViewer.controller.settings.model {
       java.lang.StringBuffer all_datas = new java.lang.StringBuffer("<?xml version=\"1.0\" encoding=\"UTF-8\"?><3DExplorerSettings>");
 int length = v_datas.Count;
 for(int i=0;i<length;i++)
-all_datas.append("<Sharing Path=\"" + v_datas[i] + "\"/>");
+all_datas.append("<Sharing Path=\"" + System.Security.SecurityElement.Escape((String)v_datas[i]) + "\"/>");
 
 all_datas.append("</3DExplorerSettings>");
 return all_datas;

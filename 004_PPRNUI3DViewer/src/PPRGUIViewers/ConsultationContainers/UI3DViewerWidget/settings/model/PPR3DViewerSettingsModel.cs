@@ -48,9 +48,10 @@ namespace com.quavanex.PPRNUI3DViewer.settings.model {
 		// Update or add a value. Update if iKey != "".
 	    public virtual void updateRow(String row, String iKey)
 	    {
-			if (v_datas != null && java.lang.Integer.parseInt(iKey) <v_datas.size()) {
+			if (v_datas != null && iKey.Length > 0 && java.lang.Integer.parseInt(iKey) <v_datas.size()) {
 			    v_datas.setElementAt(row, java.lang.Integer.parseInt(iKey));
 			} else {
+			    if (v_datas == null) v_datas = new java.util.Vector();
 			    v_datas.addElement(row);
 			}
 			refreshContent();
@@ -109,7 +110,7 @@ namespace com.quavanex.PPRNUI3DViewer.settings.model {
 			int iSize = iList.size();
 			for (int i=0;i<iSize; i++) {
 				String extension = (String) iList.elementAt(i);
-				datas.append("<MimeType value=\""+extension+"\"/>");
+				datas.append("<MimeType value=\""+System.Security.SecurityElement.Escape(extension)+"\"/>");
 			}
 			datas.append("</"+iSettingTag+">");
 			return datas.ToString();
