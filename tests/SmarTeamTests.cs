@@ -124,13 +124,25 @@ public class SmarTeamTests : IDisposable
     public void S3_S5_GatewayKeepsTheAuthenticationAndForwardsToTheUIDServlet()
     {
         CATSession s = Install();
-        string text = Run(s, "ENOVWebSmarTeamServlet", new CATHostServletRequest("GET", "/portal/ENOVWebSmarTeamServlet/TOKEN42/ENOVWebSmarTeamUIDGen?uuid=A1&type=Part&nickname=Bolt"));
-        Assert.Equal("0\nPUID:SmarTeam:HttpIntegration:Part:A1?Nickname=Bolt\n", text);
-        Assert.Equal("TOKEN42", s.getProperty("SmarTeamAuthentication"));
+        CATHostServletRequest gateway = new CATHostServletRequest("GET", "/portal/ENOVWebSmarTeamServlet/TOKEN42/ENOVWebSmarTeamUIDGen?uuid=A1&type=Part&nickname=Bolt");
+        gateway.addRequestHeader("Cookie", "JSESSIONID=C00KIE");
+        TextWriter stderr = Console.Error;
+        StringWriter trace = new StringWriter();
+        Console.SetError(trace);
+        try
+        {
+            Assert.Equal("0\nPUID:SmarTeam:HttpIntegration:Part:A1?Nickname=Bolt\n", Run(s, "ENOVWebSmarTeamServlet", gateway));
+            Assert.Equal("TOKEN42", s.getProperty("SmarTeamAuthentication"));
 
-        CATHostServletRequest malformed = new CATHostServletRequest("GET", "/portal/ENOVWebSmarTeamServlet/TOKEN43");
-        Assert.Equal("", Run(s, "ENOVWebSmarTeamServlet", malformed));
-        Assert.Equal("TOKEN42", s.getProperty("SmarTeamAuthentication"));
+            CATHostServletRequest malformed = new CATHostServletRequest("GET", "/portal/ENOVWebSmarTeamServlet/TOKEN43");
+            Assert.Equal("", Run(s, "ENOVWebSmarTeamServlet", malformed));
+            Assert.Equal("TOKEN42", s.getProperty("SmarTeamAuthentication"));
+        }
+        finally { Console.SetError(stderr); }
+        // the server log keeps the forwarding, not the token nor the cookies
+        Assert.Contains("realServlet : ENOVWebSmarTeamUIDGen", trace.ToString());
+        Assert.DoesNotContain("TOKEN4", trace.ToString());
+        Assert.DoesNotContain("C00KIE", trace.ToString());
     }
 
     [Fact]
@@ -221,5 +233,7 @@ public class SmarTeamTests : IDisposable
 
         PortalUID local = PortalUID.getPortalUID("PUID:LocalFile:default:CATPart:/tmp/a.CATPart");
         Assert.Throws<TranslateServiceException>(() => translator.translate(local));
+        // the server's failure status (no uuid) is no URL
+        Assert.Throws<TranslateServiceException>(() => translator.translate(PortalUID.getPortalUID("PUID:SmarTeam:HttpIntegration:CATPart:")));
     }
 }

@@ -28,10 +28,8 @@ namespace com.quavanex.enovwebsmarteamservlet
 			}
 			java.lang.System.err.println("iRequest : " + com.ms.vjsharp.lang.ObjectImpl.getClass(iRequest));
 			java.lang.System.err.println("getName : " + this.getName());
-			java.lang.System.err.println("iPathInfo : " + iPathInfo);
 
 			System.String uri = iRequest.getRequestURI();
-			java.lang.System.err.println("ENOVWebSmarTeamServlet : getRequestURI = " + uri);
 
 			// on cherche la position du premier slash à partir du second caractère
 			int indexOf0 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', 2);
@@ -51,7 +49,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 			int indexOf2 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', (indexOf1) + (1));
 			if (indexOf2 == - 1)
 			{
-				java.lang.System.err.println("ERROR ENOVWebSmarTeamServlet : Unattended request URI (" + uri + ")");
+				java.lang.System.err.println("ERROR ENOVWebSmarTeamServlet : Unattended request URI (" + com.ms.vjsharp.lang.StringImpl.substring(uri, 0, indexOf1) + "/...)");
 				return ;
 			}
 			// on cherche la position du slash ou du '?' encore à partir de la fin du troisième slash
@@ -80,9 +78,6 @@ namespace com.quavanex.enovwebsmarteamservlet
 			java.lang.System.err.println("realRequestURI : " + realRequestURI);
 			java.lang.System.err.println("realPathInfo : " + realPathInfo);
 			java.lang.System.err.println("realServlet : " + realServlet);
-			java.lang.System.err.println("stAuthentication : " + stAuthentication);
-             
-			java.lang.System.err.println("Cookie ? : " + iRequest.getHeader("Cookie"));
              
 			iSession.setProperty("SmarTeamAuthentication", stAuthentication);
 

@@ -35,6 +35,8 @@ namespace com.quavanex.enovwebsmarteamservlet
 					request.setRequestParam("uuid", uid.getID());
 					int statuscode = request.request();
 					java.lang.System.err.println("statuscode : " + statuscode);
+					if (statuscode != 0)
+						throw new ENOVWebSmarTeamException("UUIDToHTTP error");
 					System.String line = request.readLine();
 					java.lang.System.err.println("Line : " + line);
 					UIDTranslateUtils01 utils = new UIDTranslateUtils01(Nickname, uid.ToString(), uid.getType());
