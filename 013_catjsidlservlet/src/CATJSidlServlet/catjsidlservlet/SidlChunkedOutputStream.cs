@@ -112,6 +112,9 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 				compressDataAndSend(_buffer, 0, _pos);
             _buffer = null;
 			this._pos = 0;
+            if (_deflater != null)
+                _deflater.end();
+            _deflater = null;
 		}
 
 

@@ -222,5 +222,6 @@ namespace java.util.zip
             return n;
         }
         public virtual void reset() { input.SetLength(0); output = null; outPos = 0; finishCalled = false; }
+        public virtual void end() { reset(); }
     }
 }
