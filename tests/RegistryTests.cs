@@ -154,13 +154,20 @@ public class RegistryTests
     {
         string dir = Path.Combine(Path.GetTempPath(), "processes-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
-        PPR_Process multi = new PPR_Process("Check", "Demo.Check", "Check it", "Checks the geometry");
+        PPR_Process multi = new PPR_Process("Check", "Demo.Check", "Check <it>", "Checks \"nuts & bolts\"");
         PPR_Process mono = new PPR_Process("Release", "Demo.Release", "Release it", "Sets it released", "Confirm", "part", "Part");
         File.WriteAllText(Path.Combine(dir, "PPR_1.xml"), multi.toXML());
         File.WriteAllText(Path.Combine(dir, "PPR_2.xml"), mono.toXML());
         PPR_Process[] back = PPRProcessServices.listProcess(dir, "PPR_");
         Assert.Equal(2, back.Length);
-        foreach (PPR_Process[] pair in new[] { new[] { multi, back[0] }, new[] { mono, back[1] } })
+        // also read from a DOM that keeps the white space text nodes around the monostep element
+        Func<PPR_Process, PPR_Process> kept = p =>
+        {
+            System.Xml.XmlDocument d = new System.Xml.XmlDocument { PreserveWhitespace = true };
+            d.LoadXml(p.toXML());
+            return new PPR_Process(org.w3c.dom.W3CDom.wrap(d.DocumentElement));
+        };
+        foreach (PPR_Process[] pair in new[] { new[] { multi, back[0] }, new[] { mono, back[1] }, new[] { multi, kept(multi) }, new[] { mono, kept(mono) } })
             Assert.Equal(new object[] { pair[0].name, pair[0].id, pair[0].alias, pair[0].description, pair[0].monostep, pair[0].stepname, pair[0].inputname, pair[0].inputtype },
                 new object[] { pair[1].name, pair[1].id, pair[1].alias, pair[1].description, pair[1].monostep, pair[1].stepname, pair[1].inputname, pair[1].inputtype });
     }

@@ -36,8 +36,14 @@ namespace com.quavanex.pprnbpersistency
 			{
 				folder.mkdirs();
 				FileOutputStream output = new FileOutputStream(new File(folder, iName));
-				output.write(data);
-				output.close();
+				try
+				{
+					output.write(data);
+				}
+				finally
+				{
+					output.close();
+				}
 			}
 			catch (IOException ioe)
 			{

@@ -38,7 +38,7 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 			{
 				var type = (string) types.nextElement();
 				var processes = (java.util.Vector) registry.get(type);
-				xml.append("<Type name=\"").append(type).append("\" >\n");
+				xml.append("<Type name=\"").append(System.Security.SecurityElement.Escape(type)).append("\" >\n");
 
 				for (var i = 0; i < processes.size(); i++)
 					xml.append(((PPR_Process) processes.elementAt(i)).toXML());
@@ -51,8 +51,14 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 			{
 				new java.io.File(regpath).mkdirs();
 				var output = new java.io.FileOutputStream(new java.io.File(regpath, regname));
-				output.write(StringImpl.getBytes(xml.ToString(), "UTF-8"));
-				output.close();
+				try
+				{
+					output.write(StringImpl.getBytes(xml.ToString(), "UTF-8"));
+				}
+				finally
+				{
+					output.close();
+				}
 			}
 			catch (java.io.IOException e)
 			{
@@ -93,7 +99,7 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 		}
 
 		// the document of an XML file, null (and the error printed) when it can't be read;
-		// the white space between elements is dropped, as PPR_Process counts the children of its node
+		// the white space between elements is dropped
 		internal static org.w3c.dom.Node readXML(java.io.File file)
 		{
 			try

@@ -6,6 +6,7 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 	using org.w3c.dom;
 	using com.ms.vjsharp.cor;
 	using System.Runtime.CompilerServices;
+	using System.Security;
 
 	[JavaInterfaces("1;com/quavanex/PPRNBregistry/action/interfaces/ActionRepIF;")]
 	public class PPR_Process : ActionRepIF
@@ -63,9 +64,11 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 				description = ((Element) node).getAttribute("description");
 				var nl = node.getChildNodes();
 
-				if (nl != null && nl.getLength() == 1)
+				for (var i = 0; nl != null && i < nl.getLength(); i++)
 				{
-					var child = nl.item(0);
+					var child = nl.item(i);
+					if (!StringImpl.equals(child.getNodeName(), "monostep"))
+						continue;
 					monostep = true;
 					stepname = ((Element) child).getAttribute("stepname");
 					inputname = ((Element) child).getAttribute("inputname");
@@ -77,15 +80,15 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 		public virtual string toXML()
 		{
 			var xml = new java.lang.StringBuffer();
-			xml.append(new java.lang.StringBuffer().append("<PPR_Process name=\"").append(name)
-				.append("\" id=\"").append(id).append("\" alias=\"").append(alias).append("\" description=\"")
-				.append(description).append("\" >\n")
+			xml.append(new java.lang.StringBuffer().append("<PPR_Process name=\"").append(SecurityElement.Escape(name))
+				.append("\" id=\"").append(SecurityElement.Escape(id)).append("\" alias=\"").append(SecurityElement.Escape(alias)).append("\" description=\"")
+				.append(SecurityElement.Escape(description)).append("\" >\n")
 				.ToString());
 
 			if (monostep)
 			{
-				xml.append(new java.lang.StringBuffer().append("<monostep stepname=\"").append(stepname)
-					.append("\" inputname=\"").append(inputname).append("\" inputtype=\"").append(inputtype)
+				xml.append(new java.lang.StringBuffer().append("<monostep stepname=\"").append(SecurityElement.Escape(stepname))
+					.append("\" inputname=\"").append(SecurityElement.Escape(inputname)).append("\" inputtype=\"").append(SecurityElement.Escape(inputtype))
 					.append("\" >\n")
 					.ToString());
 				xml.append("</monostep>\n");
