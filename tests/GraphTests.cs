@@ -144,6 +144,25 @@ public class GraphTests
         Assert.Null(ie.render(v, new CATRect(0, 0, 0, 0)).getBodyEventHandler("onLoad"));
     }
 
+    class FrameRenderer : CATHTMLRenderer
+    {
+        internal FrameRenderer(CATSession s, CATBrowserProperties b) : base(s, b) { }
+        public override CATHTMLFrame getFrame() { return new CATHTMLFrame("/portal/html/p?who=O'Brien&t=\"Q\""); }
+    }
+
+    [Fact]
+    public void G1_TheFrameUrlIsEscapedInTheScriptStringAndAttribute()
+    {
+        CATSession s = CommonHost.NewSession();
+        CATGraphViewer v = newViewer(graphModel());
+        string onLoad = new FrameRenderer(s, new CATBrowserProperties(null)).render(v, RECT).getBodyEventHandler("onLoad");
+        Assert.Contains("\"cmdHTML\",\"/portal/html/p?who=O\\u0027Brien\\u0026t=\\u0022Q\\u0022\"", onLoad);
+        Assert.Contains("\"type\",\"application/x-java-applet;version=\"+graphViewerJavaAppletVersion()+\"\"", onLoad);
+        string loose = new FrameRenderer(s, new CATBrowserProperties("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)")).render(v, new CATRect(0, 0, 0, 0)).getContent();
+        Assert.Contains("<Param Name=cmdHTML Value='/portal/html/p?who=O\\u0026#39;Brien\\u0026amp;t=\\u0026quot;Q\\u0026quot;'/>", loose);
+        Assert.Contains("document.writeln(\"cmdHTML='/portal/html/p?who=O\\u0026#39;Brien", loose);
+    }
+
     [Fact]
     public void G1_ACommandIdIsAddedOnce()
     {

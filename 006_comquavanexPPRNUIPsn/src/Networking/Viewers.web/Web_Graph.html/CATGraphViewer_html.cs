@@ -168,7 +168,7 @@ namespace com.quavanex.PPRNUIPsn.widget.html
                 while (e.MoveNext())
                 {
                     string name = (string)e.Current;
-                    string value = (string)parameters[name];
+                    string value = escapeValue(name, (string)parameters[name], false);
 
                     if (!carryOn)
                         carryOn = true;
@@ -301,7 +301,7 @@ namespace com.quavanex.PPRNUIPsn.widget.html
             while (e.MoveNext())
             {
                 string name = (string)e.Current;
-                string value = (string)parameters[name];
+                string value = escapeValue(name, (string)parameters[name], true);
 
                 iDocumentWriter.writeln("document.writeln(\"<Param Name=" + name + " Value='" + value + "'/>\");");
             }
@@ -314,6 +314,37 @@ namespace com.quavanex.PPRNUIPsn.widget.html
         }
 
         /**
+         * Escapes a parameter value for the JS string it is written in: backslash, quotes, markup characters and line ends
+         * become \uXXXX, so that the string also stays whole inside an HTML attribute. With iInAttribute, the value is first
+         * escaped for the quoted HTML attribute that the string writes. The "type" value is left as it is: it closes the
+         * string on purpose to call graphViewerJavaAppletVersion().
+         */
+        private static string escapeValue(string iName, string iValue, bool iInAttribute)
+        {
+            if (null == iValue || "type".Equals(iName))
+                return iValue;
+            if (iInAttribute)
+                iValue = escapeAttribute(iValue);
+            StringBuilder buffer = new StringBuilder();
+            foreach (char c in iValue)
+            {
+                if (c < ' ' || c == '\u2028' || c == '\u2029' || "\\\"'<>&".IndexOf(c) >= 0)
+                    buffer.Append("\\u").Append(((int)c).ToString("x4"));
+                else
+                    buffer.Append(c);
+            }
+            return buffer.ToString();
+        }
+
+        /**
+         * Escapes a value for a quoted HTML attribute.
+         */
+        private static string escapeAttribute(string iValue)
+        {
+            return iValue.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
+        }
+
+        /**
          * Render the required parameters for the embed tag
          */
         private void renderJavaEmbedTagContent(CATHTMLDocumentWriter iDocumentWriter, Hashtable parameters)
@@ -323,7 +354,7 @@ namespace com.quavanex.PPRNUIPsn.widget.html
             while (e.MoveNext())
             {
                 string name = (string)e.Current;
-                string value = (string)parameters[name];
+                string value = escapeValue(name, (string)parameters[name], true);
 
                 iDocumentWriter.writeln("document.writeln(\"" + name + "='" + value + "'\");");
             }
@@ -400,7 +431,7 @@ namespace com.quavanex.PPRNUIPsn.widget.html
             CATHTMLFrame frame = iRenderer.getFrame();
             string cmdHTML = frame.getFullURL();
             if (null != cmdHTML)
-                iDocumentWriter.writeln("<Param Name=cmdHTML Value='" + cmdHTML + "'/>");
+                iDocumentWriter.writeln("<Param Name=cmdHTML Value='" + escapeAttribute(cmdHTML) + "'/>");
             else
                 iDocumentWriter.writeln("<script>document.writeln(\"<Param Name=cmdHTML Value='\"+window.location.href+\"'/>\");</script>");
 

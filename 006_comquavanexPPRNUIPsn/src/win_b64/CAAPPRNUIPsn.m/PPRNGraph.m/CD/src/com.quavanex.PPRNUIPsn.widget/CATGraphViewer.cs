@@ -335,7 +335,10 @@ namespace com.quavanex.PPRNUIPsn.widget
 				{
 					for (int i = 0; i < iSelection.Length; i++)
 					{
-						_selectedElements.addElement(iSelection[i]);
+						if (!_selectedElements.contains(iSelection[i]))
+						{
+							_selectedElements.addElement(iSelection[i]);
+						}
 					}
 				}
 			}
@@ -396,6 +399,12 @@ namespace com.quavanex.PPRNUIPsn.widget
 						++j;
 					}
 				}
+			}
+			if (j < nbEl)
+			{
+				PortalUID[] res = new PortalUID[j];
+				System.Array.Copy(p_Uids, res, j);
+				p_Uids = res;
 			}
 			return p_Uids;
 		}
