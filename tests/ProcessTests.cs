@@ -179,6 +179,18 @@ public class ProcessTests
     }
 
     [Fact]
+    public void P3_AFailedOrForeignEndIsReportedAsKOOrCancel()
+    {
+        Install("pages/Demo.Nope", Page("ProcessID='Demo.Nope' DisplayError='false'"));
+        EndRecorder end = new EndRecorder();
+        new RunProcessService().runProcess(dm.getRoot(), "Demo.Nope", null, end);
+        Assert.Equal(ProcessCallBackIF.END_KO, end.type);
+        new RunProcessService().runProcess(dm.getRoot(), "Demo.Other", null, end);
+        CATHookup.getHookup(session).sendNotification(new PPRProcessStepNotification("Demo.Other"));
+        Assert.Equal(ProcessCallBackIF.END_CANCEL, end.type);
+    }
+
+    [Fact]
     public void P4_StreamAccessReadsAnInstalledResourceElseNull()
     {
         Install("Demo.Sum", Sum);

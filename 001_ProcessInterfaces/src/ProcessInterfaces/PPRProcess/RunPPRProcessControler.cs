@@ -521,7 +521,7 @@ namespace com.quavanex.PPRProcess
                     documentManager.unstack();
                 }
                 else
-                    processCloseNotification(_frame.getSession());
+                    sendNotification(_processTerminated);
 
                 // doit contenir (s'il y en a un) le numero de l'erreur + l'erreur CATIA
                 CATPPRCtrlError error = new CATPPRCtrlError(null, COMPONENT_NAME, "process_error");

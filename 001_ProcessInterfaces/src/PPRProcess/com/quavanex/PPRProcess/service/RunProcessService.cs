@@ -44,15 +44,14 @@ namespace com.quavanex.PPRProcess.service
             lHookup.removeCallback(iNotification, this, "stopProcess", iData);
 
             PPRProcessStepNotification lMyNotif = (PPRProcessStepNotification)iNotification;
-            if(lMyNotif.getSource()!=null)
+            System.Console.Out.WriteLine("iNotif.getSource()=" + lMyNotif.getSource());
+            if (lMyNotif.getSource() is RunPPRProcessControler && lMyNotif.getException() == null)
             {
-                System.Console.Out.WriteLine("iNotif.getSource()=" + lMyNotif.getSource());
-                if (lMyNotif.getSource() is RunPPRProcessControler)
-                {
-                    Hashtable lOuputs = ((RunPPRProcessControler)lMyNotif.getSource()).getOutputs();
-                    lSourceReg.getSource().endProcess(ProcessCallBackIF.END_OK, lOuputs);
-                }
+                Hashtable lOuputs = ((RunPPRProcessControler)lMyNotif.getSource()).getOutputs();
+                lSourceReg.getSource().endProcess(ProcessCallBackIF.END_OK, lOuputs);
             }
+            else
+                lSourceReg.getSource().endProcess(lMyNotif.getException() != null ? ProcessCallBackIF.END_KO : ProcessCallBackIF.END_CANCEL, null);
         }
 
         public class ProcessRegister
