@@ -279,15 +279,19 @@ public class ProcessTests
         DefaultBOResultSet rows = new DefaultBOResultSet();
         rows.addLine(new object[] { "Bolt", "4" });
         rows.addLine(new object[] { "Nut", "7" });
+        rows.addLine(new object[] { null, "9" });
+        rows.addLine(new object[] { "A & <B>", "1" });
         DefaultBOdatasResultSet set = new DefaultBOdatasResultSet(new DefaultBOMetaData(new[] { "name", "qty" }), rows);
         string all = set.getXMLDescription();
         Assert.Contains("<Name value=\"qty\"/>", all);
         Assert.Contains("<Column name=\"name\" value=\"Bolt\"/>", all);
         Assert.Equal(all, set.getXMLDescription());
+        Assert.Contains("<Column name=\"name\" value=\"A &amp; &lt;B&gt;\"/>", all);
         set.setFilters(new QtyAbove());
         string some = set.getXMLDescription();
         Assert.DoesNotContain("Bolt", some);
         Assert.Contains("<Column name=\"qty\" value=\"7\"/>", some);
+        Assert.Contains("<Column name=\"name\" value=\"\"/>", some);
         Assert.Equal("<BOdatasResultSet>\n</BOdatasResultSet>\n", new DefaultBOdatasResultSet().getXMLDescription());
     }
 
@@ -306,6 +310,9 @@ public class ProcessTests
         BOarrayBOuid uids = new BOarrayBOuid(new BOuid[] { new StringBOuid("", "u1") });
         uids.addAll(new BOuid[] { new StringBOuid("", "u2") });
         Assert.Equal("u2", uids.get(1).getAsString());
+        BOarrayBOuid none = new BOarrayBOuid(null);
+        none.add(new StringBOuid("", "u3"));
+        Assert.Equal(1, none.size());
         Assert.Equal("<BOarray Type=\"BOuid\"></BOarray>", uids.getXMLDescription());
         Assert.Equal("<BOarray Type=\"BOparameters\"></BOarray>", new BOarrayBOparameters().getXMLDescription());
     }

@@ -60,7 +60,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type
                 int i_col = 0;
                 for (; i_col < i_columns; i_col++)
                 {
-                    sb_xml.append("<Name value=\"" + bo_meta.getColumnLabel(i_col) + "\"/>\n");
+                    sb_xml.append("<Name value=\"" + System.Security.SecurityElement.Escape(bo_meta.getColumnLabel(i_col)) + "\"/>\n");
                 }
                 sb_xml.append("</Columns>\n");
                 if (bo_resultset != null && i_columns > 0)
@@ -75,7 +75,10 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type
                             for (i_col = 0; i_col < i_columns; i_col++)
                             {
                                 global::java.lang.System.@out.println("put in hashtable " + bo_meta.getColumnLabel(i_col) + "=" + bo_resultset.getStringValue(i_col));
-                                h_values.put("BOColumn." + bo_meta.getColumnLabel(i_col), bo_resultset.getStringValue(i_col));
+                                if (bo_resultset.getStringValue(i_col) != null)
+                                    h_values.put("BOColumn." + bo_meta.getColumnLabel(i_col), bo_resultset.getStringValue(i_col));
+                                else
+                                    h_values.remove("BOColumn." + bo_meta.getColumnLabel(i_col));
                             }
                             try
                             {
@@ -84,6 +87,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type
                             catch (com.quavanex.BOInterfaces.exception.BOEvaluateExpressionError ex)
                             {
                                 ex.printStackTrace();
+                                value = 0.0;
                             }
                         }
                         if (value == 1.0)
@@ -91,7 +95,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type
                             sb_xml.append("<Line>\n");
                             for (i_col = 0; i_col < i_columns; i_col++)
                             {
-                                sb_xml.append("<Column name=\"" + bo_meta.getColumnLabel(i_col) + "\" value=\"" + bo_resultset.getStringValue(i_col) + "\"/>\n");
+                                sb_xml.append("<Column name=\"" + System.Security.SecurityElement.Escape(bo_meta.getColumnLabel(i_col)) + "\" value=\"" + System.Security.SecurityElement.Escape(bo_resultset.getStringValue(i_col)) + "\"/>\n");
                             }
                             sb_xml.append("</Line>\n");
                         }

@@ -15,6 +15,7 @@ namespace com.quavanex.BOInterfaces.BODataInterfaces.type {
                         list.addElement(elements[i]);
                 }
             }
+            else list = new java.util.Vector(1);
         }
         public BOarrayBOObject() {
             list = null;

@@ -27,7 +27,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type {
             elem = (object[])set_lines.elementAt(cursor);
             if (elem == null) return null;
             if (elem.Length <= column) return null;
-            return elem[column].ToString();
+            return elem[column] == null ? null : elem[column].ToString();
         }
         public virtual bool fetch(int position) {
             if (position >= set_lines.size()) return false;
