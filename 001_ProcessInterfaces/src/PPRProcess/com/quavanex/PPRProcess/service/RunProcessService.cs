@@ -44,14 +44,17 @@ namespace com.quavanex.PPRProcess.service
             lHookup.removeCallback(iNotification, this, "stopProcess", iData);
 
             PPRProcessStepNotification lMyNotif = (PPRProcessStepNotification)iNotification;
-            System.Console.Out.WriteLine("iNotif.getSource()=" + lMyNotif.getSource());
-            if (lMyNotif.getSource() is RunPPRProcessControler && lMyNotif.getException() == null)
+            if(lMyNotif.getSource()!=null)
             {
-                Hashtable lOuputs = ((RunPPRProcessControler)lMyNotif.getSource()).getOutputs();
-                lSourceReg.getSource().endProcess(ProcessCallBackIF.END_OK, lOuputs);
+                System.Console.Out.WriteLine("iNotif.getSource()=" + lMyNotif.getSource());
+                if (lMyNotif.getSource() is RunPPRProcessControler && lMyNotif.getException() == null)
+                {
+                    Hashtable lOuputs = ((RunPPRProcessControler)lMyNotif.getSource()).getOutputs();
+                    lSourceReg.getSource().endProcess(ProcessCallBackIF.END_OK, lOuputs);
+                    return;
+                }
             }
-            else
-                lSourceReg.getSource().endProcess(lMyNotif.getException() != null ? ProcessCallBackIF.END_KO : ProcessCallBackIF.END_CANCEL, null);
+            lSourceReg.getSource().endProcess(lMyNotif.getException() != null ? ProcessCallBackIF.END_KO : ProcessCallBackIF.END_CANCEL, null);
         }
 
         public class ProcessRegister
