@@ -132,6 +132,7 @@ public class WorkspaceTests
         Assert.Equal(new[] { "Workspace2" }, Values(rh.getValue(), "Workspace", "WID"));
         Assert.Equal(new[] { "Document1", "Document2", "Document3" }, Values(rh.getValue(), "Document", "DID"));
         Assert.Equal(new[] { "c.txt", "a.txt", "b.pdf" }, Values(rh.getValue(), "Document", "Name"));
+        Assert.Equal(new[] { 5, 8 }, new[] { rh.getValue().getClassDef("Workspace").getAttributes().size(), rh.getValue().getClassDef("Document").getAttributes().size() });
         var e = Assert.Throws<CATServiceException>(() => new WorkspaceWebServicesImpl().expandObjects(Token, new Identifier[0], "child", null, 1, null, rh));
         Assert.Equal(1110, e.getCode());
     }
@@ -177,6 +178,29 @@ public class WorkspaceTests
         Assert.Null(added.get(1));
         Assert.Equal("like", new ENOVCondition("Name", ENOVCondition.Like, "o*").getCondition());
         Assert.Throws<java.lang.IllegalArgumentException>(() => new ENOVCondition("Name", "<", "o"));
+    }
+
+    // a key put again gets the new value; removing a key leaves the others with their values, null ones too;
+    // the container closes the gap of a removed element, resets to before the first, searches and copies out its elements only
+    [Fact]
+    public void W6_MapAndContainerKeepKeysValuesAndElementsInStep()
+    {
+        var m = new ENOVMap();
+        m.put("a", "1"); m.put("b", null); m.put("c", "3");
+        Assert.Equal("1", m.put("a", "one"));
+        Assert.Equal(new object[] { "one", 3 }, new object[] { m.get("a"), m.size() });
+        m.remove("a");
+        Assert.Equal(new object[] { null, "3" }, new object[] { m.get("b"), m.get("c") });
+
+        var c = new ENOVContainer();
+        c.add("x"); c.add("y"); c.add("z");
+        Assert.Equal("x", c.remove(0));
+        Assert.Equal(new object[] { "y", "z" }, c.toArray());
+        Assert.Equal(new[] { 1, -1 }, new[] { c.indexOf("z", 0), c.indexOf("w", 0) });
+        c.nextElement(); c.reset();
+        Assert.Equal("y", c.nextElement());
+        c.setElements(new object[] { "p", "q", "r" });
+        Assert.Equal(new object[] { "p", "q", "r" }, c.toArray());
     }
 
     [Fact]

@@ -62,7 +62,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
             string packageID;
             {
                 sbyte[] localID = iType.getpkID();
-                packageID = (localID != null) ? StringImpl.createString(localID) : null;
+                packageID = (localID != null) ? StringImpl.createString(localID) : "";
             }
             com.quavanex.catjsystem.catjsyreplica.Replica oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinition");
             get_attributesDef(iType.getName(), packageID, iModeClause, oReplica);
@@ -220,7 +220,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             string packageID;
                             {
                                 sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
+                                packageID = (localID != null) ? StringImpl.createString(localID) : "";
                             }
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
@@ -263,7 +263,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             string packageID;
                             {
                                 sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
+                                packageID = (localID != null) ? StringImpl.createString(localID) : "";
                             }
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
@@ -436,11 +436,13 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                     com.quavanex.catjsystem.catjsyreplica.AttributeDef attributeOwner = new com.quavanex.catjsystem.catjsyreplica.AttributeDef("Owner", com.quavanex.catjsystem.catjsyreplica.AttributeType.String);
                     com.quavanex.catjsystem.catjsyreplica.AttributeDef attributeId = new com.quavanex.catjsystem.catjsyreplica.AttributeDef("WID", com.quavanex.catjsystem.catjsyreplica.AttributeType.String);
                     com.quavanex.catjsystem.catjsyreplica.AttributeDef attributeAcl = new com.quavanex.catjsystem.catjsyreplica.AttributeDef("ACL", com.quavanex.catjsystem.catjsyreplica.AttributeType.String);
-                    classWS.getAttributes().add(attributeName);
-                    classWS.getAttributes().add(attributeDate);
-                    classWS.getAttributes().add(attributeOwner);
-                    classWS.getAttributes().add(attributeId);
-                    classWS.getAttributes().add(attributeAcl);
+                    if (classWS.getAttributes().size() == 0) {
+                        classWS.getAttributes().add(attributeName);
+                        classWS.getAttributes().add(attributeDate);
+                        classWS.getAttributes().add(attributeOwner);
+                        classWS.getAttributes().add(attributeId);
+                        classWS.getAttributes().add(attributeAcl);
+                    }
         
                     com.quavanex.catjsystem.catjsyreplica.Instance instanceSET = classWS.createInstance();
                     instanceSET.setValue(attributeName, name);
@@ -468,14 +470,16 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                     com.quavanex.catjsystem.catjsyreplica.AttributeDef attributeCreateDate = new com.quavanex.catjsystem.catjsyreplica.AttributeDef("DCREATEDATE", com.quavanex.catjsystem.catjsyreplica.AttributeType.String);
                     com.quavanex.catjsystem.catjsyreplica.AttributeDef attributeCreateUID = new com.quavanex.catjsystem.catjsyreplica.AttributeDef("DCREATEUID", com.quavanex.catjsystem.catjsyreplica.AttributeType.String);
                     com.quavanex.catjsystem.catjsyreplica.AttributeDef attributeMimetype = new com.quavanex.catjsystem.catjsyreplica.AttributeDef("DMIMETYPE", com.quavanex.catjsystem.catjsyreplica.AttributeType.String);
-                    classDoc.getAttributes().add(attributeName);
-                    classDoc.getAttributes().add(attributePath);
-                    classDoc.getAttributes().add(attributeId);
-                    classDoc.getAttributes().add(attributeCheck);
-                    classDoc.getAttributes().add(attributeBlob);
-                    classDoc.getAttributes().add(attributeCreateDate);
-                    classDoc.getAttributes().add(attributeCreateUID);
-                    classDoc.getAttributes().add(attributeMimetype);
+                    if (classDoc.getAttributes().size() == 0) {
+                        classDoc.getAttributes().add(attributeName);
+                        classDoc.getAttributes().add(attributePath);
+                        classDoc.getAttributes().add(attributeId);
+                        classDoc.getAttributes().add(attributeCheck);
+                        classDoc.getAttributes().add(attributeBlob);
+                        classDoc.getAttributes().add(attributeCreateDate);
+                        classDoc.getAttributes().add(attributeCreateUID);
+                        classDoc.getAttributes().add(attributeMimetype);
+                    }
                     
                     com.quavanex.catjsystem.catjsyreplica.Instance instanceSET = classDoc.createInstance();
                     instanceSET.setValue(attributeName, name);

@@ -30,7 +30,11 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			int index = getKeyIndex(key);
 			
 			if (index > - 1)
+			{
 				res = mainContainerB[index];
+				mainContainerB[index] = value;
+				return res;
+			}
 			
 			if (nbElements == mainContainerA.Length)
 			{
@@ -111,12 +115,16 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		
 		public virtual System.Object[] keys()
 		{
-			return mainContainerA;
+			System.Object[] res = new System.Object[nbElements];
+			System.Array.Copy((System.Array) mainContainerA, 0, (System.Array) res, 0, nbElements);
+			return res;
 		}
 		
 		public virtual System.Object[] values()
 		{
-			return mainContainerB;
+			System.Object[] res = new System.Object[nbElements];
+			System.Array.Copy((System.Array) mainContainerB, 0, (System.Array) res, 0, nbElements);
+			return res;
 		}
 		
 		public virtual System.Object remove(System.Object key)
@@ -159,6 +167,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			
 			if (nbElements > 0)
 			{
+				System.Object[] keysA = mainContainerA;
 				tmpA = new System.Object[nbElements];
 				j = 0;
 				
@@ -179,7 +188,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 				
 				for (i = 0; i < mainContainerB.Length; i++)
 				{
-					if (mainContainerB[i] != null)
+					if (keysA[i] != null)
 					{
 						tmpB[k] = mainContainerB[i];
 						k++;

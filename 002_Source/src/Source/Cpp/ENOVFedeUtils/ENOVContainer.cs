@@ -98,6 +98,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		public virtual void  setElements(org.w3c.dom.NodeList list)
 		{
 			this.mainContainer = new System.Object[buffer];
+			nbElements = 0;
 			for (int i = 0; i < list.getLength(); i++)
 			{
 				ENOVMap _map = new ENOVMap();
@@ -127,6 +128,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			
 			this.mainContainer = new System.Object[obj.Length + buffer];
 			System.Array.Copy((System.Array) obj, 0, (System.Array) mainContainer, 0, (int) (obj.Length));
+			nbElements = obj.Length;
 		}
 		
 		public virtual bool hasMoreElements()
@@ -170,7 +172,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		
 		public virtual void  reset()
 		{
-			index = 0;
+			index = - 1;
 		}
 		
 		[JavaThrownExceptions("1;java/lang/IndexOutOfBoundsException;")]
@@ -204,7 +206,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			if (limit < 0 || limit > mainContainer.Length)
 				throw new java.lang.IndexOutOfBoundsException("Invalid index : " + limit);
 			
-			for (int i = limit; i < mainContainer.Length; i++)
+			for (int i = limit; i < nbElements; i++)
 			{
 				if (mainContainer[i].Equals(o))
 					return i;
@@ -263,7 +265,11 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		public virtual System.Object[] toArray()
 		{
 			if (nbElements > 0)
-				return mainContainer;
+			{
+				System.Object[] res = new System.Object[nbElements];
+				System.Array.Copy((System.Array) mainContainer, 0, (System.Array) res, 0, nbElements);
+				return res;
+			}
 			else
 				return null;
 		}
@@ -271,11 +277,12 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		[JavaThrownExceptions("1;java/lang/IndexOutOfBoundsException;")]
 		public virtual System.Object remove(int i)
 		{
-			if (i < mainContainer.Length && i >= 0)
+			if (i < nbElements && i >= 0)
 			{
 				nbElements--;
 				System.Object temp = mainContainer[i];
-				mainContainer[i] = null;
+				System.Array.Copy((System.Array) mainContainer, i + 1, (System.Array) mainContainer, i, nbElements - i);
+				mainContainer[nbElements] = null;
 				return temp;
 			}
 			else

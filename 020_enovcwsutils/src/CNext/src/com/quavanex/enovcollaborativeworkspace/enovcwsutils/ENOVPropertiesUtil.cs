@@ -6,22 +6,31 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
 {
     public class ENOVPropertiesUtil
     {
-        private static string url;
-        private static string result;
         public static string getProperties(com.quavanex.catjsystem.CATSession iSession, string NamePropertiesFile, string PropertiesSearch)
         {
+            string url = null;
+            string result = null;
             com.quavanex.catjsystem.catjsyenv.CATEnvironment env = iSession.getEnv();
             if (((object)env) != null)
             {
                 url = env.getValue("CATInstallPath", (string)null);
                 java.io.File[] vect = com.quavanex.catjsystem.CATUtilities.searchFiles(url, "resources/properties", NamePropertiesFile);
+                if (vect.Length == 0)
+                    return null;
                 url = vect[0].getAbsolutePath();
             }
             try
             {
                 java.io.FileInputStream propFiles = new java.io.FileInputStream(url);
                 java.util.Properties propDoc = new java.util.Properties();
-                propDoc.load(propFiles);
+                try
+                {
+                    propDoc.load(propFiles);
+                }
+                finally
+                {
+                    propFiles.close();
+                }
                 result = propDoc.getProperty(PropertiesSearch);
             }
             catch (java.io.IOException)

@@ -7,7 +7,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
 {
     public class GUIDGenerator
     {
-        private static com.quavanex.catjsystem.CATTrace _trace = null;
+        private static com.quavanex.catjsystem.CATTrace _trace = new com.quavanex.catjsystem.CATTrace("GUIDGenerator");
         public static string generate()
         {
             java.security.MessageDigest md;
