@@ -13,7 +13,7 @@ string getValue(string qName);     }
         void setDocumentLocator(Locator locator); void startDocument(); void endDocument();
         void startElement(string uri, string localName, string qName, Attributes atts); void endElement(string uri, string localName, string qName);
         void characters(char[] ch, int start, int length);         void processingInstruction(string target, string data);     }
-    public interface XMLReader { void setContentHandler(ContentHandler handler); void parse(InputSource input); }
+    public interface XMLReader { void setContentHandler(ContentHandler handler); void setFeature(string name, bool value); void parse(InputSource input); }
 
     public class SAXException : java.lang.Exception
     {
@@ -56,6 +56,8 @@ string getValue(string qName);     }
     {
         private ContentHandler handler; private XmlReader r; private string systemId;
         public void setContentHandler(ContentHandler h) { handler = h; }
+        // this reader reads no DTD and resolves no external entity: the features that turn them off are already so
+        public void setFeature(string name, bool value) { }
         public void parse(InputSource input)
         {
             systemId = input.getSystemId();

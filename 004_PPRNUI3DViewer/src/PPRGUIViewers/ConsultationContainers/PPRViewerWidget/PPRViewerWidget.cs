@@ -63,6 +63,8 @@ namespace com.quavanex.pprnuiviewer
 			ViewerXMLContentHandler handler = new ViewerXMLContentHandler();
 			try {
 				org.xml.sax.XMLReader reader = org.xml.sax.helpers.XMLReaderFactory.createXMLReader();
+				reader.setFeature("http://xml.org/sax/features/external-general-entities", false);
+				reader.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
 				reader.setContentHandler(handler);
 				reader.parse(new org.xml.sax.InputSource(uid.getID()));
 			} catch (java.lang.Exception ex) {
