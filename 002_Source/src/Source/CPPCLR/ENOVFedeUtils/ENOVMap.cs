@@ -221,7 +221,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			//Searching for Value
 			for (int i = 0; i < nbElements; i++)
 			{
-				if (mainContainerB[i].Equals(value))
+				if (System.Object.Equals(mainContainerB[i], value))
 					return i;
 			}
 			return - 1;
