@@ -62,7 +62,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
             string packageID;
             {
                 sbyte[] localID = iType.getpkID();
-                packageID = (localID != null) ? StringImpl.createString(localID) : "";
+                packageID = (localID != null) ? StringImpl.createString(localID) : null;
             }
             com.quavanex.catjsystem.catjsyreplica.Replica oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinition");
             get_attributesDef(iType.getName(), packageID, iModeClause, oReplica);
@@ -74,6 +74,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
             {
                 maskName = (iModeClause != null) ? iModeClause.getClause() : null;
             }
+            if (packageID == null) packageID = "";
             if (StringImpl.equals(classNameID, "Workspace") || StringImpl.equals(classNameID, "SharedWorkspace") || StringImpl.equals(classNameID, "AdminWorkspace")) {
                 ClassDef oClass = oReplica.createClassDef(new java.lang.StringBuffer().append(packageID).append(classNameID).ToString());
                 if (StringImpl.equals("READ", maskName) || StringImpl.equals("LIST", maskName) || StringImpl.equals("EZQUERY", maskName)) {
@@ -220,7 +221,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             string packageID;
                             {
                                 sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : "";
+                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
                             }
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
@@ -263,7 +264,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             string packageID;
                             {
                                 sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : "";
+                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
                             }
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
