@@ -24,8 +24,8 @@ namespace com.quavanex.pprnuiviewer
 		public abstract void showDocument(PortalUID[] uid);
 
 		//constructor
-		public PPRViewerWidget(CATDialog iParent, String iName, String truc) :
-				base(iParent, iName, truc)
+		public PPRViewerWidget(CATDialog iParent, String iName, String iXMLDlg) :
+				base(iParent, iName, iXMLDlg)
 		{
 		}
 

@@ -37,9 +37,9 @@ namespace com.quavanex.PPRNUI2DViewer.settings
      public override System.String    getDefaultSettings( com.quavanex.catjsystem.CATSession iSession)
     {
        
-        java.util.Vector  e = new java.util.Vector();
-        com.quavanex.PPRNBregistry.services.viewer.PPRViewerServices.addDefaultSupportedExtensions(iSession, e, 2, true);
-        return  com.quavanex.PPRNUI3DViewer.settings.model.PPR3DViewerSettingsModel.getXMLDatas(e, getSettingsName());
+        java.util.Vector  extensions = new java.util.Vector();
+        com.quavanex.PPRNBregistry.services.viewer.PPRViewerServices.addDefaultSupportedExtensions(iSession, extensions, 2, true);
+        return  com.quavanex.PPRNUI3DViewer.settings.model.PPR3DViewerSettingsModel.getXMLDatas(extensions, getSettingsName());
 
    }
 

@@ -27,11 +27,11 @@ namespace com.quavanex.PPRNUI3DViewer.settings.model {
 				v_datas = new java.util.Vector();
 				java.util.Enumeration children=((CATXmlDefaultNode)datas).getChildren();
 				CATXMLNode child;
-				Object model;
+				Object value;
 				while(children.hasMoreElements()){
 				    child=(CATXMLNode)children.nextElement();
-				    model=child.getAttr("value","");
-				    v_datas.addElement(model);
+				    value=child.getAttr("value","");
+				    v_datas.addElement(value);
 				}
 				refreshContent();    
 		    }
