@@ -20,7 +20,7 @@ public class PPR2DViewerWidget: com.quavanex.pprnuiviewer.PPRViewerWidget
  
       com.quavanex.catjdialog.CATHookup   hookup = com.quavanex.catjdialog.CATHookup.getHookup(com.quavanex.catjsystem.CATSession.getCurrentSession());
     
-      ((com.quavanex.catjdialog.CATCallbackSource)hookup).addCallback(new com.quavanex.PPRNBbase.notification.PPR2DVOpenDocsNotification(),
+      hookup.addCallback(new com.quavanex.PPRNBbase.notification.PPR2DVOpenDocsNotification(),
                                                                     this,
                                                                     "onOpenDocs",
                                                                     null);      // type : 2DVOpenDocs

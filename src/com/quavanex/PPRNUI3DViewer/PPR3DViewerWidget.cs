@@ -34,13 +34,11 @@ namespace com.quavanex.PPRNUI3DViewer
 			String[]      lst = null;
 			java.util.Vector listSettings = PPRViewerServices.getListOfSupported3DExtensions(_session);
 			int size = listSettings.size(); 
-		        String temp;
 
 			//fill string[]
 		        lst = new String[size];
 		        for (int i=0; i<size ; i++){
-		           temp = (String) listSettings.elementAt(i);
-		           lst [i] = temp;
+		           lst [i] = (String) listSettings.elementAt(i);
 		        }
 		        return (lst);
 		}
@@ -77,9 +75,7 @@ namespace com.quavanex.PPRNUI3DViewer
 			((ActionDescriptionImpl)resultDescrs[0]).setInputType(20); 
 
 			// Activate groups
-			String[] parsedExtensions = null;
-			String[] parsedExtension1 = {"wvb3d"};
-			parsedExtensions = parsedExtension1;
+			String[] parsedExtensions = {"wvb3d"};
 
 			resultDescrs[1] = new ActionDescriptionImpl(
 				"Activate", parsedExtensions, "$/I_CMD_PNRLoad3DViewer.gif");
