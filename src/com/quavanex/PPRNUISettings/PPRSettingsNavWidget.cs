@@ -53,9 +53,9 @@ namespace com.quavanex.PPRNUISettings
 		virtual public void onChangeTab(CATDialog iSource, CATNotification iNotification, System.Object iData)
 		{
 			CATFrame frame = (CATFrame)list_frame.get(settingsTab.getSelection());
-			if (frame != (CATFrame)null)
+			if (frame != null)
 			{
-				if (currentFrame != (CATFrame)null)
+				if (currentFrame != null)
 					currentFrame.setVisibility(false);
 				frame.setVisibility(true);
 				
@@ -63,7 +63,7 @@ namespace com.quavanex.PPRNUISettings
 			}
 			else
 			{
-				if (currentFrame != (CATFrame)null)
+				if (currentFrame != null)
 					currentFrame.setVisibility(false);
 				
 				frame = new CATFrame(settingsTab, settingsTab.getSelection());
@@ -94,12 +94,12 @@ namespace com.quavanex.PPRNUISettings
 						JExtProperties props = new JExtProperties("pprnavigator" + sep + "settings" + sep +
 							list_file[i] + ".settings", (java.util.Properties)null);
 						System.String xmldlg = props.getProperty("XMLDlg");
-						if (xmldlg != (System.String)null)
+						if (xmldlg != null)
 						{
 							System.String name = getNLS(list_file[i],list_file[i]);
 							settingsTab.addTab(name);
 							list_xmldlg.put(name, xmldlg);
-							if (default_frame == (System.String)null)
+							if (default_frame == null)
 								default_frame = name;
 						}
 						else
@@ -114,7 +114,7 @@ namespace com.quavanex.PPRNUISettings
 				}
 
 				
-				if (default_frame != (System.String)null)
+				if (default_frame != null)
 				{
 					CATFrame frame = new CATFrame(settingsTab, default_frame);
 					CATDialog xmldlg = frame.instanciate((System.String)list_xmldlg.get(default_frame), default_frame);
