@@ -81,12 +81,12 @@ public class PPRGraphNodeXmlRep : com.quavanex.catjsystem.catjsyxmlapp.CATXmlDef
 
     public virtual System.String getPropertyName(System.Int32 idx)
     {
-        return com.ms.vjsharp.lang.__n214b0f1c28eed475ce67c68b.genCastToString(_propertyNames.elementAt(idx));
+        return (System.String) _propertyNames.elementAt(idx);
     }
 
     public virtual System.String getPropertyValue(System.Int32 idx)
     {
-        return com.ms.vjsharp.lang.__n214b0f1c28eed475ce67c68b.genCastToString(_propertyValues.elementAt(idx));
+        return (System.String) _propertyValues.elementAt(idx);
     }
 
     public virtual com.quavanex.PPRNBbase.uid.PortalUID getFatherLinkUID()

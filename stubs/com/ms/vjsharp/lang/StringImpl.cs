@@ -1,4 +1,4 @@
-// Stand-in for J# com.ms.vjsharp.lang.StringImpl and the compiler helper __n214b0f1c28eed475ce67c68b: java.lang.String members on System.String, Java semantics.
+// Stand-in for J# com.ms.vjsharp.lang.StringImpl: java.lang.String members on System.String, Java semantics.
 using System;
 using System.Text;
 
@@ -77,15 +77,5 @@ namespace com.ms.vjsharp.lang
         }
         public static bool startsWith(string s, string p) { return nn(s).StartsWith(nn(p), StringComparison.Ordinal); }
         public static bool endsWith(string s, string p) { return nn(s).EndsWith(nn(p), StringComparison.Ordinal); }
-    }
-
-    public sealed class __n214b0f1c28eed475ce67c68b
-    {
-        // J# compiler helper for a (String) cast of an Object: checks the type as Java's cast does.
-        public static string genCastToString(object o)
-        {
-            if (o == null || o is string) return (string)o;
-            throw new java.lang.ClassCastException(java.lang.Class.nameOf(o.GetType()));
-        }
     }
 }
