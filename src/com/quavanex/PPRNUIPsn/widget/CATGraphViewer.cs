@@ -64,9 +64,9 @@ namespace com.quavanex.PPRNUIPsn.widget
 
 		public virtual bool addCommand(string cmdID, string classID, bool toggle, string icon, string tagName)
 		{
-			if ((object)cmdID != null)
+			if (cmdID != null)
 			{
-				if ((object)graphCmd == null)
+				if (graphCmd == null)
 				{
 					graphCmd = new Hashtable();
 				}
@@ -92,9 +92,9 @@ namespace com.quavanex.PPRNUIPsn.widget
 
 		public virtual void addLibrary(string iJarLibrary)
 		{
-			if ((object)iJarLibrary != null)
+			if (iJarLibrary != null)
 			{
-				if ((object)libraries == null)
+				if (libraries == null)
 				{
 					libraries = new Vector();
 				}
@@ -107,7 +107,7 @@ namespace com.quavanex.PPRNUIPsn.widget
 
 		public virtual Enumeration getLibraries()
 		{
-			if ((object)libraries != null)
+			if (libraries != null)
 			{
 				return libraries.elements();
 			}

@@ -120,7 +120,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 					cATXMLNode2.setAttr("UID", uID.ToString());
 					cATXMLNode2.setAttr("Alias", array[i].getLabel());
 					cATXMLNode2.setAttr("Icon", array[i].getIcon());
-					if ((object)array[i] is PPRGraphNodeExtIF)
+					if (array[i] is PPRGraphNodeExtIF)
 					{
 						PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[i];
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
@@ -168,7 +168,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 					cATXMLNode2.setAttr("UID", array[i].getUID().ToString());
 					cATXMLNode2.setAttr("Alias", array[i].getLabel());
 					cATXMLNode2.setAttr("Icon", array[i].getIcon());
-					if ((object)array[i] is PPRGraphNodeExtIF)
+					if (array[i] is PPRGraphNodeExtIF)
 					{
 						PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[i];
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
@@ -216,7 +216,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 					cATXMLNode.setAttr("UID", pPRGraphNodeIF.getUID().ToString());
 					cATXMLNode.setAttr("Alias", pPRGraphNodeIF.getLabel());
 					cATXMLNode.setAttr("Icon", pPRGraphNodeIF.getIcon());
-					if ((object)pPRGraphNodeIF is PPRGraphNodeExtIF)
+					if (pPRGraphNodeIF is PPRGraphNodeExtIF)
 					{
 						PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)pPRGraphNodeIF;
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
@@ -228,7 +228,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 							cATXMLNode.addChild(cATXMLNode2);
 						}
 					}
-					if ((object)pPRGraphNodeIF is PPRGraphNodeContainerIF)
+					if (pPRGraphNodeIF is PPRGraphNodeContainerIF)
 					{
 						PPRGraphNodeContainerIF pPRGraphNodeContainerIF = (PPRGraphNodeContainerIF)pPRGraphNodeIF;
 						Vector children = pPRGraphNodeContainerIF.getChildren();
@@ -278,7 +278,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 						{
 							CATGraphModelLinkKey graphModel = cATGraphViewer.getGraphModel();
 							PPRGraphNodeIF[] array;
-							if ((object)graphModel is MultiRelTypeModelIF)
+							if (graphModel is MultiRelTypeModelIF)
 							{
 								if (attributeValue2 == null)
 								{
@@ -318,7 +318,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 									cATXMLNode6.setAttr("UID", uID.ToString());
 									cATXMLNode6.setAttr("Alias", array[j].getLabel());
 									cATXMLNode6.setAttr("Icon", array[j].getIcon());
-									if ((object)array[j] is PPRGraphNodeExtIF)
+									if (array[j] is PPRGraphNodeExtIF)
 									{
 										PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[j];
 										int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
@@ -586,7 +586,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 					cATXMLNode2.setAttr("UID", uID.ToString());
 					cATXMLNode2.setAttr("Alias", array[i].getLabel());
 					cATXMLNode2.setAttr("Icon", array[i].getIcon());
-					if ((object)array[i] is PPRGraphNodeExtIF)
+					if (array[i] is PPRGraphNodeExtIF)
 					{
 						PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[i];
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
