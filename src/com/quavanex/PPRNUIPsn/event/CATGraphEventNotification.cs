@@ -85,8 +85,7 @@ namespace com.quavanex.PPRNUIPsn.@event
         public override int GetHashCode()
         {
             // must returns the same object class (not the class of this object but the responsible class).
-            Type t2 = _thisclass;
-            return t2.GetHashCode();
+            return _thisclass.GetHashCode();
         }
     }//classCATGraphEventNotification
 

@@ -558,19 +558,18 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 		private CATXMLNode getXMLRoots(CATSession session, CATGraphViewer psn)
 		{
 			CATGraphModelLinkKey graphModel = psn.getGraphModel();
-			CATGraphModelLinkKey cATGraphModelLinkKey = graphModel;
 			PPRGraphNodeIF[] array = null;
-			if (cATGraphModelLinkKey.isMultiRootSupported())
+			if (graphModel.isMultiRootSupported())
 			{
-				array = cATGraphModelLinkKey.getRoots();
+				array = graphModel.getRoots();
 			}
 			else
 			{
-				PPRGraphNodeIF root = cATGraphModelLinkKey.getRoot();
+				PPRGraphNodeIF root = graphModel.getRoot();
 				if (root != null)
 				{
 					array = new PPRGraphNodeIF[1];
-					array[0] = cATGraphModelLinkKey.getRoot();
+					array[0] = graphModel.getRoot();
 				}
 			}
 			CATXMLNode cATXMLNode = null;
