@@ -81,13 +81,13 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 			PortalUID[] selectedElements = cATGraphViewer.getSelectedElements();
 			if (selectedElements != null && selectedElements.Length > 0)
 			{
-				CATXMLNode cATXMLNode2 = null;
+				CATXMLNode eltNode = null;
 				int num = 0;
 				while (num < selectedElements.Length)
 				{
-					cATXMLNode2 = new CATXMLNode("Elt");
-					cATXMLNode2.setAttr("UID", selectedElements[num].ToString());
-					cATXMLNode.addChild(cATXMLNode2);
+					eltNode = new CATXMLNode("Elt");
+					eltNode.setAttr("UID", selectedElements[num].ToString());
+					cATXMLNode.addChild(eltNode);
 					num++;
 				}
 			}
@@ -115,24 +115,24 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 			{
 				for (int i = 0; i < array.Length; i++)
 				{
-					CATXMLNode cATXMLNode2 = new CATXMLNode("Root");
+					CATXMLNode rootNode = new CATXMLNode("Root");
 					PortalUID uID = array[i].getUID();
-					cATXMLNode2.setAttr("UID", uID.ToString());
-					cATXMLNode2.setAttr("Alias", array[i].getLabel());
-					cATXMLNode2.setAttr("Icon", array[i].getIcon());
+					rootNode.setAttr("UID", uID.ToString());
+					rootNode.setAttr("Alias", array[i].getLabel());
+					rootNode.setAttr("Icon", array[i].getIcon());
 					if (array[i] is PPRGraphNodeExtIF)
 					{
 						PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[i];
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
 						for (int j = 0; j < propertiesSize; j++)
 						{
-							CATXMLNode cATXMLNode3 = new CATXMLNode("Property");
-							cATXMLNode3.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(j));
-							cATXMLNode3.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(j));
-							cATXMLNode2.addChild(cATXMLNode3);
+							CATXMLNode propertyNode = new CATXMLNode("Property");
+							propertyNode.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(j));
+							propertyNode.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(j));
+							rootNode.addChild(propertyNode);
 						}
 					}
-					cATXMLNode.addChild(cATXMLNode2);
+					cATXMLNode.addChild(rootNode);
 				}
 				cATXMLRenderer.logMessage(cATXMLNode);
 			}
@@ -164,23 +164,23 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 			{
 				for (int i = 0; i < array.Length; i++)
 				{
-					CATXMLNode cATXMLNode2 = new CATXMLNode("Root");
-					cATXMLNode2.setAttr("UID", array[i].getUID().ToString());
-					cATXMLNode2.setAttr("Alias", array[i].getLabel());
-					cATXMLNode2.setAttr("Icon", array[i].getIcon());
+					CATXMLNode rootNode = new CATXMLNode("Root");
+					rootNode.setAttr("UID", array[i].getUID().ToString());
+					rootNode.setAttr("Alias", array[i].getLabel());
+					rootNode.setAttr("Icon", array[i].getIcon());
 					if (array[i] is PPRGraphNodeExtIF)
 					{
 						PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[i];
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
 						for (int j = 0; j < propertiesSize; j++)
 						{
-							CATXMLNode cATXMLNode3 = new CATXMLNode("Property");
-							cATXMLNode3.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(j));
-							cATXMLNode3.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(j));
-							cATXMLNode2.addChild(cATXMLNode3);
+							CATXMLNode propertyNode = new CATXMLNode("Property");
+							propertyNode.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(j));
+							propertyNode.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(j));
+							rootNode.addChild(propertyNode);
 						}
 					}
-					cATXMLNode.addChild(cATXMLNode2);
+					cATXMLNode.addChild(rootNode);
 				}
 				cATXMLRenderer.logMessage(cATXMLNode);
 			}
@@ -222,10 +222,10 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
 						for (int i = 0; i < propertiesSize; i++)
 						{
-							CATXMLNode cATXMLNode2 = new CATXMLNode("Property");
-							cATXMLNode2.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(i));
-							cATXMLNode2.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(i));
-							cATXMLNode.addChild(cATXMLNode2);
+							CATXMLNode propertyNode = new CATXMLNode("Property");
+							propertyNode.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(i));
+							propertyNode.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(i));
+							cATXMLNode.addChild(propertyNode);
 						}
 					}
 					if (pPRGraphNodeIF is PPRGraphNodeContainerIF)
@@ -264,15 +264,15 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				if (attributeValue.Equals("OpenNode"))
 				{
 					cATXMLNode.setAttr("Type", "SetChildren");
-					Vector vector = null;
+					Vector primaryRelTypes = null;
 					java.util.Enumeration children = iMessage.getChildren();
 					while (children.hasMoreElements())
 					{
-						CATXMLNode cATXMLNode2 = (CATXMLNode)children.nextElement();
-						vector = null;
-						string attr = cATXMLNode2.getAttr("UID", "");
-						string attributeValue2 = cATXMLNode2.getAttributeValue("RelType");
-						PortalUID portalUID = PortalUIDServices.convertToUID(attr);
+						CATXMLNode nodeToOpen = (CATXMLNode)children.nextElement();
+						primaryRelTypes = null;
+						string uid = nodeToOpen.getAttr("UID", "");
+						string relType = nodeToOpen.getAttributeValue("RelType");
+						PortalUID portalUID = PortalUIDServices.convertToUID(uid);
 						Console.Out.WriteLine("p_uid => " + portalUID);
 						if (portalUID != null)
 						{
@@ -280,75 +280,75 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 							PPRGraphNodeIF[] array;
 							if (graphModel is MultiRelTypeModelIF)
 							{
-								if (attributeValue2 == null)
+								if (relType == null)
 								{
 									array = graphModel.getChildren(portalUID, null);
-									vector = ((MultiRelTypeModelIF)graphModel).getPrimaryRelTypes(iDialog.getSession(), portalUID);
+									primaryRelTypes = ((MultiRelTypeModelIF)graphModel).getPrimaryRelTypes(iDialog.getSession(), portalUID);
 								}
 								else
 								{
-									array = ((MultiRelTypeModelIF)graphModel).getChildren(iDialog.getSession(), attributeValue2, portalUID, null);
+									array = ((MultiRelTypeModelIF)graphModel).getChildren(iDialog.getSession(), relType, portalUID, null);
 								}
 							}
 							else
 							{
 								array = graphModel.getChildren(portalUID, null);
 							}
-							CATXMLNode cATXMLNode3 = new CATXMLNode("Father");
-							cATXMLNode3.setAttr("UID", attr);
-							if (vector != null)
+							CATXMLNode fatherNode = new CATXMLNode("Father");
+							fatherNode.setAttr("UID", uid);
+							if (primaryRelTypes != null)
 							{
-								CATXMLNode cATXMLNode4 = new CATXMLNode("ExpandedRelTypes");
-								for (int i = 0; i < vector.size(); i++)
+								CATXMLNode expandedRelTypesNode = new CATXMLNode("ExpandedRelTypes");
+								for (int i = 0; i < primaryRelTypes.size(); i++)
 								{
-									string[] array2 = (string[])vector.elementAt(i);
-									CATXMLNode cATXMLNode5 = new CATXMLNode("RelType");
-									cATXMLNode5.setContent(array2[0]);
-									cATXMLNode4.addChild(cATXMLNode5);
+									string[] relTypeDesc = (string[])primaryRelTypes.elementAt(i);
+									CATXMLNode relTypeNode = new CATXMLNode("RelType");
+									relTypeNode.setContent(relTypeDesc[0]);
+									expandedRelTypesNode.addChild(relTypeNode);
 								}
-								cATXMLNode3.addChild(cATXMLNode4);
+								fatherNode.addChild(expandedRelTypesNode);
 							}
 							if (array != null)
 							{
 								int num = array.Length;
 								for (int j = 0; j < num; j++)
 								{
-									CATXMLNode cATXMLNode6 = new CATXMLNode("Child");
+									CATXMLNode childNode = new CATXMLNode("Child");
 									PortalUID uID = array[j].getUID();
-									cATXMLNode6.setAttr("UID", uID.ToString());
-									cATXMLNode6.setAttr("Alias", array[j].getLabel());
-									cATXMLNode6.setAttr("Icon", array[j].getIcon());
+									childNode.setAttr("UID", uID.ToString());
+									childNode.setAttr("Alias", array[j].getLabel());
+									childNode.setAttr("Icon", array[j].getIcon());
 									if (array[j] is PPRGraphNodeExtIF)
 									{
 										PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[j];
 										int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
 										for (int k = 0; k < propertiesSize; k++)
 										{
-											CATXMLNode cATXMLNode7 = new CATXMLNode("Property");
-											cATXMLNode7.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(k));
-											cATXMLNode7.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(k));
-											cATXMLNode6.addChild(cATXMLNode7);
+											CATXMLNode propertyNode = new CATXMLNode("Property");
+											propertyNode.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(k));
+											propertyNode.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(k));
+											childNode.addChild(propertyNode);
 										}
 									}
-									cATXMLNode3.addChild(cATXMLNode6);
+									fatherNode.addChild(childNode);
 								}
 							}
-							cATXMLNode.addChild(cATXMLNode3);
+							cATXMLNode.addChild(fatherNode);
 						}
 					}
 				}
 				else if (attributeValue.Equals("GetContextualMenu"))
 				{
-					object graphModel2 = cATGraphViewer.getGraphModel();
-					if (graphModel2 is CATGraphContextualMenu)
+					object graphModel = cATGraphViewer.getGraphModel();
+					if (graphModel is CATGraphContextualMenu)
 					{
 						cATXMLNode.setAttr("Type", "SetPopup");
 						PortalUID[] selectedElements = cATGraphViewer.getSelectedElements();
 						CATSession session = iDialog.getSession();
-						string text = getNLS(session, "CtxMenuItem_RemoveFromGraph", "Remove from Graph");
-						string text2 = getNLS(session, "CtxMenuItem_ReloadNode", "Reload Node");
-						cATXMLNode.setAttr("RemoveFromGraphAlias", text);
-						cATXMLNode.setAttr("ReloadNodeAlias", text2);
+						string removeFromGraphAlias = getNLS(session, "CtxMenuItem_RemoveFromGraph", "Remove from Graph");
+						string reloadNodeAlias = getNLS(session, "CtxMenuItem_ReloadNode", "Reload Node");
+						cATXMLNode.setAttr("RemoveFromGraphAlias", removeFromGraphAlias);
+						cATXMLNode.setAttr("ReloadNodeAlias", reloadNodeAlias);
 						bool reloadNodeEnabled;
 						if (selectedElements.Length == 1 && !PPRQueryServices.isObjectValid(session, selectedElements[0]))
 						{
@@ -359,7 +359,7 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 							reloadNodeEnabled = true;
 						}
 						cATXMLNode.setAttr("ReloadNodeEnabled", reloadNodeEnabled ? "true" : "false");
-						CATMenuModel contextualMenu = ((CATGraphContextualMenu)graphModel2).getContextualMenu(selectedElements);
+						CATMenuModel contextualMenu = ((CATGraphContextualMenu)graphModel).getContextualMenu(selectedElements);
 						if (contextualMenu != null)
 						{
 							cATXMLNode.addChild(PSNViewerCtxtMenuHelper.renderMenu(contextualMenu, null, null));
@@ -372,10 +372,10 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				}
 				else if (attributeValue.Equals("GetSecondaryRelTypes"))
 				{
-					object graphModel3 = cATGraphViewer.getGraphModel();
-					if (graphModel3 is MultiRelTypeModelIF)
+					object graphModel = cATGraphViewer.getGraphModel();
+					if (graphModel is MultiRelTypeModelIF)
 					{
-						getSecondaryRelTypes(iDialog.getSession(), (MultiRelTypeModelIF)graphModel3, iMessage, cATXMLNode);
+						getSecondaryRelTypes(iDialog.getSession(), (MultiRelTypeModelIF)graphModel, iMessage, cATXMLNode);
 					}
 					else
 					{
@@ -384,18 +384,18 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				}
 				else if (attributeValue.Equals("SelectElements"))
 				{
-					int num3 = iMessage.countChildren();
-					string[] array3 = new string[num3];
-					int num4 = 0;
-					java.util.Enumeration children2 = iMessage.getChildren();
-					while (children2.hasMoreElements())
+					int nbElts = iMessage.countChildren();
+					string[] selection = new string[nbElts];
+					int index = 0;
+					java.util.Enumeration children = iMessage.getChildren();
+					while (children.hasMoreElements())
 					{
-						CATXMLNode cATXMLNode8 = (CATXMLNode)children2.nextElement();
-						array3[num4] = cATXMLNode8.getAttr("UID", "");
-						Console.Out.WriteLine(">>>>>>>>>>>>>>>> selections[" + num4 + "]=" + array3[num4]);
-						num4++;
+						CATXMLNode eltNode = (CATXMLNode)children.nextElement();
+						selection[index] = eltNode.getAttr("UID", "");
+						Console.Out.WriteLine(">>>>>>>>>>>>>>>> selections[" + index + "]=" + selection[index]);
+						index++;
 					}
-					cATGraphViewer._internalSetSelectedKeys(iNotifications, array3);
+					cATGraphViewer._internalSetSelectedKeys(iNotifications, selection);
 				}
 				else if (attributeValue.Equals("UnselectAll"))
 				{
@@ -404,17 +404,17 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				}
 				else if (attributeValue.Equals("UnselectElements"))
 				{
-					int num5 = iMessage.countChildren();
-					string[] array4 = new string[num5];
-					int num6 = 0;
-					java.util.Enumeration children3 = iMessage.getChildren();
-					while (children3.hasMoreElements())
+					int nbElts = iMessage.countChildren();
+					string[] keys = new string[nbElts];
+					int index = 0;
+					java.util.Enumeration children = iMessage.getChildren();
+					while (children.hasMoreElements())
 					{
-						CATXMLNode cATXMLNode9 = (CATXMLNode)children3.nextElement();
-						array4[num6] = cATXMLNode9.getAttr("UID", "");
-						num6++;
+						CATXMLNode eltNode = (CATXMLNode)children.nextElement();
+						keys[index] = eltNode.getAttr("UID", "");
+						index++;
 					}
-					cATGraphViewer._internalSetUnSelectedKeys(iNotifications, array4);
+					cATGraphViewer._internalSetUnSelectedKeys(iNotifications, keys);
 				}
 				else if (attributeValue.Equals("Command"))
 				{
@@ -422,41 +422,41 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				}
 				else if (attributeValue.Equals("needRefresh"))
 				{
-					string attr2 = iMessage.getAttr("ActiveGraph", "YES");
-					if (attr2.Equals("NO"))
+					string activeGraph = iMessage.getAttr("ActiveGraph", "YES");
+					if (activeGraph.Equals("NO"))
 					{
-						CATXMLNode cATXMLNode10 = new CATXMLNode("CreateComponent");
-						cATXMLNode10.setAttr("Source", cATGraphViewer.getPath());
-						CATXMLNode cATXMLNode11 = new CATXMLNode(cATGraphViewer.GetType().FullName);
-						cATXMLNode11.setAttr("Name", iDialog.getName());
-						cATXMLNode11 = setAllProperties(cATXMLNode11, cATGraphViewer);
-						CATXMLNode xMLRoots2 = getXMLRoots(iDialog.getSession(), cATGraphViewer);
-						if (xMLRoots2 != null)
+						CATXMLNode createComponentNode = new CATXMLNode("CreateComponent");
+						createComponentNode.setAttr("Source", cATGraphViewer.getPath());
+						CATXMLNode componentNode = new CATXMLNode(cATGraphViewer.GetType().FullName);
+						componentNode.setAttr("Name", iDialog.getName());
+						componentNode = setAllProperties(componentNode, cATGraphViewer);
+						CATXMLNode xMLRoots = getXMLRoots(iDialog.getSession(), cATGraphViewer);
+						if (xMLRoots != null)
 						{
-							cATXMLNode11.addNode(xMLRoots2);
+							componentNode.addNode(xMLRoots);
 						}
-						cATXMLNode10.addNode(cATXMLNode11);
-						iRenderer.logMessage(cATXMLNode10);
+						createComponentNode.addNode(componentNode);
+						iRenderer.logMessage(createComponentNode);
 						return;
 					}
 				}
 				else if (attributeValue.Equals("RetrieveNodeProperties"))
 				{
-					PortalUID portalUID2 = null;
-					java.util.Enumeration children4 = iMessage.getChildren();
-					while (children4.hasMoreElements())
+					PortalUID portalUID = null;
+					java.util.Enumeration children = iMessage.getChildren();
+					while (children.hasMoreElements())
 					{
-						CATXmlDefaultNode cATXMLNode12 = (CATXmlDefaultNode)children4.nextElement();
-						if (cATXMLNode12.getTag().Equals("UID"))
+						CATXmlDefaultNode childNode = (CATXmlDefaultNode)children.nextElement();
+						if (childNode.getTag().Equals("UID"))
 						{
-							string content = cATXMLNode12.getContent();
-							portalUID2 = PortalUID.getPortalUID(content);
+							string content = childNode.getContent();
+							portalUID = PortalUID.getPortalUID(content);
 						}
 					}
-					if (portalUID2 != null)
+					if (portalUID != null)
 					{
 						CATSession currentSession = CATSession.getCurrentSession();
-						PPRGraphNodeIF pPRGraphNodeIF = cATGraphViewer.retrieveNode(currentSession, portalUID2);
+						PPRGraphNodeIF pPRGraphNodeIF = cATGraphViewer.retrieveNode(currentSession, portalUID);
 						PPRGraphNodeXmlRep pPRGraphNodeXmlRep = new PPRGraphNodeXmlRep(pPRGraphNodeIF);
 						cATXMLNode.setAttributeValue("Type", "UpdateNodeProperties");
 						cATXMLNode.addChild(pPRGraphNodeXmlRep);
@@ -466,9 +466,9 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				{
 					if (cATGraphViewer.getUIRenderer() != null)
 					{
-						CATXMLNode cATXMLNode13 = new CATXMLNode("UIRenderer");
-						cATXMLNode13.setAttr("value", cATGraphViewer.getUIRenderer());
-						iRenderer.logMessage(cATXMLNode13);
+						CATXMLNode uiRendererNode = new CATXMLNode("UIRenderer");
+						uiRendererNode.setAttr("value", cATGraphViewer.getUIRenderer());
+						iRenderer.logMessage(uiRendererNode);
 					}
 					iRenderer.logMessage(getGraphProperties(cATGraphViewer));
 					CATXMLNode commands = getCommands(cATGraphViewer);
@@ -513,9 +513,9 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				while (enumeration.hasMoreElements())
 				{
 					string current = (string)enumeration.nextElement();
-					CATXMLNode cATXMLNode2 = new CATXMLNode(current);
-					cATXMLNode2.setAttr("value", (string)commands.get(current));
-					cATXMLNode.addChild(cATXMLNode2);
+					CATXMLNode commandNode = new CATXMLNode(current);
+					commandNode.setAttr("value", (string)commands.get(current));
+					cATXMLNode.addChild(commandNode);
 				}
 				return cATXMLNode;
 			}
@@ -580,24 +580,24 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 				cATXMLNode.setAttr("Type", "SetRoot");
 				for (int i = 0; i < array.Length; i++)
 				{
-					CATXMLNode cATXMLNode2 = new CATXMLNode("Root");
+					CATXMLNode rootNode = new CATXMLNode("Root");
 					PortalUID uID = array[i].getUID();
-					cATXMLNode2.setAttr("UID", uID.ToString());
-					cATXMLNode2.setAttr("Alias", array[i].getLabel());
-					cATXMLNode2.setAttr("Icon", array[i].getIcon());
+					rootNode.setAttr("UID", uID.ToString());
+					rootNode.setAttr("Alias", array[i].getLabel());
+					rootNode.setAttr("Icon", array[i].getIcon());
 					if (array[i] is PPRGraphNodeExtIF)
 					{
 						PPRGraphNodeExtIF pPRGraphNodeExtIF = (PPRGraphNodeExtIF)array[i];
 						int propertiesSize = pPRGraphNodeExtIF.getPropertiesSize();
 						for (int j = 0; j < propertiesSize; j++)
 						{
-							CATXMLNode cATXMLNode3 = new CATXMLNode("Property");
-							cATXMLNode3.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(j));
-							cATXMLNode3.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(j));
-							cATXMLNode2.addChild(cATXMLNode3);
+							CATXMLNode propertyNode = new CATXMLNode("Property");
+							propertyNode.setAttr("Name", pPRGraphNodeExtIF.getPropertyName(j));
+							propertyNode.setAttr("Value", pPRGraphNodeExtIF.getPropertyValue(j));
+							rootNode.addChild(propertyNode);
 						}
 					}
-					cATXMLNode.addChild(cATXMLNode2);
+					cATXMLNode.addChild(rootNode);
 				}
 			}
 			return cATXMLNode;
