@@ -35,14 +35,14 @@ public class PPRGraphNodeXmlRep : com.quavanex.catjsystem.catjsyxmlapp.CATXmlDef
         setAttributeValue("Icon", _icon);
         if (node is com.quavanex.PPRNBbase.interfaces.PPRGraphNodeExtIF)
         {
-            com.quavanex.PPRNBbase.interfaces.PPRGraphNodeExtIF j = (com.quavanex.PPRNBbase.interfaces.PPRGraphNodeExtIF) node;
-            for (System.Int32 i = 0; i < j.getPropertiesSize(); i++)
+            com.quavanex.PPRNBbase.interfaces.PPRGraphNodeExtIF extNode = (com.quavanex.PPRNBbase.interfaces.PPRGraphNodeExtIF) node;
+            for (System.Int32 i = 0; i < extNode.getPropertiesSize(); i++)
             {
                 com.quavanex.catjsystem.catjsyxmlapp.CATXmlDefaultNode p = new com.quavanex.catjsystem.catjsyxmlapp.CATXmlDefaultNode("Property");
-                p.setAttributeValue("Name", j.getPropertyName(i));
-                p.setAttributeValue("Value", j.getPropertyValue(i));
-                _propertyNames.addElement(j.getPropertyName(i));
-                _propertyValues.addElement(j.getPropertyValue(i));
+                p.setAttributeValue("Name", extNode.getPropertyName(i));
+                p.setAttributeValue("Value", extNode.getPropertyValue(i));
+                _propertyNames.addElement(extNode.getPropertyName(i));
+                _propertyValues.addElement(extNode.getPropertyValue(i));
                 addChild(p);
             }
 
@@ -57,8 +57,8 @@ public class PPRGraphNodeXmlRep : com.quavanex.catjsystem.catjsyxmlapp.CATXmlDef
         _linkid = null;
         _alias = null;
         _icon = null;
-        System.String linkId = xmlRoot.getAttributeValue("UID");
-        _puid = com.quavanex.PPRNBbase.uid.PortalUID.getPortalUID(linkId);
+        System.String uid = xmlRoot.getAttributeValue("UID");
+        _puid = com.quavanex.PPRNBbase.uid.PortalUID.getPortalUID(uid);
         _alias = xmlRoot.getAttributeValue("Alias");
         _icon = xmlRoot.getAttributeValue("Icon");
         java.util.Enumeration e = xmlRoot.getChildren();

@@ -41,10 +41,10 @@ namespace com.quavanex.PPRNUIPsn.widget.xml
 
 		public virtual void fireEventToApplet(CATDialog iDialog, CATNotification iNotification, object iData)
 		{
-			CATGraphEventNotification cATGraphEventNotification = (CATGraphEventNotification)iNotification;
-			CATXMLNode xML = cATGraphEventNotification.getXML();
-			Console.Out.WriteLine("\nfireEventToApplet:\n" + xML.toString(true, "| ") + "\n");
-			_renderer.logMessage(xML);
+			CATGraphEventNotification graphEvent = (CATGraphEventNotification)iNotification;
+			CATXMLNode eventXML = graphEvent.getXML();
+			Console.Out.WriteLine("\nfireEventToApplet:\n" + eventXML.toString(true, "| ") + "\n");
+			_renderer.logMessage(eventXML);
 			_psn.refreshView();
 		}
 
