@@ -1,5 +1,4 @@
 using System;
-using System;
 using com.quavanex.PPRNBregistry.wec;
 using com.quavanex.PPRNBregistry.wec.interfaces;
 using ArrayList = System.Collections.ArrayList;

@@ -1,5 +1,4 @@
 using System;
-using System;
 using ResourceBundle = java.util.ResourceBundle;
 using ITranslateService = com.quavanex.PPRNBbase.interfaces.ITranslateService;
 using TranslateServiceException = com.quavanex.PPRNBbase.exception.TranslateServiceException;

@@ -1,5 +1,4 @@
 using System;
-using System;
 using BufferedReader = java.io.BufferedReader;
 using IOException = java.io.IOException;
 using InputStreamReader = java.io.InputStreamReader;
