@@ -157,7 +157,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 
 				java.util.Vector vector = new java.util.Vector(8);
 				System.String line = request.readLine();
-				while ((System.Object) line != null && com.ms.vjsharp.lang.StringImpl.length(line) > 0)
+				while (line != null && com.ms.vjsharp.lang.StringImpl.length(line) > 0)
 				{
 					java.lang.System.err.println("-> " + line);
 					vector.addElement(line);

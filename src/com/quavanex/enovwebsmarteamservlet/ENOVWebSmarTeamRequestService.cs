@@ -41,7 +41,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;com/quavanex/enovwebsmarteamservlet/ENOVWebSmarTeamException;")]
 		public virtual int request()
 		{
-			return request((System.String) null);
+			return request(null);
 		}
 
 		// Sends the action, the parameters and the body (if any) to the SmarTeam HTTP Request Server;
@@ -53,7 +53,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 			System.String url = null;
 			if (session != null)
 				url = new com.quavanex.catjsystem.CATSetting(session.getEnv(), true).getString("ENOVWebSmarTeamIntegration", "SmarTeamHTTP", null);
-			if ((System.Object) url == null)
+			if (url == null)
 				throw new ENOVWebSmarTeamException("No SmarTeam HTTP Request Server (ENOVWebSmarTeamIntegration/SmarTeamHTTP)");
 			try
 			{
@@ -64,7 +64,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 					throw new ENOVWebSmarTeamException(action + " : " + service.getStatusLine());
 				response = service.getReader();
 				System.String status = response.readLine();
-				if ((System.Object) status == null)
+				if (status == null)
 					throw new ENOVWebSmarTeamException(action + " : empty answer");
 				return java.lang.Integer.parseInt(com.ms.vjsharp.lang.StringImpl.trim(status));
 			}
