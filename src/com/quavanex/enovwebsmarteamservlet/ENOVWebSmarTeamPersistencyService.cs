@@ -30,7 +30,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 				// V5R8 SP6
 				int indexof = com.ms.vjsharp.lang.StringImpl.indexOf(myType, '.');
 				if (indexof != - 1)
-					myType = com.ms.vjsharp.lang.StringImpl.substring(myType, 0, (indexof) - (0));
+					myType = com.ms.vjsharp.lang.StringImpl.substring(myType, 0, indexof);
 
 				java.lang.System.err.println("$$$ uploadDoc $$$");
 				java.lang.System.err.println("   iName : " + iName);

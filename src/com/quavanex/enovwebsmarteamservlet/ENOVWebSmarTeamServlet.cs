@@ -38,14 +38,14 @@ namespace com.quavanex.enovwebsmarteamservlet
 				return ;
 			}
 			// on cherche la position du second slash à partir de la fin du premier slash
-			int indexOf1 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', (indexOf0) + (1));
+			int indexOf1 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', indexOf0 + 1);
 			if (indexOf1 == - 1)
 			{
 				java.lang.System.err.println("ERROR ENOVWebSmarTeamServlet : Unattended request URI (" + uri + ")");
 				return ;
 			}
 			// on cherche la position du troisième slash à partir de la fin du second slash
-			int indexOf2 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', (indexOf1) + (1));
+			int indexOf2 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', indexOf1 + 1);
 			if (indexOf2 == - 1)
 			{
 				java.lang.System.err.println("ERROR ENOVWebSmarTeamServlet : Unattended request URI (" + com.ms.vjsharp.lang.StringImpl.substring(uri, 0, indexOf1) + "/...)");
@@ -53,8 +53,8 @@ namespace com.quavanex.enovwebsmarteamservlet
 			}
 			// on cherche la position du slash ou du '?' encore à partir de la fin du troisième slash
 			int indexfinal = - 1;
-			int indexOf3 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', (indexOf2) + (1));
-			int indexOf4 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '?', (indexOf2) + (1));
+			int indexOf3 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '/', indexOf2 + 1);
+			int indexOf4 = com.ms.vjsharp.lang.StringImpl.indexOf(uri, '?', indexOf2 + 1);
 
 			if (indexOf3 == - 1)
 				indexfinal = indexOf4;
@@ -65,14 +65,14 @@ namespace com.quavanex.enovwebsmarteamservlet
 			else
 				indexfinal = indexOf4;
 
-			System.String realRequestURI = com.ms.vjsharp.lang.StringImpl.substring(uri, 0, (indexOf0) - (0)) + com.ms.vjsharp.lang.StringImpl.substring(uri, indexOf2); // remove servlet from RequestURI
+			System.String realRequestURI = com.ms.vjsharp.lang.StringImpl.substring(uri, 0, indexOf0) + com.ms.vjsharp.lang.StringImpl.substring(uri, indexOf2); // remove servlet from RequestURI
 			System.String realPathInfo = "";
 			if (indexfinal != - 1)
 				realPathInfo = com.ms.vjsharp.lang.StringImpl.substring(uri, indexfinal); // PathInfo is the end of the RequestURI
-			System.String realServlet = com.ms.vjsharp.lang.StringImpl.substring(uri, (indexOf2) + (1));
+			System.String realServlet = com.ms.vjsharp.lang.StringImpl.substring(uri, indexOf2 + 1);
 			if (indexfinal != - 1)
-				realServlet = com.ms.vjsharp.lang.StringImpl.substring(uri, (indexOf2) + (1), indexfinal);
-			System.String stAuthentication = com.ms.vjsharp.lang.StringImpl.substring(uri, (indexOf1) + (1), indexOf2);
+				realServlet = com.ms.vjsharp.lang.StringImpl.substring(uri, indexOf2 + 1, indexfinal);
+			System.String stAuthentication = com.ms.vjsharp.lang.StringImpl.substring(uri, indexOf1 + 1, indexOf2);
              
 			java.lang.System.err.println("realRequestURI : " + realRequestURI);
 			java.lang.System.err.println("realPathInfo : " + realPathInfo);
