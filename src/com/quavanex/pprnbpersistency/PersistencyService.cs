@@ -130,20 +130,17 @@ namespace com.quavanex.pprnbpersistency
 		[JavaThrownExceptions("1;com/quavanex/pprnbpersistency/exception/PersistencyException;")]
 		public virtual void removeDocument(CATSession iSession, PortalUID iDocID)
 		{
-			PersistencyService persistencyService = this;
-			PersistencyIF persistencyIF = persistencyService.getPersistencyIF(iDocID);
+			PersistencyIF persistencyIF = getPersistencyIF(iDocID);
 			persistencyIF.removeDocument(iSession, iDocID.getID());
 		}
 
 		[JavaThrownExceptions("1;com/quavanex/pprnbpersistency/exception/PersistencyException;")]
 		public virtual DocumentDescription loadDocument(CATSession iSession, PortalUID iDocID)
 		{
-			PersistencyService persistencyService;
 			DocumentDescription result;
 			PersistencyIF persistencyIF;
-			persistencyService = this;
 			result = null;
-			persistencyIF = persistencyService.getPersistencyIF(iDocID);
+			persistencyIF = getPersistencyIF(iDocID);
 			if (persistencyIF.isHttpProtocolForLoad())
 			{
 				result = new DocumentDescription(persistencyIF.getURL(iSession, iDocID.getID()));
