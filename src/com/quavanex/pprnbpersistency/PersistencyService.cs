@@ -45,14 +45,14 @@ namespace com.quavanex.pprnbpersistency
 			string[] fileNames = CATUtilities.searchFileNames(env.getValue("CATInstallPath", null), "resources/persistency", ".settings");
 			if (fileNames != null)
 			{
-				string property = java.lang.System.getProperty("file.separator");
+				string separator = java.lang.System.getProperty("file.separator");
 				for (int i = 0; i < fileNames.Length; i++)
 				{
-					string iFileName = new StringBuffer().append("persistency").append(property).
+					string fileName = new StringBuffer().append("persistency").append(separator).
 						append(fileNames[i]).append(".settings").ToString();
 					try
 					{
-						JExtProperties jextProperties = new JExtProperties(env, iFileName, null);
+						JExtProperties jextProperties = new JExtProperties(env, fileName, null);
 						java.lang.System.@out.println(new StringBuffer().append(jextProperties.getProperty("id")).
 							append("=").append(jextProperties.getProperty("implementation")).ToString());
 						persistencyAdapter.put(jextProperties.getProperty("id"), jextProperties.getProperty("implementation"));
