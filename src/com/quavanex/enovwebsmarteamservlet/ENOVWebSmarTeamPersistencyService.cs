@@ -1,5 +1,4 @@
 using System;
-using System;
 using com.quavanex.PPRNBregistry.wec;
 using com.quavanex.PPRNBregistry.wec.interfaces;
 using ArrayList = System.Collections.ArrayList;
@@ -31,7 +30,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 				// V5R8 SP6
 				int indexof = com.ms.vjsharp.lang.StringImpl.indexOf(myType, '.');
 				if (indexof != - 1)
-					myType = com.ms.vjsharp.lang.StringImpl.substring(myType, 0, (indexof) - (0));
+					myType = com.ms.vjsharp.lang.StringImpl.substring(myType, 0, indexof);
 
 				java.lang.System.err.println("$$$ uploadDoc $$$");
 				java.lang.System.err.println("   iName : " + iName);
@@ -158,7 +157,7 @@ namespace com.quavanex.enovwebsmarteamservlet
 
 				java.util.Vector vector = new java.util.Vector(8);
 				System.String line = request.readLine();
-				while ((System.Object) line != null && com.ms.vjsharp.lang.StringImpl.length(line) > 0)
+				while (line != null && com.ms.vjsharp.lang.StringImpl.length(line) > 0)
 				{
 					java.lang.System.err.println("-> " + line);
 					vector.addElement(line);
