@@ -99,12 +99,8 @@ namespace com.quavanex.PPRProcess
 
         private void detachCallBack()
         {
-           
-            RunPPRProcessControler me = this;
-          
-            
             removeCallback(getCreateNotification(), this, "onStartProcess", null);
-            me.removeCallBackButtons();
+            removeCallBackButtons();
         }
 
         private void removeCallBackButtons()
@@ -171,13 +167,9 @@ namespace com.quavanex.PPRProcess
        
         public override void requestDestruction()
         {
-            
-
-            RunPPRProcessControler me = this;
-
             java.lang.System.@out.println("requestDestruction");
-            me.unregisterCurrentWidget();
-            me.detachCallBack();
+            unregisterCurrentWidget();
+            detachCallBack();
            
             base.requestDestruction();
         }
@@ -187,10 +179,9 @@ namespace com.quavanex.PPRProcess
         /// </summary>
         public override void listenDestroyEvent()
         {
-            RunPPRProcessControler me = this;
             java.lang.System.@out.println("listenDestroyEvent");
-            me.unregisterCurrentWidget();
-            me.detachCallBack();
+            unregisterCurrentWidget();
+            detachCallBack();
         }
 
 
@@ -323,8 +314,7 @@ namespace com.quavanex.PPRProcess
 
         private void registerCurrentWidget(PPRWidgetDialog widget)
         {
-            RunPPRProcessControler me = this;
-            me.unregisterCurrentWidget();
+            unregisterCurrentWidget();
 
             _currentWidget = widget;
 
@@ -343,7 +333,6 @@ namespace com.quavanex.PPRProcess
         [com.ms.vjsharp.cor.JavaFlags(4)]
         public virtual void buildResultPanel(BOProcessContext _context, BOResult _result)
         {
-            RunPPRProcessControler me = this;
             _trace.println(">>>>> BOResult=" + _result + " status=" + _result.getStatus());
             _trace.println("XML result=" + _result.getXMLDescription());
 
@@ -363,7 +352,7 @@ namespace com.quavanex.PPRProcess
                 clearFrame();
 
                 // detachment 
-                me.detachCallBack();
+                detachCallBack();
 
                 _trace.println("getNextPage()=" + getNextPage() + " isOnTop()=" + isOnTop());
                 if (getNextPage() != null)
@@ -439,7 +428,7 @@ namespace com.quavanex.PPRProcess
                          PPRWidgetDialog subPanel = (PPRWidgetDialog)hash.@get("PPRWidgetDialog");
 
                         if (subPanel != null)
-                            me.registerCurrentWidget(subPanel);
+                            registerCurrentWidget(subPanel);
                         // this call back is released when widget are closed
 
                         panel.setConstraints(_outputFrame, new GC(0, 0, 2, 1, 4, 0));
@@ -568,10 +557,8 @@ namespace com.quavanex.PPRProcess
         [com.ms.vjsharp.cor.JavaFlags(4)]
         public virtual void clearFrame()
         {
-            RunPPRProcessControler me = this;
-
-            me.unregisterCurrentWidget();
-            me.removeCallBackButtons();
+            unregisterCurrentWidget();
+            removeCallBackButtons();
 
 
             java.util.Enumeration childs = _frame.getChildren();

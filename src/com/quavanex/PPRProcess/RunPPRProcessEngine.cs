@@ -67,8 +67,6 @@ namespace com.quavanex.PPRProcess
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;com/quavanex/PPRNBbase/exception/CATPPRCtrlError;")]
 		public virtual void run(java.util.Hashtable inputs, java.util.Hashtable outputs)
 		{
-			RunPPRProcessEngine me = this;
-
             _trace.traceText("RunPPRProcessEngine.run _processID" + _processID);
 
 			if (_processID != null)
@@ -76,7 +74,7 @@ namespace com.quavanex.PPRProcess
 				try
 				{
 					// get the process context
-					BOProcessContext context = me.getUserContext();
+					BOProcessContext context = getUserContext();
                     _trace.traceText("RunPPRProcessEngine.run context=" + context);
 
 					BOuid processUid = new com.quavanex.defaultkit.BOEngineImpl.type.StringBOuid(null, _processID);
@@ -111,7 +109,7 @@ namespace com.quavanex.PPRProcess
 					else
 					{
 						CATPPRCtrlError error = new CATPPRCtrlError(null, COMPONENT_NAME, "process_error");
-						error.setParameter(1, me.getProcessName());  //"Name of the process ran"
+						error.setParameter(1, getProcessName());  //"Name of the process ran"
 						error.setParameter(2, _result.getXMLDescription());
 						throw error;
 					}
@@ -124,7 +122,7 @@ namespace com.quavanex.PPRProcess
 				{
 					java.lang.Throwable t_ex = com.ms.vjsharp.lang.ThrowableWrapper.wrapThrowable(ex);
 					CATPPRCtrlError error = new CATPPRCtrlError(t_ex, COMPONENT_NAME, "process_error");
-					error.setParameter(1, me.getProcessName());  //"Name of the process ran"
+					error.setParameter(1, getProcessName());  //"Name of the process ran"
 					throw error;
 				}
 			}

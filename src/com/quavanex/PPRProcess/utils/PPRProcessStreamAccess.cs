@@ -22,8 +22,7 @@ namespace com.quavanex.PPRProcess.utils
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;com/quavanex/corefoundation/BODataInterfaces/BOIOException;")]
         public virtual java.io.InputStream getInputStream(BOuid uid)
         {
-            PPRProcessStreamAccess me = this;
-            return me.getFile(uid.getAsString());
+            return getFile(uid.getAsString());
         }
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;com/quavanex/corefoundation/BODataInterfaces/BOIOException;")]
@@ -54,9 +53,8 @@ namespace com.quavanex.PPRProcess.utils
                 {
                     stream = new java.io.FileInputStream(file);
                 }
-                catch (java.io.FileNotFoundException _e)
+                catch (java.io.FileNotFoundException e)
                 {
-                    java.io.FileNotFoundException e = _e;                  
                     e.printStackTrace();
                     throw new BOIOException(e.getMessage());
                 }
