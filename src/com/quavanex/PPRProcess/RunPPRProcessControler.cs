@@ -345,7 +345,7 @@ namespace com.quavanex.PPRProcess
 
                 if (_result.getOutputs() is com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11)
                 {
-                    com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11 process = (com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11)(System.Object)_result.getOutputs();
+                    com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11 process = (com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11)_result.getOutputs();
                     _outputs = process.getOutputValues();
                 }
 
@@ -370,7 +370,7 @@ namespace com.quavanex.PPRProcess
                         bool first = true;
                         while (e.hasMoreElements())
                         {
-                            System.String key = (System.String)(System.Object)e.nextElement();
+                            System.String key = (System.String)e.nextElement();
                             _trace.println("key[" + key + "]=" + _outputs.@get(key));
 
                             if (!first)
@@ -566,7 +566,7 @@ namespace com.quavanex.PPRProcess
             {
                 while (childs.hasMoreElements())
                 {
-                    CATDialog child = (CATDialog)(System.Object)childs.nextElement();
+                    CATDialog child = (CATDialog)childs.nextElement();
                     child.requestDestruction();
                 }
             }
@@ -587,7 +587,7 @@ namespace com.quavanex.PPRProcess
             {
                 while (childs.hasMoreElements())
                 {
-                    CATDialog child = (CATDialog)(System.Object)childs.nextElement();
+                    CATDialog child = (CATDialog)childs.nextElement();
 
                     _trace.println("child name=" + child.getName());
 

@@ -91,7 +91,7 @@ namespace com.quavanex.PPRProcess
 						// get the outputs of the process
 						if (_result.getOutputs() is com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11)
 						{
-							com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11 process = (com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11)(System.Object)_result.getOutputs();
+							com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11 process = (com.quavanex.defaultkit.BOEngineImpl.DefaultBOProcessV11)_result.getOutputs();
 							java.util.Hashtable _outputValues = process.getOutputValues();
 
 							if (_outputValues != null)
@@ -100,7 +100,7 @@ namespace com.quavanex.PPRProcess
 								java.util.Enumeration e = _outputValues.keys();
 								while (e.hasMoreElements())
 								{
-									key = (System.Object)e.nextElement();
+									key = e.nextElement();
 									outputs.put(key, _outputValues.@get(key));
 								}
 							}
