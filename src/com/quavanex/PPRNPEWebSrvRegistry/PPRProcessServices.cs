@@ -81,8 +81,8 @@ namespace com.quavanex.PPRNPEWebSrvRegistry
 				{
 					for (var j = 0; j < listofactionsfortype.size(); j++)
 					{
-						var ref_Renamed = (ActionRepIF) (listofactionsfortype.elementAt(j));
-						actionRepset.addActionRep(null, ref_Renamed);
+						var actionRep = (ActionRepIF) (listofactionsfortype.elementAt(j));
+						actionRepset.addActionRep(null, actionRep);
 					}
 				}
 			}
