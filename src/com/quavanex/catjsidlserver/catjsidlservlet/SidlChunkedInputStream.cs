@@ -228,10 +228,10 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
                     }
                     
 				int bytesavailable = _dataSize - _currentPos;
-				int readablebytes = System.Math.Min((int) bytesavailable, len);
+				int readablebytes = System.Math.Min(bytesavailable, len);
 				if (readablebytes > 0)
 				{
-					java.lang.System.arraycopy((System.Object) _data, _currentPos, (System.Object) b, offset + totallen, readablebytes);
+					java.lang.System.arraycopy(_data, _currentPos, b, offset + totallen, readablebytes);
 					_currentPos += readablebytes;
 					totallen += readablebytes;
 					len -= readablebytes;
@@ -260,10 +260,10 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 					// we must read more
 					getNextChunk();
 				int bytesavailable = _dataSize - _currentPos;
-				int readablebytes = System.Math.Min((int) bytesavailable, len);
+				int readablebytes = System.Math.Min(bytesavailable, len);
 				if (readablebytes > 0)
 				{
-					java.lang.System.arraycopy((System.Object) _data, _currentPos, (System.Object) b, offset + totallen, readablebytes);
+					java.lang.System.arraycopy(_data, _currentPos, b, offset + totallen, readablebytes);
 					_currentPos += readablebytes;
 					totallen += readablebytes;
 					len -= readablebytes;

@@ -151,10 +151,10 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 					if (_fullDebug) _trace.traceText("SidlChunkedOutputStream write realloc buffer "+newl);
 					sbyte[] newBuffer = new sbyte[newl];
 					if (_pos > 0)
-						java.lang.System.arraycopy((System.Object) _buffer, 0, (System.Object) newBuffer, 0, _pos);
+						java.lang.System.arraycopy(_buffer, 0, newBuffer, 0, _pos);
 					_buffer = newBuffer;
 				}
-				java.lang.System.arraycopy((System.Object) b, offs, (System.Object) _buffer, _pos, sendable);
+				java.lang.System.arraycopy(b, offs, _buffer, _pos, sendable);
 				_pos += sendable;
 				offs += sendable;
 				len -= sendable;
@@ -183,7 +183,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 					newl = (newl >= len)?newl:len;
 					this._buffer = new sbyte[newl];
 				}
-				java.lang.System.arraycopy((System.Object) b, offs, (System.Object) _buffer, 0, len);
+				java.lang.System.arraycopy(b, offs, _buffer, 0, len);
 				_pos = len;
 			}
 		}
@@ -243,7 +243,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
                     if (dataSize == _zipBuffer.Length)
                     {
                         sbyte[] newBuffer = new sbyte[_zipBuffer.Length * 2];
-                        java.lang.System.arraycopy((System.Object) _zipBuffer, 0, (System.Object) newBuffer, 0, dataSize);
+                        java.lang.System.arraycopy(_zipBuffer, 0, newBuffer, 0, dataSize);
                         _zipBuffer = newBuffer;
                     }
                     dataSize += _deflater.deflate(_zipBuffer, dataSize, _zipBuffer.Length - dataSize);

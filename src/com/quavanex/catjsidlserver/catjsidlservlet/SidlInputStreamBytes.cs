@@ -54,7 +54,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
                 throw new CATSidlException("CATComSidlTubeException", "STREAMNOTOPEN");
             if (length > _buffer.Length - _pos)
                 throw new CATSidlException("CATComSidlTubeException", "NOTENOUTHDATA");
-			java.lang.System.arraycopy((System.Object) _buffer, _pos, (System.Object) b, offset, length);
+			java.lang.System.arraycopy(_buffer, _pos, b, offset, length);
             _pos += length;
         }
 
@@ -74,7 +74,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
                 rbyte = _buffer.Length - _pos;
 			if (rbyte <= 0)
 				return - 1;
-			java.lang.System.arraycopy((System.Object) _buffer, _pos, (System.Object) b, offset, rbyte);
+			java.lang.System.arraycopy(_buffer, _pos, b, offset, rbyte);
 			_pos += rbyte;
 			return rbyte;
 		}

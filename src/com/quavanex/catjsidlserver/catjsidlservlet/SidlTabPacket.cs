@@ -40,7 +40,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
             {
                 sbyte[] packet = (sbyte[]) _packets.elementAt(_packet);
                 int n = System.Math.Min(packet.Length - _packetPos, iLen - done);
-                java.lang.System.arraycopy((System.Object) packet, _packetPos, (System.Object) oBuff, iOffset + done, n);
+                java.lang.System.arraycopy(packet, _packetPos, oBuff, iOffset + done, n);
                 done += n;
                 _packetPos += n;
                 if (_packetPos == packet.Length)
