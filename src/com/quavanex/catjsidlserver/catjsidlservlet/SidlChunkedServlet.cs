@@ -28,10 +28,10 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 			long bt = java.lang.System.currentTimeMillis();
 			_trace.traceText("SidlChunkedServlet.request command "+command);
 			bool ret = false;
-			java.io.InputStream result = request.getInput();
+			java.io.InputStream input = request.getInput();
             if (StringImpl.equals("Sidl Request", command))
             {
-                SidlChunkedInputStream sis = new SidlChunkedInputStream(result);
+                SidlChunkedInputStream sis = new SidlChunkedInputStream(input);
                 sis.getNextChunk();
                 String processor = sis.getProcessor();
                 CATISidlStreamProcessor sidlp = null;
@@ -74,7 +74,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
 					else
 						request.sendError(500);
 				}
-				while (result.read(toEmptyInput) != - 1)
+				while (input.read(toEmptyInput) != - 1)
 					;
                 if (!sos.isOutputWritten())
                 {
