@@ -97,7 +97,7 @@ namespace com.quavanex.catjsidlserver.catjsidlservlet
         ///Checks if data is written to output stream
         public virtual bool isOutputWritten()
         {
-            return this._pos > 0 || _outputWritten ? true : false;
+            return this._pos > 0 || _outputWritten;
         }
 
         private static bool _fullDebug = false;
