@@ -17,12 +17,12 @@ namespace com.quavanex.enovmultiviewerservices
                 {
                     InputStream input = iRequest.getInput();
                     int length = iRequest.getContentLength();
-                    sbyte[] chunk = new sbyte[(int)Math.Min(4096, length)];
+                    sbyte[] chunk = new sbyte[Math.Min(4096, length)];
                     ByteArrayOutputStream received = new ByteArrayOutputStream();
 
                     for (int read = 0, offset = 0; offset < length; offset += read)
                     {
-                        read = (int)Math.Min(chunk.Length, length - offset);
+                        read = Math.Min(chunk.Length, length - offset);
                         read = input.read(chunk, 0, read);
                         if (read < 0)
                             break;
