@@ -68,7 +68,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
                 data.append("\r\nSubject: ").append(Subject).append("\r\n\r\n");
                 for (int i = 0; msg != null && i < msg.size(); i++)
                 {
-                    string line = ((object)msg.elementAt(i)).ToString();
+                    string line = msg.elementAt(i).ToString();
                     data.append(line.StartsWith(".", StringComparison.Ordinal) ? "." : "").append(line).append("\r\n");
                 }
                 ok = ok && write(input, sortie, "DATA\r\n", reply) && write(input, sortie, data.append(".\r\n").ToString(), reply);

@@ -12,7 +12,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             string str = com.ms.vjsharp.lang.StringImpl.createString(new sbyte[0]);
             for (int i = 0; i < args.size(); i++)
                 if (i == 0)
-                    str = ((object)args.elementAt(0)).ToString();
+                    str = args.elementAt(0).ToString();
                 else
                     str = new java.lang.StringBuffer().append(str).append('&').append(args.elementAt(i)).ToString();
             return str;

@@ -11,9 +11,9 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             string url = null;
             string result = null;
             com.quavanex.catjsystem.catjsyenv.CATEnvironment env = iSession.getEnv();
-            if (((object)env) != null)
+            if (env != null)
             {
-                url = env.getValue("CATInstallPath", (string)null);
+                url = env.getValue("CATInstallPath", null);
                 java.io.File[] vect = com.quavanex.catjsystem.CATUtilities.searchFiles(url, "resources/properties", NamePropertiesFile);
                 if (vect.Length == 0)
                     return null;

@@ -28,7 +28,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             java.util.Vector result = new java.util.Vector();
             for (int i = 0; i < AllObjects.size(); i++)
             {
-                ENOVTableItem titem = ENOVTableItem.getObject(((object)AllObjects.elementAt(i)).ToString());
+                ENOVTableItem titem = ENOVTableItem.getObject(AllObjects.elementAt(i).ToString());
                 if (titem.isActivated())
                     result.addElement(AllObjectsID.elementAt(i));
             }
@@ -39,7 +39,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             java.util.Vector result = new java.util.Vector();
             for (int i = 0; i < AllObjects.size(); i++)
             {
-                ENOVTableItem titem = ENOVTableItem.getObject(((object)AllObjects.elementAt(i)).ToString());
+                ENOVTableItem titem = ENOVTableItem.getObject(AllObjects.elementAt(i).ToString());
                 if (titem.isActivated())
                     result.addElement(new java.lang.Integer(i));
             }

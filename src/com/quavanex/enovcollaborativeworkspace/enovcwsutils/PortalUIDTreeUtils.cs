@@ -14,23 +14,23 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
         {
             string newID = null;
             java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(iID, "?");
-            if ((tokenizer.countTokens() > 1))
+            if (tokenizer.countTokens() > 1)
                 newID = new java.lang.StringBuffer().append(iID).append("&Nickname=").append(com.quavanex.PPRNBbase.utils.EncodeDecodeString.encode(iName)).ToString();
             else
                 newID = new java.lang.StringBuffer().append(iID).append("?Nickname=").append(com.quavanex.PPRNBbase.utils.EncodeDecodeString.encode(iName)).ToString();
-            if ((iShared))
+            if (iShared)
                 newID = new java.lang.StringBuffer().append(newID).append("&SharedWS=1").ToString();
             return com.quavanex.PPRNBbase.uid.PortalUIDServices.convertToUID(newID);
         }
         public static com.quavanex.PPRNBbase.uid.PortalUID extractRealPUID(com.quavanex.PPRNBbase.uid.PortalUID PUID)
         {
             com.quavanex.PPRNBbase.uid.PortalUID PPNew = null;
-            if (((object)PUID) != null)
+            if (PUID != null)
             {
                 java.util.Hashtable ht = PUID.extractParameters();
                 string realPUIDStr = PUID.toStringWithoutParameters();
                 PPNew = com.quavanex.PPRNBbase.uid.PortalUID.getPortalUID(realPUIDStr);
-                if (((object)ht) != null)
+                if (ht != null)
                 {
                     java.util.Enumeration elts = ht.keys();
                     while (elts.hasMoreElements())
@@ -48,7 +48,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
         {
             com.quavanex.catjsystem.CATMessageCatalog MsgCatalog = iSession.getMessageCatalog();
             string res = iName;
-            if (((object)res) != null)
+            if (res != null)
                 if (res.StartsWith("Sys#", StringComparison.Ordinal))
                 {
                     string str2 = res.Substring(4);
