@@ -1,4 +1,3 @@
-using VJ = com.ms.vjsharp.lang.ViewClassHelper;
 using System.Security;
 using System.Security.Permissions;
 using com.ms.vjsharp.cor;

@@ -1,4 +1,3 @@
-using VJ = com.ms.vjsharp.lang.ViewClassHelper;
 using System.Collections;
 using System.Security;
 using System.Security.Permissions;

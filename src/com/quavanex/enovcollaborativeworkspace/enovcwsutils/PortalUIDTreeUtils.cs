@@ -1,5 +1,4 @@
 using System;
-using VJ = com.ms.vjsharp.lang.ViewClassHelper;
 using System.Collections;
 using System.Security;
 using System.Security.Permissions;

@@ -1,4 +1,4 @@
-// Stand-in for J# com.ms.vjsharp.lang.ThrowableWrapper and ViewClassHelper: maps .NET exceptions onto java.lang.Throwable.
+// Stand-in for J# com.ms.vjsharp.lang.ThrowableWrapper: maps .NET exceptions onto java.lang.Throwable.
 using System;
 
 namespace com.ms.vjsharp.lang
@@ -26,7 +26,4 @@ namespace com.ms.vjsharp.lang
             return t;
         }
     }
-
-    // J# compiler helper class named by `using VJ = ...` in 020; the files use no member of it.
-    public sealed class ViewClassHelper { }
 }
