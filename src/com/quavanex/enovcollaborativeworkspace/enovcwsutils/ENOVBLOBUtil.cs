@@ -7,7 +7,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
     {
         private static com.quavanex.catjsystem.CATTrace _trace;
         private static bool debug;
-        public ENOVBLOBUtil(bool b) => debug = b;
+        public ENOVBLOBUtil(bool iDebug) => debug = iDebug;
         public virtual java.io.ByteArrayInputStream Decode_in_FileInputStream(string StringBLOB)
         {
             sbyte[] b1 = com.quavanex.catjsystem.catjsysso.CATBase64Utils.decode(StringBLOB);

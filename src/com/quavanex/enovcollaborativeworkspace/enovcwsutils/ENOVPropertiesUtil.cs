@@ -13,10 +13,10 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             if (env != null)
             {
                 url = env.getValue("CATInstallPath", null);
-                java.io.File[] vect = com.quavanex.catjsystem.CATUtilities.searchFiles(url, "resources/properties", NamePropertiesFile);
-                if (vect.Length == 0)
+                java.io.File[] files = com.quavanex.catjsystem.CATUtilities.searchFiles(url, "resources/properties", NamePropertiesFile);
+                if (files.Length == 0)
                     return null;
-                url = vect[0].getAbsolutePath();
+                url = files[0].getAbsolutePath();
             }
             try
             {

@@ -50,12 +50,12 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             if (res != null)
                 if (res.StartsWith("Sys#", StringComparison.Ordinal))
                 {
-                    string str2 = res.Substring(4);
-                    int lastSep = str2.LastIndexOf("#", StringComparison.Ordinal);
+                    string catalogKey = res.Substring(4);
+                    int lastSep = catalogKey.LastIndexOf("#", StringComparison.Ordinal);
                     if (lastSep != -1)
                     {
-                        string catalog = str2.Substring(0, lastSep);
-                        string key = str2.Substring(lastSep + 1);
+                        string catalog = catalogKey.Substring(0, lastSep);
+                        string key = catalogKey.Substring(lastSep + 1);
                         res = MsgCatalog.get(catalog, key);
                     }
                 }
