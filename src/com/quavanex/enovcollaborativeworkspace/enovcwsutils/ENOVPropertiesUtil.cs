@@ -1,4 +1,3 @@
-using VJ = com.ms.vjsharp.lang.ViewClassHelper;
 using System.Security;
 using System.Security.Permissions;
 using com.ms.vjsharp.cor;
@@ -11,13 +10,13 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             string url = null;
             string result = null;
             com.quavanex.catjsystem.catjsyenv.CATEnvironment env = iSession.getEnv();
-            if (((object)env) != null)
+            if (env != null)
             {
-                url = env.getValue("CATInstallPath", (string)null);
-                java.io.File[] vect = com.quavanex.catjsystem.CATUtilities.searchFiles(url, "resources/properties", NamePropertiesFile);
-                if (vect.Length == 0)
+                url = env.getValue("CATInstallPath", null);
+                java.io.File[] files = com.quavanex.catjsystem.CATUtilities.searchFiles(url, "resources/properties", NamePropertiesFile);
+                if (files.Length == 0)
                     return null;
-                url = vect[0].getAbsolutePath();
+                url = files[0].getAbsolutePath();
             }
             try
             {

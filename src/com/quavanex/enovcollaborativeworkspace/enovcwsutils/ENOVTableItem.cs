@@ -1,4 +1,3 @@
-using VJ = com.ms.vjsharp.lang.ViewClassHelper;
 using System.Collections;
 using System.Security;
 using System.Security.Permissions;
@@ -28,7 +27,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             java.util.Vector result = new java.util.Vector();
             for (int i = 0; i < AllObjects.size(); i++)
             {
-                ENOVTableItem titem = ENOVTableItem.getObject(((object)AllObjects.elementAt(i)).ToString());
+                ENOVTableItem titem = ENOVTableItem.getObject(AllObjects.elementAt(i).ToString());
                 if (titem.isActivated())
                     result.addElement(AllObjectsID.elementAt(i));
             }
@@ -39,7 +38,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
             java.util.Vector result = new java.util.Vector();
             for (int i = 0; i < AllObjects.size(); i++)
             {
-                ENOVTableItem titem = ENOVTableItem.getObject(((object)AllObjects.elementAt(i)).ToString());
+                ENOVTableItem titem = ENOVTableItem.getObject(AllObjects.elementAt(i).ToString());
                 if (titem.isActivated())
                     result.addElement(new java.lang.Integer(i));
             }

@@ -1,5 +1,4 @@
 using System;
-using VJ = com.ms.vjsharp.lang.ViewClassHelper;
 using System.Collections;
 using System.Security;
 using System.Security.Permissions;
@@ -14,23 +13,23 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
         {
             string newID = null;
             java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(iID, "?");
-            if ((tokenizer.countTokens() > 1))
+            if (tokenizer.countTokens() > 1)
                 newID = new java.lang.StringBuffer().append(iID).append("&Nickname=").append(com.quavanex.PPRNBbase.utils.EncodeDecodeString.encode(iName)).ToString();
             else
                 newID = new java.lang.StringBuffer().append(iID).append("?Nickname=").append(com.quavanex.PPRNBbase.utils.EncodeDecodeString.encode(iName)).ToString();
-            if ((iShared))
+            if (iShared)
                 newID = new java.lang.StringBuffer().append(newID).append("&SharedWS=1").ToString();
             return com.quavanex.PPRNBbase.uid.PortalUIDServices.convertToUID(newID);
         }
         public static com.quavanex.PPRNBbase.uid.PortalUID extractRealPUID(com.quavanex.PPRNBbase.uid.PortalUID PUID)
         {
             com.quavanex.PPRNBbase.uid.PortalUID PPNew = null;
-            if (((object)PUID) != null)
+            if (PUID != null)
             {
                 java.util.Hashtable ht = PUID.extractParameters();
                 string realPUIDStr = PUID.toStringWithoutParameters();
                 PPNew = com.quavanex.PPRNBbase.uid.PortalUID.getPortalUID(realPUIDStr);
-                if (((object)ht) != null)
+                if (ht != null)
                 {
                     java.util.Enumeration elts = ht.keys();
                     while (elts.hasMoreElements())
@@ -48,15 +47,15 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwsutils
         {
             com.quavanex.catjsystem.CATMessageCatalog MsgCatalog = iSession.getMessageCatalog();
             string res = iName;
-            if (((object)res) != null)
+            if (res != null)
                 if (res.StartsWith("Sys#", StringComparison.Ordinal))
                 {
-                    string str2 = res.Substring(4);
-                    int lastSep = str2.LastIndexOf("#", StringComparison.Ordinal);
+                    string catalogKey = res.Substring(4);
+                    int lastSep = catalogKey.LastIndexOf("#", StringComparison.Ordinal);
                     if (lastSep != -1)
                     {
-                        string catalog = str2.Substring(0, lastSep);
-                        string key = str2.Substring(lastSep + 1);
+                        string catalog = catalogKey.Substring(0, lastSep);
+                        string key = catalogKey.Substring(lastSep + 1);
                         res = MsgCatalog.get(catalog, key);
                     }
                 }
