@@ -59,21 +59,15 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
         }
         public virtual com.quavanex.pprgenericws.Status getAttributesDefinition(com.quavanex.catjwsinfra.SessionToken iSessionId, com.quavanex.pprgenericws.ClassIdentifier iType, com.quavanex.pprgenericws.ClassIdentifier[] iExtensions, com.quavanex.pprgenericws.ModeClause iModeClause, com.quavanex.catjwsinfra.catjwsitype.ReplicaHolder oAttributes) /* throws(CATServiceException) */ 
         {
-            string packageID;
-            {
-                sbyte[] localID = iType.getpkID();
-                packageID = (localID != null) ? StringImpl.createString(localID) : null;
-            }
+            sbyte[] localID = iType.getpkID();
+            string packageID = (localID != null) ? StringImpl.createString(localID) : null;
             com.quavanex.catjsystem.catjsyreplica.Replica oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinition");
             get_attributesDef(iType.getName(), packageID, iModeClause, oReplica);
             oAttributes.setValue(oReplica);
             return new com.quavanex.pprgenericws.Status("ok");
         }
         public static void get_attributesDef(string classNameID, string packageID, com.quavanex.pprgenericws.ModeClause iModeClause, com.quavanex.catjsystem.catjsyreplica.Replica oReplica) {
-            string maskName;
-            {
-                maskName = (iModeClause != null) ? iModeClause.getClause() : null;
-            }
+            string maskName = (iModeClause != null) ? iModeClause.getClause() : null;
             if (packageID == null) packageID = "";
             if (StringImpl.equals(classNameID, "Workspace") || StringImpl.equals(classNameID, "SharedWorkspace") || StringImpl.equals(classNameID, "AdminWorkspace")) {
                 ClassDef oClass = oReplica.createClassDef(new java.lang.StringBuffer().append(packageID).append(classNameID).ToString());
@@ -218,11 +212,8 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             instance.setValue(attributeRoot, "ROOT");
                         }
                         else {
-                            string packageID;
-                            {
-                                sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
-                            }
+                            sbyte[] localID = iTypes[indexType].getClassId().getpkID();
+                            string packageID = (localID != null) ? StringImpl.createString(localID) : null;
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
                     }
@@ -261,11 +252,8 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             instance.setValue(attributeWorkspaceFather, "WFID");
                         }
                         else {
-                            string packageID;
-                            {
-                                sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
-                            }
+                            sbyte[] localID = iTypes[indexType].getClassId().getpkID();
+                            string packageID = (localID != null) ? StringImpl.createString(localID) : null;
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
                     }
