@@ -181,8 +181,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
 
         public virtual com.quavanex.pprgenericws.Status getAttributesDefinitions(com.quavanex.catjwsinfra.SessionToken iSessionId, com.quavanex.pprgenericws.ClassAndExtensions[] iTypes, com.quavanex.pprgenericws.ModeClause iModeClause, com.quavanex.catjwsinfra.catjwsitype.ReplicaHolder oAttributes) /* throws(CATServiceException) */ 
         {
-            com.quavanex.catjsystem.catjsyreplica.Replica oReplica = null;
-            oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinitions");
+            com.quavanex.catjsystem.catjsyreplica.Replica oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinitions");
             oAttributes.setValue(oReplica);
             for (int indexType = 0; indexType < iTypes.Length; indexType++) {
                 com.quavanex.pprgenericws.ClassAndExtensions type = iTypes[indexType];
@@ -285,8 +284,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
         }
         public static bool dataSet_ForGetObjectFull(com.quavanex.catjwsinfra.catjwsitype.ReplicaHolder replicaHolder, com.quavanex.PPRNBbase.uid.PortalUID PuIDinBase) {
             bool _check = false;
-            com.quavanex.catjsystem.catjsyreplica.Replica replica = null;
-            replica = new com.quavanex.catjsystem.catjsyreplica.Replica("GetObject");
+            com.quavanex.catjsystem.catjsyreplica.Replica replica = new com.quavanex.catjsystem.catjsyreplica.Replica("GetObject");
             replicaHolder.setValue(replica);
             com.quavanex.catjsystem.catjsyreplica.ClassDef classDefinition = replica.createClassDef(PuIDinBase.getType());
             if (StringImpl.startsWith(PuIDinBase.getID(), "root")) {
@@ -496,8 +494,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
         }
 
         private void getallSubWS(string WIDFather) {
-            com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allRecurse = new com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer();
-            allRecurse = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getAllWSChild(WIDFather);
+            com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allRecurse = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getAllWSChild(WIDFather);
             if (allRecurse != null) {
                 for (int i = 0; i < allRecurse.size(); i++) {
                     allSubWS.addElement(allRecurse.elementAt(i));
