@@ -56,7 +56,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 				}
 				
 				this.mainContainer = new System.Object[nbElements];
-				System.Array.Copy((System.Array) obj, 0, (System.Array) mainContainer, 0, nbElements);
+				System.Array.Copy(obj, 0, mainContainer, 0, nbElements);
 			}
 			else
 			{
@@ -69,11 +69,11 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			if (nbElements == mainContainer.Length)
 			{
 				System.Object[] tmp = new System.Object[nbElements + buffer];
-				System.Array.Copy((System.Array) mainContainer, 0, (System.Array) tmp, 0, nbElements);
+				System.Array.Copy(mainContainer, 0, tmp, 0, nbElements);
 				tmp[nbElements] = o;
 				
 				this.mainContainer = new System.Object[nbElements + buffer];
-				System.Array.Copy((System.Array) tmp, 0, (System.Array) mainContainer, 0, nbElements + 1);
+				System.Array.Copy(tmp, 0, mainContainer, 0, nbElements + 1);
 			}
 			else
 			{
@@ -127,7 +127,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		{
 			
 			this.mainContainer = new System.Object[obj.Length + buffer];
-			System.Array.Copy((System.Array) obj, 0, (System.Array) mainContainer, 0, (int) (obj.Length));
+			System.Array.Copy(obj, 0, mainContainer, 0, obj.Length);
 			nbElements = obj.Length;
 		}
 		
@@ -267,7 +267,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			if (nbElements > 0)
 			{
 				System.Object[] res = new System.Object[nbElements];
-				System.Array.Copy((System.Array) mainContainer, 0, (System.Array) res, 0, nbElements);
+				System.Array.Copy(mainContainer, 0, res, 0, nbElements);
 				return res;
 			}
 			else
@@ -281,7 +281,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 			{
 				nbElements--;
 				System.Object temp = mainContainer[i];
-				System.Array.Copy((System.Array) mainContainer, i + 1, (System.Array) mainContainer, i, nbElements - i);
+				System.Array.Copy(mainContainer, i + 1, mainContainer, i, nbElements - i);
 				mainContainer[nbElements] = null;
 				return temp;
 			}

@@ -42,18 +42,18 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 				System.Object[] tmpB;
 				
 				tmpA = new System.Object[nbElements + buffer];
-				System.Array.Copy((System.Array) mainContainerA, 0, (System.Array) tmpA, 0, nbElements);
+				System.Array.Copy(mainContainerA, 0, tmpA, 0, nbElements);
 				tmpA[nbElements] = key;
 				
 				this.mainContainerA = new System.Object[nbElements + buffer];
-				System.Array.Copy((System.Array) tmpA, 0, (System.Array) mainContainerA, 0, nbElements + 1);
+				System.Array.Copy(tmpA, 0, mainContainerA, 0, nbElements + 1);
 				
 				tmpB = new System.Object[nbElements + buffer];
-				System.Array.Copy((System.Array) mainContainerB, 0, (System.Array) tmpB, 0, nbElements);
+				System.Array.Copy(mainContainerB, 0, tmpB, 0, nbElements);
 				tmpB[nbElements] = value;
 				
 				this.mainContainerB = new System.Object[nbElements + buffer];
-				System.Array.Copy((System.Array) tmpB, 0, (System.Array) mainContainerB, 0, nbElements + 1);
+				System.Array.Copy(tmpB, 0, mainContainerB, 0, nbElements + 1);
 			}
 			else
 			{
@@ -116,14 +116,14 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 		public virtual System.Object[] keys()
 		{
 			System.Object[] res = new System.Object[nbElements];
-			System.Array.Copy((System.Array) mainContainerA, 0, (System.Array) res, 0, nbElements);
+			System.Array.Copy(mainContainerA, 0, res, 0, nbElements);
 			return res;
 		}
 		
 		public virtual System.Object[] values()
 		{
 			System.Object[] res = new System.Object[nbElements];
-			System.Array.Copy((System.Array) mainContainerB, 0, (System.Array) res, 0, nbElements);
+			System.Array.Copy(mainContainerB, 0, res, 0, nbElements);
 			return res;
 		}
 		
@@ -181,7 +181,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 				}
 				
 				this.mainContainerA = new System.Object[nbElements];
-				System.Array.Copy((System.Array) tmpA, 0, (System.Array) mainContainerA, 0, nbElements);
+				System.Array.Copy(tmpA, 0, mainContainerA, 0, nbElements);
 				
 				tmpB = new System.Object[nbElements];
 				k = 0;
@@ -196,7 +196,7 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 				}
 				
 				this.mainContainerB = new System.Object[nbElements];
-				System.Array.Copy((System.Array) tmpB, 0, (System.Array) mainContainerB, 0, nbElements);
+				System.Array.Copy(tmpB, 0, mainContainerB, 0, nbElements);
 			}
 			else
 			{
