@@ -109,10 +109,10 @@ namespace com.quavanex.enovfederationaccess.enovfedeutils
 				{
 					org.w3c.dom.Node sub_node = nl.item(j);
 					// Case : <obj>Value</obj>
-					if (sub_node.getNodeType() == 3)
+					if (sub_node.getNodeType() == org.w3c.dom.Node.TEXT_NODE)
 						_map.put(node.getNodeName(), sub_node.getNodeValue());
 					// Case : <obj attr="value">Value</obj>
-					else if (sub_node.getFirstChild() != null && sub_node.getFirstChild().getNodeType() == 3)
+					else if (sub_node.getFirstChild() != null && sub_node.getFirstChild().getNodeType() == org.w3c.dom.Node.TEXT_NODE)
 						_map.put(sub_node.getNodeName(), sub_node.getFirstChild().getNodeValue());
 				}
 				// if we obtained some elements (removing Natures and Locations nodes...) we add it to the vector
