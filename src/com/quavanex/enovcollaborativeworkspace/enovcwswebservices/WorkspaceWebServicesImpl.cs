@@ -59,21 +59,15 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
         }
         public virtual com.quavanex.pprgenericws.Status getAttributesDefinition(com.quavanex.catjwsinfra.SessionToken iSessionId, com.quavanex.pprgenericws.ClassIdentifier iType, com.quavanex.pprgenericws.ClassIdentifier[] iExtensions, com.quavanex.pprgenericws.ModeClause iModeClause, com.quavanex.catjwsinfra.catjwsitype.ReplicaHolder oAttributes) /* throws(CATServiceException) */ 
         {
-            string packageID;
-            {
-                sbyte[] localID = iType.getpkID();
-                packageID = (localID != null) ? StringImpl.createString(localID) : null;
-            }
+            sbyte[] localID = iType.getpkID();
+            string packageID = (localID != null) ? StringImpl.createString(localID) : null;
             com.quavanex.catjsystem.catjsyreplica.Replica oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinition");
             get_attributesDef(iType.getName(), packageID, iModeClause, oReplica);
             oAttributes.setValue(oReplica);
             return new com.quavanex.pprgenericws.Status("ok");
         }
         public static void get_attributesDef(string classNameID, string packageID, com.quavanex.pprgenericws.ModeClause iModeClause, com.quavanex.catjsystem.catjsyreplica.Replica oReplica) {
-            string maskName;
-            {
-                maskName = (iModeClause != null) ? iModeClause.getClause() : null;
-            }
+            string maskName = (iModeClause != null) ? iModeClause.getClause() : null;
             if (packageID == null) packageID = "";
             if (StringImpl.equals(classNameID, "Workspace") || StringImpl.equals(classNameID, "SharedWorkspace") || StringImpl.equals(classNameID, "AdminWorkspace")) {
                 ClassDef oClass = oReplica.createClassDef(new java.lang.StringBuffer().append(packageID).append(classNameID).ToString());
@@ -187,8 +181,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
 
         public virtual com.quavanex.pprgenericws.Status getAttributesDefinitions(com.quavanex.catjwsinfra.SessionToken iSessionId, com.quavanex.pprgenericws.ClassAndExtensions[] iTypes, com.quavanex.pprgenericws.ModeClause iModeClause, com.quavanex.catjwsinfra.catjwsitype.ReplicaHolder oAttributes) /* throws(CATServiceException) */ 
         {
-            com.quavanex.catjsystem.catjsyreplica.Replica oReplica = null;
-            oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinitions");
+            com.quavanex.catjsystem.catjsyreplica.Replica oReplica = new com.quavanex.catjsystem.catjsyreplica.Replica("getAttributesDefinitions");
             oAttributes.setValue(oReplica);
             for (int indexType = 0; indexType < iTypes.Length; indexType++) {
                 com.quavanex.pprgenericws.ClassAndExtensions type = iTypes[indexType];
@@ -218,11 +211,8 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             instance.setValue(attributeRoot, "ROOT");
                         }
                         else {
-                            string packageID;
-                            {
-                                sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
-                            }
+                            sbyte[] localID = iTypes[indexType].getClassId().getpkID();
+                            string packageID = (localID != null) ? StringImpl.createString(localID) : null;
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
                     }
@@ -261,11 +251,8 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
                             instance.setValue(attributeWorkspaceFather, "WFID");
                         }
                         else {
-                            string packageID;
-                            {
-                                sbyte[] localID = iTypes[indexType].getClassId().getpkID();
-                                packageID = (localID != null) ? StringImpl.createString(localID) : null;
-                            }
+                            sbyte[] localID = iTypes[indexType].getClassId().getpkID();
+                            string packageID = (localID != null) ? StringImpl.createString(localID) : null;
                             get_attributesDef(iTypes[indexType].getClassId().getName(), packageID, iModeClause, oReplica);
                         }
                     }
@@ -297,8 +284,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
         }
         public static bool dataSet_ForGetObjectFull(com.quavanex.catjwsinfra.catjwsitype.ReplicaHolder replicaHolder, com.quavanex.PPRNBbase.uid.PortalUID PuIDinBase) {
             bool _check = false;
-            com.quavanex.catjsystem.catjsyreplica.Replica replica = null;
-            replica = new com.quavanex.catjsystem.catjsyreplica.Replica("GetObject");
+            com.quavanex.catjsystem.catjsyreplica.Replica replica = new com.quavanex.catjsystem.catjsyreplica.Replica("GetObject");
             replicaHolder.setValue(replica);
             com.quavanex.catjsystem.catjsyreplica.ClassDef classDefinition = replica.createClassDef(PuIDinBase.getType());
             if (StringImpl.startsWith(PuIDinBase.getID(), "root")) {
@@ -508,8 +494,7 @@ namespace com.quavanex.enovcollaborativeworkspace.enovcwswebservices {
         }
 
         private void getallSubWS(string WIDFather) {
-            com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allRecurse = new com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer();
-            allRecurse = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getAllWSChild(WIDFather);
+            com.quavanex.enovfederationaccess.enovfedeutils.ENOVContainer allRecurse = com.quavanex.enovcollaborativeworkspace.enovcwsinterfaces.PPRAccessFactory.getAccess().getAllWSChild(WIDFather);
             if (allRecurse != null) {
                 for (int i = 0; i < allRecurse.size(); i++) {
                     allSubWS.addElement(allRecurse.elementAt(i));
