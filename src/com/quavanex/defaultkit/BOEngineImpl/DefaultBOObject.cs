@@ -45,7 +45,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl
             bo_name = b_name;
             bo_uid = b_uid;
             System.String v = global::java.lang.System.getProperty("BPTrace");
-            if (!((System.Object)v == (System.Object)null))
+            if (v != null)
             {
                 BPTrace = global::java.lang.Boolean.valueOf(v).booleanValue();
             }
@@ -58,12 +58,11 @@ namespace com.quavanex.defaultkit.BOEngineImpl
 
         public virtual void setFather(com.quavanex.BOInterfaces.BODataInterfaces.context.BOUserExeContext ctx, com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid uuid)
         {
-            BOEngineImpl.DefaultBOObject ctx_tmp = this;
-            ctx_tmp.showTrace("^^^^^^^^^^^^ setFather ctx=" + ctx);
-            ctx_tmp.showTrace("^^^^^^^^^^^^ setFather ctx.getBOuid()=" + (ctx != null ? ctx.getBOuid() : null));
+            showTrace("^^^^^^^^^^^^ setFather ctx=" + ctx);
+            showTrace("^^^^^^^^^^^^ setFather ctx.getBOuid()=" + (ctx != null ? ctx.getBOuid() : null));
             if (ctx != null && ctx.getBOuid() != null)
             {
-                ctx_tmp.showTrace("^^^^^^^^^^^^ setFather uuid=" + uuid);
+                showTrace("^^^^^^^^^^^^ setFather uuid=" + uuid);
                 if (uuid != null)
                 {
                     if (father_context == null)
@@ -109,8 +108,8 @@ namespace com.quavanex.defaultkit.BOEngineImpl
             "1;com/quavanex/BOInterfaces/exception/BOException;")]
         public virtual System.Object getAttributeValue(com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid uuid)
         {
-            System.String name_att = ((System.Object)uuid == (System.Object)null) ? null : uuid.getAsString();
-            if (((System.Object)name_att == (System.Object)null) || (attributes_values == null))
+            System.String name_att = (uuid == null) ? null : uuid.getAsString();
+            if ((name_att == null) || (attributes_values == null))
                 return null;
             return attributes_values.get(name_att);
         }
@@ -126,10 +125,9 @@ namespace com.quavanex.defaultkit.BOEngineImpl
             "1;com/quavanex/BOInterfaces/exception/BOException;")]
         public virtual void setAttributeValue(com.quavanex.BOInterfaces.BODataInterfaces.context.BOUserExeContext ctx, com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid uuid, System.Object val)
         {
-            BOEngineImpl.DefaultBOObject ctx_tmp = this;
-            System.String name_att = ((System.Object)uuid == (System.Object)null) ? null : uuid.getAsString();
-            ctx_tmp.showTrace("^^^^^^^^^^^^ setAttributeValue " + name_att + " valeur=" + val);
-            if (((System.Object)name_att != (System.Object)null) && (val != null))
+            System.String name_att = (uuid == null) ? null : uuid.getAsString();
+            showTrace("^^^^^^^^^^^^ setAttributeValue " + name_att + " valeur=" + val);
+            if ((name_att != null) && (val != null))
             {
                 if (attributes_values == null)
                     attributes_values = new java.util.Hashtable();
@@ -141,8 +139,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl
             "1;com/quavanex/BOInterfaces/exception/BOException;")]
         public virtual com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid getFather(com.quavanex.BOInterfaces.BODataInterfaces.context.BOUserExeContext ctx)
         {
-            BOEngineImpl.DefaultBOObject ctx_tmp = this;
-            ctx_tmp.showTrace("^^^^^^^^^^^^ getFather father_context=" + father_context);
+            showTrace("^^^^^^^^^^^^ getFather father_context=" + father_context);
             if (father_context == null)
                 throw new com.quavanex.BOInterfaces.exception.BOException("Father is null");
             com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid father = (com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid)father_context.get(ctx.getBOuid().getAsString());
