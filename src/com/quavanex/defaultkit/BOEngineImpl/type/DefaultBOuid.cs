@@ -38,8 +38,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type {
         public DefaultBOuid():this(null) {
         }
         public DefaultBOuid(System.String _source) {
-            System.Object mutex = _Mutex;
-            lock (mutex) {
+            lock (_Mutex) {
                 System.String tmp = java.lang.Integer.toString(_US, 16);
                 sbyte[] bytes = com.ms.vjsharp.lang.StringImpl.getBytes(tmp);
 
@@ -49,10 +48,10 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type {
                     System.String strZero = "0";
                     sbyte[] zero = com.ms.vjsharp.lang.StringImpl.getBytes(strZero);
                     sbyte zeroSbyte = zero[0];
-                    int i2 = 0;
-                    for (i2 = 0; i2 < nbZero; i2++)
-                        _CurrentUS[i2] = zeroSbyte;
-                    System.Array.Copy(bytes, 0, _CurrentUS, i2, bytes.Length);
+                    int i = 0;
+                    for (i = 0; i < nbZero; i++)
+                        _CurrentUS[i] = zeroSbyte;
+                    System.Array.Copy(bytes, 0, _CurrentUS, i, bytes.Length);
                 }
 
                 else
@@ -71,8 +70,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type {
             sbyte[] _tmp = new sbyte[length];
             System.Array.Copy(_CommonPart, 0, _tmp, 0, 24);
             System.Array.Copy(_CurrentUS, 0, _tmp, 24, 8);
-            System.String ret = com.ms.vjsharp.lang.StringImpl.createString(_tmp);
-            return ret;
+            return com.ms.vjsharp.lang.StringImpl.createString(_tmp);
         }
         public void  setUID(System.String _uid) {
             s_uid = _uid;
