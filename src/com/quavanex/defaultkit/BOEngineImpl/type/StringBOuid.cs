@@ -34,7 +34,7 @@ namespace com.quavanex.defaultkit.BOEngineImpl.type {
                     System.Console.Out.WriteLine(new java.lang.StringBuffer().append("uid=").append(getAsString()).ToString());
                     System.Console.Out.WriteLine(new java.lang.StringBuffer().append("anObject uid=").append(((com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid) anObject).getAsString()).ToString());
                 }
-                return System.Object.Equals(getAsString(), (System.Object) ((com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid) anObject).getAsString());
+                return System.Object.Equals(getAsString(), ((com.quavanex.BOInterfaces.BODataInterfaces.type.BOuid) anObject).getAsString());
             }
             return false;
         }
