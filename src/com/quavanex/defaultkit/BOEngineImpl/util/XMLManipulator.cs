@@ -16,13 +16,13 @@ namespace com.quavanex.defaultkit.BOEngineImpl.util
         {
             java.util.Enumeration enumeration = ((com.quavanex.catjsystem.catjsyxmlapp.CATXmlDefaultNode)elt).getChildren();
             com.quavanex.catjsystem.CATXMLNode node = null;
-            com.quavanex.catjsystem.CATXMLNode _antepenult = null;
+            com.quavanex.catjsystem.CATXMLNode child = null;
             while (enumeration.hasMoreElements())
             {
-                _antepenult = (com.quavanex.catjsystem.CATXMLNode)enumeration.nextElement();
-                if (((com.quavanex.catjsystem.catjsyxmlapp.CATXmlDefaultNode)_antepenult).getTag().Equals(_name))
+                child = (com.quavanex.catjsystem.CATXMLNode)enumeration.nextElement();
+                if (((com.quavanex.catjsystem.catjsyxmlapp.CATXmlDefaultNode)child).getTag().Equals(_name))
                 {
-                    node = _antepenult;
+                    node = child;
                     break;
                 }
             }
