@@ -16,7 +16,7 @@ public partial class SDMViewerModelBase : com.quavanex.catjdialog.CATCallbackSou
 
     public virtual System.Boolean needToLoadDocument()
     {
-        return ((System.Boolean)false);
+        return false;
     }
 
     [com.ms.vjsharp.cor.JavaFlags(4227077)]

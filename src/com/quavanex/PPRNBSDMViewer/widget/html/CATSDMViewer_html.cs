@@ -11,7 +11,7 @@ public partial class CATSDMViewer_html : com.quavanex.catjdialog.catjdghtml.CATH
     {
         com.quavanex.PPRNBSDMViewer.widget.CATSDMViewer sdm;
         sdm = (com.quavanex.PPRNBSDMViewer.widget.CATSDMViewer)iDialog;
-        ((com.quavanex.catjdialog.CATCallbackSource)sdm).addCallback(sdm.getSDMRefreshGraphPrivateNotification(), iRenderer, "onInternalChange", null);
+        sdm.addCallback(sdm.getSDMRefreshGraphPrivateNotification(), iRenderer, "onInternalChange", null);
         com.quavanex.PPRNBSDMViewer.model.SDMViewerModel model;
         model = sdm.getSDMDocumentModel();
 
@@ -78,7 +78,7 @@ public partial class CATSDMViewer_html : com.quavanex.catjdialog.catjdghtml.CATH
         System.String sdmroot;
         sdmroot = new java.lang.StringBuffer().append("Root=").append(iDialog.getPath()).append("&ID=").append(iRenderer.getId()).ToString();
         iDocumentWriter.writeln(new java.lang.StringBuffer().append("<Param Name=parameters Value='").append(sdmroot).append("'/>").ToString());
-        iDocumentWriter.writeln(new java.lang.StringBuffer().append("<Param Name=sessionID Value='").append((System.Object)iDialog.getSession().getProperty("HTTP.Session")).append("'/>").ToString());
+        iDocumentWriter.writeln(new java.lang.StringBuffer().append("<Param Name=sessionID Value='").append(iDialog.getSession().getProperty("HTTP.Session")).append("'/>").ToString());
         iDocumentWriter.writeln("</object>");
     }
 
@@ -109,13 +109,13 @@ public partial class CATSDMViewer_html : com.quavanex.catjdialog.catjdghtml.CATH
         System.String sdmroot;
         sdmroot = new java.lang.StringBuffer().append("Root=").append(iDialog.getPath()).append("&ID=").append(iRenderer.getId()).ToString();
         iDocumentWriter.writeln(new java.lang.StringBuffer().append("<Param Name=parameters Value='").append(sdmroot).append("'/>").ToString());
-        iDocumentWriter.writeln(new java.lang.StringBuffer().append("<Param Name=sessionID Value='").append((System.Object)iDialog.getSession().getProperty("HTTP.Session")).append("'/>").ToString());
+        iDocumentWriter.writeln(new java.lang.StringBuffer().append("<Param Name=sessionID Value='").append(iDialog.getSession().getProperty("HTTP.Session")).append("'/>").ToString());
         iDocumentWriter.writeln("</Applet>");
     }
 
     public override com.quavanex.catjdialog.CATSize computeSize(com.quavanex.catjdialog.CATDialog dlg)
     {
-        System.Console.WriteLine(new java.lang.StringBuffer().append("computeSize CATGraph 300x300 dlg=").append((System.Object)dlg).ToString());
+        System.Console.WriteLine(new java.lang.StringBuffer().append("computeSize CATGraph 300x300 dlg=").append(dlg).ToString());
         return new com.quavanex.catjdialog.CATSize(400, 400);
     }
 }
