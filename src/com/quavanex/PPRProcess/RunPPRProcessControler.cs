@@ -65,9 +65,9 @@ namespace com.quavanex.PPRProcess
         /// Outputs of the process once it is terminated
         /// </summary>
         private java.util.Hashtable _outputs;
-        private CATButton subButton0;
-        private CATButton subButton1;
-        private CATButton subButton2;
+        private CATButton _previousButton;
+        private CATButton _nextButton;
+        private CATButton _cancelButton;
 
         public CATFrame _frame;
         public BOObject _output;
@@ -105,22 +105,22 @@ namespace com.quavanex.PPRProcess
 
         private void removeCallBackButtons()
         {
-            if (subButton0 != null)
+            if (_previousButton != null)
             {
-                subButton0.removeCallback(subButton0.getButtonActivatedNotification(), this, "backProcess", null);
-                subButton0 = null;
+                _previousButton.removeCallback(_previousButton.getButtonActivatedNotification(), this, "backProcess", null);
+                _previousButton = null;
             }
 
-            if (subButton1 != null)
+            if (_nextButton != null)
             {
-                subButton1.removeCallback(subButton1.getButtonActivatedNotification(), this, "okProcess", null);
-                subButton1 = null;
+                _nextButton.removeCallback(_nextButton.getButtonActivatedNotification(), this, "okProcess", null);
+                _nextButton = null;
             }
 
-            if (subButton2 != null)
+            if (_cancelButton != null)
             {
-                subButton2.removeCallback(subButton2.getButtonActivatedNotification(), this, "cancelProcess", null);
-                subButton2 = null;
+                _cancelButton.removeCallback(_cancelButton.getButtonActivatedNotification(), this, "cancelProcess", null);
+                _cancelButton = null;
             }
         }
 
@@ -448,42 +448,42 @@ namespace com.quavanex.PPRProcess
                         int index = 0;
                         if (StringImpl.equals(getBackButton(), "true") && _context.isBackSupported(i_processID))
                         {
-                            subButton0 = new CATButton(actionFrame, "Previous");
+                            _previousButton = new CATButton(actionFrame, "Previous");
                             System.String buttonTitle = null;
                             if (catalogName != null)
                                 buttonTitle = getSession().getMessageCatalog().@get(catalogName, _output.getBOName().getName() + ".Previous.Title");
                             if (buttonTitle != null)
-                                subButton0.setTitle(buttonTitle);
-                            subButton0.addCallback(subButton0.getButtonActivatedNotification(), this, "backProcess", null);
-                            actionFrame.setConstraints(subButton0, new GC(index, 0, 1, 1, 6, 0));
+                                _previousButton.setTitle(buttonTitle);
+                            _previousButton.addCallback(_previousButton.getButtonActivatedNotification(), this, "backProcess", null);
+                            actionFrame.setConstraints(_previousButton, new GC(index, 0, 1, 1, 6, 0));
                             index++;
                         }
 
                         if (StringImpl.equals(getOKButton(), "true") && !getUserContext().isLastProcessStep(i_processID))
                         {
-                            subButton1 = new CATButton(actionFrame, "Next");
+                            _nextButton = new CATButton(actionFrame, "Next");
                             System.String buttonTitle = null;
                             if (catalogName != null)
                                 buttonTitle = getSession().getMessageCatalog().@get(catalogName, _output.getBOName().getName() + ".Next.Title");
                             if (buttonTitle != null)
-                                subButton1.setTitle(buttonTitle);
-                            subButton1.addCallback(subButton1.getButtonActivatedNotification(), this, "okProcess", null);
-                            actionFrame.setConstraints(subButton1, new GC(index, 0, 1, 1, 6, 0));
+                                _nextButton.setTitle(buttonTitle);
+                            _nextButton.addCallback(_nextButton.getButtonActivatedNotification(), this, "okProcess", null);
+                            actionFrame.setConstraints(_nextButton, new GC(index, 0, 1, 1, 6, 0));
                             index++;
 
-                            panel.setDefaultButton(subButton1);
+                            panel.setDefaultButton(_nextButton);
                         }
 
                         if (StringImpl.equals(getCancelButton(), "true"))
                         {
-                            subButton2 = new CATButton(actionFrame, "Cancel");
+                            _cancelButton = new CATButton(actionFrame, "Cancel");
                             System.String buttonTitle = null;
                             if (catalogName != null)
                                 buttonTitle = getSession().getMessageCatalog().@get(catalogName, _output.getBOName().getName() + ".Cancel.Title");
                             if (buttonTitle != null)
-                                subButton2.setTitle(buttonTitle);
-                            subButton2.addCallback(subButton2.getButtonActivatedNotification(), this, "cancelProcess", null);
-                            actionFrame.setConstraints(subButton2, new GC(index, 0, 1, 1, 5, 0));
+                                _cancelButton.setTitle(buttonTitle);
+                            _cancelButton.addCallback(_cancelButton.getButtonActivatedNotification(), this, "cancelProcess", null);
+                            actionFrame.setConstraints(_cancelButton, new GC(index, 0, 1, 1, 5, 0));
                         }
 
                         actionFrame.setColumnResizable(0, 1);
